@@ -1,0 +1,13 @@
+using SLua;
+
+namespace App.Effects
+{
+    /// <summary>
+    /// ClickData with one extra flag, IsGlowing, which defaults to false.
+    /// </summary>
+    [CustomLuaClass]
+    public class DragData : App.Clicks.ClickData
+    {
+        public bool IsGlowing;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Xml;
+
+namespace App {
+    /// <summary>
+    /// Configures from one XmlElement rather than a whole document.
+    /// </summary>
+    public interface IXmlConfigurable {
+        void Configure(XmlElement logElement);
+    }
+}

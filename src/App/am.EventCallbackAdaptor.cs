@@ -1,0 +1,27 @@
+namespace App {
+    /// <summary>
+    /// Implicit values run 0 through 19, so the member order is the numbering.
+    /// </summary>
+    public enum ValueKind {
+        Value0,
+        Value1,
+        Value2,
+        Value3,
+        Value4,
+        Value5,
+        Value6,
+        Value7,
+        Value8,
+        Value9,
+        Value10,
+        Value11,
+        Value12,
+        Value13,
+        Value14,
+        Value15,
+        Value16,
+        Value17,
+        Value18,
+        Value19,
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace Game.Core
+{
+	/// <summary>
+	/// Only fields can carry it. The label is fixed at construction.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class FieldLabelAttribute : Attribute
+	{
+		public readonly string Label;
+
+		public FieldLabelAttribute(string label)
+		{
+			Label = label;
+		}
+	}
+}
