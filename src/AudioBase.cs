@@ -30,7 +30,7 @@ public abstract class AudioBase : MonoBehaviour , IPointerClickHandler , IPointe
 			{
 				this._button.onClick.AddListener(new UnityAction(this.ButtonOnClick));
 			}
-			this._toggle = base.GetComponent<Toggle>();
+			this._toggle = base.GetComponent<UnityEngine.UI.Toggle>();
 			if (this._toggle != null)
 			{
 				this._toggle.onValueChanged.AddListener(new UnityAction<bool>(this.ToggleValueChange));
@@ -257,7 +257,7 @@ public abstract class AudioBase : MonoBehaviour , IPointerClickHandler , IPointe
 
 		protected Button _button;
 
-		protected Toggle _toggle;
+		protected UnityEngine.UI.Toggle _toggle;
 
 		protected GameObject go;
 

@@ -3,13 +3,13 @@ using App;
 
 //游戏主入口
 [AddComponentMenu("Game/Main/Game")]
-public sealed class Game : MonoBehaviour
+public sealed class GameMain : MonoBehaviour
 {
     private static int _id = 0;
     private int _thisId;
     private bool _isValid;
 
-    internal static Game Instance { get; private set; }
+    internal static GameMain Instance { get; private set; }
     public bool IsValid { get { return _isValid; } }
 
     /// <summary>

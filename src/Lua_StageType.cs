@@ -1,5 +1,6 @@
 using System;
 using SLua;
+using ConfigTables;
 using lua = LuaInterface;
 /// <summary>
 /// Publishes StageType values to Lua as integers under their enum names.

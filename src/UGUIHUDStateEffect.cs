@@ -62,7 +62,7 @@ public class UGUIHUDStateEffect : MonoBehaviour
     public void Delete(int nBuffId)
     {
         SSkillDataDamage DateBase = null;
-        DateBase = (SSkillDataDamage)ConfigTables.DataTables.GetRecord(ConfigTables.CardType.Buff, nBuffId);
+        DateBase = (SSkillDataDamage)ConfigTables.DataTables.GetRecord(ConfigTables.DataTableId.SkillDataDamage, nBuffId);
 
         if(null == DateBase || null == DateBase.StatusEffectUIName || DateBase.StatusEffectUIName.Length <= 2)
             return;

@@ -248,9 +248,9 @@ public class UIEventTrigger : MonoBehaviour,
         if (inClickInterval)
             return;
         inClickInterval = true;
-        // The release coroutine runs on Game.Instance, so the shared flag is still cleared if this
+        // The release coroutine runs on GameMain.Instance, so the shared flag is still cleared if this
         // object is disabled or destroyed.
-        Game.Instance.StartCoroutine(ReleaseClick(clickInterval));
+        GameMain.Instance.StartCoroutine(ReleaseClick(clickInterval));
         if (onClickOnce != null)
         {
             onClickOnce(gameObject);

@@ -125,7 +125,7 @@ public class UIHUD : MonoBehaviour
     public void CreateHUDFix()
     {
         if (null == UGUIHUDFix && PropertyUGUIFix != null)
-            UGUIHUDFix = Game.Core.StringTable.Instance.SpawnHudChild<UGUIHUDFix>(this, PropertyUGUIFix.Prefab, PropertyUGUIFix.Position);
+            UGUIHUDFix = Game.Core.VersionStrings.Instance.SpawnHudChild<UGUIHUDFix>(this, PropertyUGUIFix.Prefab, PropertyUGUIFix.Position);
     }
 
     /// <summary>
@@ -163,7 +163,7 @@ public class UIHUD : MonoBehaviour
 
         if (null == UGUIHUDFloat[(int)textType])
         {
-            UGUIHUDFloat[(int)textType] = Game.Core.StringTable.Instance.SpawnHudChild<UGUIHUDFloat>(this, floatPropp[(int)textType].Prefab, floatPropp[(int)textType].Position);
+            UGUIHUDFloat[(int)textType] = Game.Core.VersionStrings.Instance.SpawnHudChild<UGUIHUDFloat>(this, floatPropp[(int)textType].Prefab, floatPropp[(int)textType].Position);
         }
 
         if (null != UGUIHUDFloat[(int)textType])
@@ -180,13 +180,13 @@ public class UIHUD : MonoBehaviour
     public void CreateHUDStateEffect()
     {
         if (null == UGUIHUDStateEffect && PropertyUGUIStateEffect != null)
-            UGUIHUDStateEffect = Game.Core.StringTable.Instance.SpawnHudChild<UGUIHUDStateEffect>(this, PropertyUGUIStateEffect.Prefab, PropertyUGUIStateEffect.Position);
+            UGUIHUDStateEffect = Game.Core.VersionStrings.Instance.SpawnHudChild<UGUIHUDStateEffect>(this, PropertyUGUIStateEffect.Prefab, PropertyUGUIStateEffect.Position);
     }
 
     public void SetStateEffect(int nBuffId, bool IsAdd)
     {
         SSkillDataDamage DateBase = null;
-        DateBase = (SSkillDataDamage)ConfigTables.DataTables.GetRecord(ConfigTables.CardType.Buff, nBuffId);
+        DateBase = (SSkillDataDamage)ConfigTables.DataTables.GetRecord(ConfigTables.DataTableId.SkillDataDamage, nBuffId);
 
         // Same filter as UGUIHUDStateEffect.Delete, so buffs without an icon never spawn the
         // state-effect child. Removal is passed on to Delete.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Game.Core;
-using Data;
+using Game.Util;
 
 
 /// <summary>

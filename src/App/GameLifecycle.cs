@@ -41,7 +41,7 @@ namespace App
             handle.CallFunction(Localization.StringTable.hye(), new object[0]);
             LuaTableHandle.ReleaseHandle(handle);
             NetworkMonitor.EnsureScript();
-            Game.Core.StringTable.Instance.LoadVersions();
+            Game.Core.VersionStrings.Instance.LoadVersions();
             ConfigTables.ConfigLoader.LoadAll();
             ConfigTables.cu.awm.awq();
             ConfigTables.an.aja.ajb();
@@ -63,7 +63,7 @@ namespace App
         {
             if (gameStarted)
             {
-                Game.Core.StringTable.Instance.Reset();
+                Game.Core.VersionStrings.Instance.Reset();
                 ConfigTables.cu.awm.awr();
                 ConfigTables.an.aja.ajc();
                 EventDispatcher.Instance.Clear();

@@ -16,12 +16,12 @@ namespace App {
     /// Each handler kind has paired Add and Remove methods taking the same delegate type.
     /// </summary>
     public interface ILoggerRepository {
-        void AddConfigurationChanged(Callbacks2.ClickHandler handler);
-        void RemoveConfigurationChanged(Callbacks2.ClickHandler handler);
-        void AddShutdownHandler(Callbacks2.HoverHandler handler);
-        void RemoveShutdownHandler(Callbacks2.HoverHandler handler);
-        void AddLoggerEventHandler(Callbacks2.ChangeHandler handler);
-        void RemoveLoggerEventHandler(Callbacks2.ChangeHandler handler);
+        void AddConfigurationChanged(Callbacks.ClickHandler handler);
+        void RemoveConfigurationChanged(Callbacks.ClickHandler handler);
+        void AddShutdownHandler(Callbacks.HoverHandler handler);
+        void RemoveShutdownHandler(Callbacks.HoverHandler handler);
+        void AddLoggerEventHandler(Callbacks.ChangeHandler handler);
+        void RemoveLoggerEventHandler(Callbacks.ChangeHandler handler);
         string Name { get; set; }
         ConfigTables.RenderContext RendererMap { get; }
         ConfigTables.PluginRegistry PluginMap { get; }

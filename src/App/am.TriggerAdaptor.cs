@@ -4,9 +4,9 @@ namespace App {
     /// </summary>
     [SLua.CustomLuaClass]
     public enum ClientState {
-        Value0,
-        Value1,
-        Value2,
-        Value3
+        BATTLE_NET,
+        Loading,
+        InScene,
+        Idle
     }
 }

@@ -56,15 +56,16 @@ namespace Game.Core
 
 	public struct TargetInfo
 	{
-		public bool Enabled;
-		public UnityEngine.GameObject Target;
+		public bool isUsed;
+		public UnityEngine.GameObject target;
 	}
 
 	[System.Serializable]
 	public enum PlayType
 	{
-		Once = 0,
-		Loop = 1,
+		Sequence = 0,
+		List = 0,
+		Random = 1,
 	}
 
 	/// <summary>
@@ -78,17 +79,21 @@ namespace Game.Core
 	}
 
 	/// <summary>
-	/// None sits at -1, outside the real scenes, which run from Launch = 0 upward.
+	/// None sits at -1, outside the real scenes, which run from Launch = 0 upward. The scene
+	/// types double as the back-key navigation states.
 	/// </summary>
 	public enum SceneType
 	{
 		None = -1,
 		Launch = 0,
 		Login = 1,
-		Loading = 2,
+		InitScene = 1,
+		Guide = 2,
 		Main = 3,
-		Battle = 4,
-		Replay = 5,
+		GameScene = 3,
+		World = 4,
+		WorldMap = 4,
+		Popup = 5,
 	}
 
 	/// <summary>
@@ -98,51 +103,52 @@ namespace Game.Core
 	[SLua.CustomLuaClass]
 	public enum GuideType
 	{
-		None = 0,
-		Click = 1,
-		Drag = 2,
-		Dialog = 3,
-		Highlight = 4,
-		Arrow = 5,
-		Wait = 6,
-		Custom = 7,
-		Finish = 20,
+		GUIDE_DRAG = 0,
+		left = 0,
+		GUIDE_SWITCH = 1,
+		GUIDE_DICESCROLL = 2,
+		GUIDE_SHAKE = 3,
+		GUIDE_2DCAMERA = 4,
+		GUIDE_3DCAMERA = 5,
+		GUIDE_RECTMASK = 6,
+		GUIDE_DIRMASK = 7,
+		GUIDE_MAX = 20,
 	}
 
 	public enum Toggle
 	{
-		Off = 0,
-		On = 1,
+		Asc = 0,
+		Desc = 1,
 	}
 
 	public enum Quality
 	{
-		Lowest = 0,
-		Low = 1,
-		Medium = 2,
-		High = 3,
-		Highest = 4,
+		UGUIBeHit = 0,
+		UGUICriticalBeHit = 1,
+		UGUIBeHeal = 2,
+		UGUIGainExp = 3,
+		Max = 4,
 	}
 
 	[System.Serializable]
 	public enum AnchorsPreset
 	{
-		TopLeft = 0,
-		TopCenter = 1,
-		TopRight = 2,
-		MiddleLeft = 3,
-		MiddleCenter = 4,
-		MiddleRight = 5,
-		BottomLeft = 6,
-		BottomCenter = 7,
-		BottomRight = 8,
-		VertStretchLeft = 9,
-		VertStretchRight = 10,
-		VertStretchCenter = 11,
-		HorStretchTop = 12,
-		HorStretchMiddle = 13,
-		HorStretchBottom = 14,
-		StretchAll = 15,
+		锚点位置leftTop = 0,
+		锚点位置middleTop = 1,
+		锚点位置rightTop = 2,
+		锚点位置left = 3,
+		锚点位置middle = 4,
+		锚点位置right = 5,
+		锚点位置leftBottom = 6,
+		锚点位置middleBottom = 7,
+		锚点位置rightBottom = 8,
+		靠上下Left不拉伸 = 9,
+		靠上下Right不拉伸 = 10,
+		靠上下拉伸 = 11,
+		靠左右Top不拉伸 = 12,
+		靠左右拉伸 = 13,
+		靠左右Bottom不拉伸 = 14,
+		锚点位置拉伸 = 15,
 		/// <summary>
 		/// None is 16, after all real presets, not 0. A zeroed field therefore means TopLeft.
 		/// </summary>
@@ -156,9 +162,9 @@ namespace Game.Core
 		PointerExit = 1,
 		PointerDown = 2,
 		PointerUp = 3,
-		PointerClick = 4,
-		Select = 5,
-		Deselect = 6,
+		OneClick = 4,
+		DoubleClick = 5,
+		Enable = 6,
 	}
 
 	[System.Serializable]
@@ -169,68 +175,86 @@ namespace Game.Core
 		EndDrag = 2,
 		Drop = 3,
 		Scroll = 4,
-		InitializePotentialDrag = 5,
-		Cancel = 6,
+		LongPress = 5,
+		LongContinuousPress = 6,
 	}
 
 	public enum ButtonSize
 	{
 		Small = 0,
 		Medium = 1,
-		Large = 2,
+		Big = 2,
 	}
 
+	/// <summary>
+	/// Restart, Yoyo and Incremental are cast straight to DOTween's LoopType, so they keep its
+	/// numbers; the values from Once up do not loop.
+	/// </summary>
 	[System.Serializable]
 	public enum LoopType
 	{
-		None = 0,
-		Restart = 1,
-		Yoyo = 2,
-		/// <summary>
-		/// Incremental is 5, leaving 3 and 4 unused. default(LoopType) is None.
-		/// </summary>
-		Incremental = 5,
+		Restart = 0,
+		Yoyo = 1,
+		Incremental = 2,
+		Once = 3,
+		Flash = 4,
+		None = 5,
 	}
 
 	[System.Serializable]
 	public enum UITweenType
 	{
 		[Label("隐藏")]
-		Hide = 0,
+		SetActive = 0,
 		[Label("透明度")]
-		Alpha = 1,
+		SetAlpha = 1,
 		[Label("填充")]
-		Fill = 2,
+		SetFillAmount = 2,
 		[Label("移动位置")]
-		Move = 3,
+		SetMovePosition = 3,
 		[Label("冲压移动（类似果冻）")]
-		PunchPosition = 4,
+		SetPunchPosition = 4,
 		[Label("冲压旋转（类似果冻）")]
-		PunchRotation = 5,
+		SetPunchRotation = 5,
 		[Label("冲压比例（类似果冻）")]
-		PunchScale = 6,
+		SetPunchScale = 6,
 		[Label("旋转")]
-		Rotate = 7,
+		SetRotation = 7,
 		[Label("比例缩放")]
-		Scale = 8,
+		SetScale = 8,
 		[Label("宽高")]
-		Size = 9,
+		SetSizeDelta = 9,
 		[Label("进度条")]
-		Progress = 10,
+		SetSlider = 10,
 		[Label("文本")]
-		Text = 11,
+		SetText = 11,
 		[Label("销毁")]
-		Destroy = 12,
+		SetDestroy = 12,
 		[Label("X 轴上移动")]
-		MoveX = 13,
+		SetMoveX = 13,
 		[Label("Y 轴上移动")]
-		MoveY = 14,
+		SetMoveY = 14,
 		[Label("选择动画类型")]
-		Select = 15,
+		None = 15,
+		Default = None,
+		// UITweenCurve names the same kinds after the DOTween calls it makes.
+		Hide = SetActive,
+		DOFade = SetAlpha,
+		DOMove = SetMovePosition,
+		DORotate = SetRotation,
+		DOScale = SetScale,
+		Destroy = SetDestroy,
+		DOMoveX = SetMoveX,
+		DOMoveY = SetMoveY,
 	}
 
+	/// <summary>
+	/// ObjectPool calls ResetState on every object it hands out and Reset on every object given
+	/// back.
+	/// </summary>
 	public interface PoolableBase
 	{
+		void ResetState();
 		void Reset();
 	}
 }
@@ -310,7 +334,9 @@ namespace Game.Util
 	public enum FlagSet
 	{
 		Bit0 = 1,
+		DefaultAgent = Bit0,
 		Bit1 = 2,
+		ACConst = Bit1,
 		Bit2 = 4,
 		Bit3 = 8,
 		Bit4 = 16,

@@ -1,4 +1,4 @@
-namespace Callbacks2
+namespace Callbacks
 {
 	using System;
 	using System.Reflection;

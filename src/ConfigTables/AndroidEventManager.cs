@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using App;
 using Game.Core;
-using Callbacks2;
+using Callbacks;
 using Localization;
 
 namespace ConfigTables

@@ -163,7 +163,7 @@ namespace ConfigTables
 					case DataTable.ColumnType.String:
 						// Text cells are trimmed and passed through path normalization, so every
 						// string column is changed this way, not just paths.
-						this.values[i] = Game.Util.PathUtility.Normalize(array[i].Trim(), true);
+						this.values[i] = Game.Util.PathUtility.FormatPath(array[i].Trim(), true);
 						break;
 					}
 				}
@@ -262,7 +262,7 @@ namespace ConfigTables
 						array2[i].SetValue(this.target, float.Parse(array[i]), null);
 						break;
 					case DataTable.ColumnType.String:
-						array2[i].SetValue(this.target, Game.Util.PathUtility.Normalize(array[i].Trim(), true), null);
+						array2[i].SetValue(this.target, Game.Util.PathUtility.FormatPath(array[i].Trim(), true), null);
 						break;
 					}
 				}

@@ -5,13 +5,17 @@ namespace ConfigTables {
     /// </summary>
     [SLua.CustomLuaClass]
     public enum StageType {
-        Undefined = -1,
-        Kind0 = 0,
-        Kind1 = 1,
-        Kind2 = 2,
-        Kind3 = 3,
-        Kind4 = 4,
-        Kind5 = 5,
-        Kind6 = 6,
+        ACTIVE_INDEX_BUFFER_SIZE = -1,
+        NONE = 0,
+        PRE = 1,
+        CLIENT = 2,
+        GAME = 3,
+        RESULT = 4,
+        POST = 5,
+        UI = 6,
+        // The stage kinds that StageRegistry keeps, as SStageData.StageType stores them.
+        Normal = NONE,
+        Elite = PRE,
+        Special = CLIENT,
     }
 }

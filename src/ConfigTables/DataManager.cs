@@ -29,7 +29,7 @@ namespace ConfigTables
         {
             // The name is normalised in the same way as in DataTable, so the key used in tables
             // matches GetName().
-            name = Game.Util.PathUtility.Normalize(name, false);
+            name = Game.Util.PathUtility.FormatPath(name, false);
 
             // 获取字符串
             string text = System.Text.Encoding.UTF8.GetString(data);

@@ -54,7 +54,7 @@ namespace ConfigTables
         /// </summary>
         public DataTable(string name, string sourceName, int keyColumn, int columnCount)
         {
-            tableName = Game.Util.PathUtility.Normalize(name, false);  // 表格名字
+            tableName = Game.Util.PathUtility.FormatPath(name, false);  // 表格名字
             keyIndex = keyColumn;                             // 主键索引
             columns = new System.Collections.Generic.List<Column>(columnCount);          // 字段类型列表
             columnMap = new System.Collections.Generic.Dictionary<string, Column>(columnCount);       // 字段容器
@@ -67,8 +67,8 @@ namespace ConfigTables
         public bool AddColumn(string name, string typeName)
         {
             // 清除空白
-            name = Game.Util.PathUtility.Normalize(name, true);
-            typeName = Game.Util.PathUtility.Normalize(typeName, false);
+            name = Game.Util.PathUtility.FormatPath(name, true);
+            typeName = Game.Util.PathUtility.FormatPath(typeName, false);
 
             var type = ParseColumnType(typeName);
 

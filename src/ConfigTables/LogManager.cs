@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
-using App.Effects;
+using Effects;
 using Configuration;
 using Effects;
 using Localization;
@@ -221,7 +221,7 @@ namespace ConfigTables
         }
     }
 }
-namespace App.Effects
+namespace Effects
 {
     /// <summary>
     /// Writes rendered entries to standard output or standard error, prefixed with the escape

@@ -389,7 +389,7 @@ namespace Effects
 	}
 }
 
-namespace App.Effects
+namespace Effects
 {
 	using System;
 	using ConfigTables;
@@ -538,7 +538,7 @@ namespace App.Effects
 	}
 }
 
-namespace App.Effects
+namespace Effects
 {
 	using System;
 	using System.Collections;
@@ -747,7 +747,7 @@ namespace App.Effects
 	}
 }
 
-namespace App.Effects
+namespace Effects
 {
 	using System;
 	using System.Collections;

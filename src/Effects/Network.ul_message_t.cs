@@ -22,7 +22,7 @@ namespace Effects
             return data;
         }
 
-        public void Initialize()
+        public void ResetState()
         {
             data = null;
         }

@@ -40,7 +40,7 @@ namespace Effects
         /// Drops the buffer reference without returning it to the pool, so whoever owns the buffer
         /// must return it.
         /// </summary>
-        public void Initialize()
+        public void ResetState()
         {
             Channel = 0;
             Buffer = null;

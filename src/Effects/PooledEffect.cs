@@ -149,12 +149,12 @@ namespace Effects
 
         public static PooledEffect RentEffect()
         {
-            return PoolRegistry.Instance.EffectPool.Rent();
+            return App.PoolRegistry.Instance.EffectPool.Rent();
         }
 
         public static void ReturnEffect(PooledEffect effect)
         {
-            PoolRegistry.Instance.EffectPool.Return(effect);
+            App.PoolRegistry.Instance.EffectPool.Return(effect);
 
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Callbacks2;
+using Callbacks;
 using Game.Core;
 using Localization;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Callbacks2;
+using Callbacks;
 using Game.Core;
 using Localization;
 
@@ -57,7 +57,7 @@ namespace App.Clicks
       AssetBundleManager.GetInstance().PreloadScenes();
       // The bundle preload reports its own progress mapped into the 0.1 to 0.6 range of this
       // loader.
-      yield return Game.Instance.StartCoroutine(
+      yield return GameMain.Instance.StartCoroutine(
                 AssetBundleManager.GetInstance().ReportProgress(0.1f, 0.6f));
 
       yield return this.ReportProgressOverTime(0.7f);

@@ -1,6 +1,6 @@
 using SLua;
 
-namespace App.Effects
+namespace App.Drags
 {
     /// <summary>
     /// ClickData with one extra flag, IsGlowing, which defaults to false.

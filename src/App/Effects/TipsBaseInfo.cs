@@ -1,7 +1,7 @@
 using SLua;
 using UnityEngine;
 
-namespace App.Effects
+namespace ai
 {
     /// <summary>
     /// ClickData plus a Target point and a Weight, both zero by default.

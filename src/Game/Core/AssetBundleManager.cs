@@ -138,14 +138,14 @@ namespace Game.Core
             /// </summary>
             public void Assign(AssetBundle assetBundle, RefCounter.RetainKind retainKind)
             {
-                Clear3();
+                Reset();
 
                 refCounter.Assign(retainKind);
 
                 bundle = assetBundle;
             }
 
-            public void Clear3()
+            public void Reset()
             {
                 refCounter.Clear2();
                 bundle = null;
@@ -202,7 +202,7 @@ namespace Game.Core
             /// </summary>
             public void Assign(string name, int bundleObjId, Object loadedAsset, RefCounter.RetainKind retainKind)
             {
-                Clear4();
+                Reset();
 
                 refCounter.Assign(retainKind);
 
@@ -212,7 +212,7 @@ namespace Game.Core
                 asset = loadedAsset;
             }
 
-            public void Clear4()
+            public void Reset()
             {
                 refCounter.Clear2();
                 bundleName = string.Empty;
@@ -270,13 +270,13 @@ namespace Game.Core
 
             public void Assign(string name, int bundleObjId)
             {
-                Clear5();
+                Reset();
 
                 bundleName = PathUtility.FormatPath(name, true);
                 bundleInstanceId = bundleObjId;
             }
 
-            public void Clear5()
+            public void Reset()
             {
                 bundleName = string.Empty;
                 bundleInstanceId = -1;
@@ -365,7 +365,7 @@ namespace Game.Core
 
                 if ((!Application.isEditor) || simulateBundles)
                 {
-                    Game.Instance.StartCoroutine(instance.LoadManifest());
+                    GameMain.Instance.StartCoroutine(instance.LoadManifest());
                     instance.permanentBundles.Add(UIHelper.ComputeMd5(StringTable.GetString806()));
                     instance.permanentBundles.Add(UIHelper.ComputeMd5(StringTable.GetString807()));
                     instance.permanentBundles.Add(UIHelper.ComputeMd5(StringTable.GetString808()));
@@ -573,7 +573,7 @@ namespace Game.Core
                 string sceneFileFullName = sceneName + bundleSuffix;
                 // isOnlyDestClear=true makes SceneRoutine release its own reference one frame
                 // after the callback.
-                Game.Instance.StartCoroutine(SceneRoutine(PathUtility.FormatPath(sceneFileFullName.ToLower(), true), sceneName_Split_find, eventCallBack, token, isOnlyDestClear));
+                GameMain.Instance.StartCoroutine(SceneRoutine(PathUtility.FormatPath(sceneFileFullName.ToLower(), true), sceneName_Split_find, eventCallBack, token, isOnlyDestClear));
             }
         }
 
@@ -594,7 +594,7 @@ namespace Game.Core
 
         public void LoadSceneFromBundle(string bundlePath, string sceneName, ObjectCallback eventCallBack)
         {
-            Game.Instance.StartCoroutine(LoadSceneFromBundleRoutine(bundlePath, sceneName, eventCallBack));
+            GameMain.Instance.StartCoroutine(LoadSceneFromBundleRoutine(bundlePath, sceneName, eventCallBack));
         }
 
         /// <summary>
@@ -761,11 +761,11 @@ namespace Game.Core
 
                 if (isAsync)
                 {
-                    Game.Instance.StartCoroutine(LoadAssetAsyncRoutine(sceneFileFullName, sceneName_Split_find, hook, info, objectType, isOnlyDestClear));
+                    GameMain.Instance.StartCoroutine(LoadAssetAsyncRoutine(sceneFileFullName, sceneName_Split_find, hook, info, objectType, isOnlyDestClear));
                 }
                 else
                 {
-                    Game.Instance.StartCoroutine(LoadAssetRoutine(sceneFileFullName, sceneName_Split_find, hook, info, objectType, isOnlyDestClear));
+                    GameMain.Instance.StartCoroutine(LoadAssetRoutine(sceneFileFullName, sceneName_Split_find, hook, info, objectType, isOnlyDestClear));
                 }
             }
         }
@@ -811,7 +811,7 @@ namespace Game.Core
             }
             else
             {
-                Game.Instance.StartCoroutine(LoadFileRoutine(strFullPath, eventCallBack, token));
+                GameMain.Instance.StartCoroutine(LoadFileRoutine(strFullPath, eventCallBack, token));
             }
         }
 
@@ -1277,7 +1277,7 @@ namespace Game.Core
                 {
                     for (int batchIndex = 0; batchIndex < maxParallelLoads; ++batchIndex)
                     {
-                        Game.Instance.StartCoroutine(LoadBundle(dependencies[batchStart + batchIndex]));
+                        GameMain.Instance.StartCoroutine(LoadBundle(dependencies[batchStart + batchIndex]));
                     }
 
                     for (int loadIndex = 0; loadIndex < maxParallelLoads; ++loadIndex)
@@ -1296,7 +1296,7 @@ namespace Game.Core
                 {
                     for (int remainderIndex = 0; remainderIndex < remainder; ++remainderIndex)
                     {
-                        Game.Instance.StartCoroutine(LoadBundle(dependencies[batchEnd + remainderIndex]));
+                        GameMain.Instance.StartCoroutine(LoadBundle(dependencies[batchEnd + remainderIndex]));
                     }
 
                     for (int remainderLoadIndex = 0; remainderLoadIndex < remainder; ++remainderLoadIndex)
@@ -2002,7 +2002,7 @@ namespace Game.Core
             {
                 string assetBundleName = preloadBundles[i];
                 if (loadedBundles.ContainsKey(assetBundleName)) continue;
-                Game.Instance.StartCoroutine(LoadWithDependencies(assetBundleName));
+                GameMain.Instance.StartCoroutine(LoadWithDependencies(assetBundleName));
             }
         }
 

@@ -1028,7 +1028,7 @@ namespace Game.Core
 
             state = UpdateState.Initializing;
             // The check waits for the URL and both versions, which other code supplies.
-            global::Game.Instance.StartCoroutine(StartUpdateRoutine());
+            GameMain.Instance.StartCoroutine(StartUpdateRoutine());
         }
 
         /// <summary>
@@ -1329,7 +1329,7 @@ namespace Game.Core
 
             state = UpdateState.ApplyingVersion;
 
-            global::Game.Instance.StartCoroutine(ReadLocalVersionRoutine());
+            GameMain.Instance.StartCoroutine(ReadLocalVersionRoutine());
         }
 
         /// <summary>
@@ -1559,7 +1559,7 @@ namespace Game.Core
 
             Debug.Log(StringTable.GetString873());
 
-            global::Game.Instance.StartCoroutine(ResetDownloadRoutine());
+            GameMain.Instance.StartCoroutine(ResetDownloadRoutine());
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Game.Core
 		public static List<SBaseCardData> GetAllCardData()
 		{
 			List<SBaseCardData> list = new List<SBaseCardData>();
-			Dictionary<int, ConfigRow> dictionary = DataTables.GetRecords(CardType.ArcheTypeCards);
+			Dictionary<int, ConfigRow> dictionary = DataTables.GetRecords(DataTableId.BaseCardData);
 			List<SBaseCardData> result;
 			// A missing table gives an empty list, never null.
 			if (dictionary == null)

@@ -18,7 +18,7 @@ namespace Game.Core
         static string BundlePath = StringTable.GetString709();
         public static void Increment(string clipName)
         {
-            string clipClearlyName = PathUtility.GetNameClearly(clipName.ToLower(), true);
+            string clipClearlyName = PathUtility.FormatPath(clipName.ToLower(), true);
 
             if (!audioClipRefDic.ContainsKey(clipClearlyName))
             {
@@ -32,7 +32,7 @@ namespace Game.Core
 
         public static void Decrement(string clipName)
         {
-            string clipClearlyName = PathUtility.GetNameClearly(clipName.ToLower(), true);
+            string clipClearlyName = PathUtility.FormatPath(clipName.ToLower(), true);
 
             if (!audioClipRefDic.ContainsKey(clipClearlyName))
             {
@@ -65,7 +65,7 @@ namespace Game.Core
 
         public static int GetCount(string clipName)
         {
-            string clipClearlyName = PathUtility.GetNameClearly(clipName.ToLower(), true);
+            string clipClearlyName = PathUtility.FormatPath(clipName.ToLower(), true);
             return audioClipRefDic.ContainsKey(clipClearlyName) ? audioClipRefDic[clipClearlyName] : 0;
         }
 

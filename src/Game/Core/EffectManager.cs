@@ -370,7 +370,7 @@ namespace Game.Core
             SpriteCache.ReleaseUnused();
             // The shared object pools and asset bundles are emptied after the caches so cache
             // clearing runs first.
-            PoolRegistry.Instance.ClearAll();
+            App.PoolRegistry.Instance.ClearAll();
 
             AssetBundleManager.GetInstance().UnloadAllBundles();
         }
@@ -431,7 +431,7 @@ namespace Game.Core
 
             //清理对象池
             SpriteCache.ReleaseUnused();
-            PoolRegistry.Instance.ClearAll();
+            App.PoolRegistry.Instance.ClearAll();
             AssetBundleManager.GetInstance().UnloadAllBundles();
 
             LastCleanupTime = Time.timeSinceLevelLoad;

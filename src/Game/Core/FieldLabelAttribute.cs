@@ -6,11 +6,11 @@ namespace Game.Core
 	/// Only fields can carry it. The label is fixed at construction.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class FieldLabelAttribute : Attribute
+	public sealed class LabelAttribute : Attribute
 	{
 		public readonly string Label;
 
-		public FieldLabelAttribute(string label)
+		public LabelAttribute(string label)
 		{
 			Label = label;
 		}

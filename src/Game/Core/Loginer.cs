@@ -154,9 +154,9 @@ namespace Game.Core
 		protected void ReleaseCommonServices()
 		{
 			ParticleManager.ClearAllEffects();
-			StringTable.Instance.Cleanup();
+			VersionStrings.Instance.Cleanup();
 			EffectManager.DestroyPools();
-			PathUtility.fmo();
+			PathUtility.ClearCache();
 		}
 
 		private void ActivateNextLoader()
@@ -201,7 +201,7 @@ namespace Game.Core
 					}
 				};
 				string listPath = Path.Combine(string.Concat(EffectManager.GetGeneralEffects().dkp, assetPaths[i]).ToLower(), Localization.StringTable.lut());
-				AssetBundleManager.GetInstance().LoadFile(PathUtility.fmo(listPath, true), onAssetListLoaded, null);
+				AssetBundleManager.GetInstance().LoadFile(PathUtility.FormatPath(listPath, true), onAssetListLoaded, null);
 				// This waits per list file, so the lists load one after another. A callback that
 				// never fires stalls the coroutine.
 				while (!listLoaded)
@@ -362,7 +362,7 @@ namespace Game.Core
 			}
 			// Completed fires before the new loader's steps start, letting the current loader's
 			// CompleteLoad run first.
-			global::Game.Instance.StartCoroutine(loaders[(int)type].LoadSteps());
+			GameMain.Instance.StartCoroutine(loaders[(int)type].LoadSteps());
 		}
 
 		internal void RequestSceneType(SceneType type)
@@ -393,10 +393,10 @@ namespace Game.Core
 
 			if (type == SceneType.GameScene)
 			{
-				PooledByteBuffer buffer = PooledByteBuffer.Acquire(2);
+				App.PooledByteBuffer buffer = App.PooledByteBuffer.Acquire(2);
 				buffer.Write((short)20041);
 				NetworkSession.Instance.SendMessage(buffer);
-				PooledByteBuffer.Release(buffer);
+				App.PooledByteBuffer.Release(buffer);
 			}
 
 			if (type == SceneType.InitScene || (int)type == 0)
@@ -424,7 +424,7 @@ namespace Game.Core
 
 		public void LoadScene(string sceneName)
 		{
-			global::Game.Instance.StartCoroutine(LoadSceneRoutine(sceneName));
+			GameMain.Instance.StartCoroutine(LoadSceneRoutine(sceneName));
 		}
 
 		internal IEnumerator LoadSceneRoutine(string sceneName)

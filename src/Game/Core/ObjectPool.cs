@@ -39,7 +39,7 @@ namespace Game.Core
 					ObjectPool<T>.createdCount++;
 				}
 				// Called on both new and reused instances before they are handed out.
-				t.__nabfbd10daf8965c8860b3582();
+				t.ResetState();
 				result = t;
 			}
 			return result;
@@ -56,7 +56,7 @@ namespace Game.Core
 			{
 				// Released items are not checked for duplicates, so releasing twice enqueues the
 				// same object twice.
-				item.__n52971bcba71a75792dbd36ac();
+				item.Reset();
 				ObjectPool<T>.pool.Enqueue(item);
 			}
 		}

@@ -168,7 +168,7 @@ namespace Game.Core
             CacheEntry entry = null;
             // Keys are lowercased and normalised so differently cased or formatted paths share one
             // entry; the load itself still uses the raw path.
-            string key = PathUtility.NormalizePath(path.ToLower(), true);
+            string key = PathUtility.FormatPath(path.ToLower(), true);
             if (assetEntries.TryGetValue(key, out entry))
             {
                 if (!entry.IsPermanent)
@@ -245,7 +245,7 @@ namespace Game.Core
             }
             // Same key rule as SpawnAt; Position and Rotation travel in the SpawnData so a
             // deferred load spawns at the requested place.
-            string key = PathUtility.NormalizePath(request.Name.ToLower(), true);
+            string key = PathUtility.FormatPath(request.Name.ToLower(), true);
             CacheEntry entry = null;
             if (prefabEntries.TryGetValue(key, out entry))
             {
@@ -281,7 +281,7 @@ namespace Game.Core
                 return;
             }
             CacheEntry entry = null;
-            string key = PathUtility.NormalizePath(path.ToLower(), true);
+            string key = PathUtility.FormatPath(path.ToLower(), true);
             if (prefabEntries.TryGetValue(key, out entry))
             {
                 SpawnFromEntry(entry, callback, payload, position, rotation);
@@ -443,7 +443,7 @@ namespace Game.Core
             {
                 return;
             }
-            string key = PathUtility.NormalizePath(path.ToLower(), true);
+            string key = PathUtility.FormatPath(path.ToLower(), true);
             CacheEntry entry = null;
             if (prefabEntries.TryGetValue(key, out entry))
             {
@@ -700,7 +700,7 @@ namespace Game.Core
             {
                 return true;
             }
-            if (prefabEntries.ContainsKey(PathUtility.NormalizePath(path.ToLower(), true)))
+            if (prefabEntries.ContainsKey(PathUtility.FormatPath(path.ToLower(), true)))
             {
                 return true;
             }

@@ -6,7 +6,7 @@ using Localization;
 namespace Game.Core
 {
     /// <summary>
-    /// Lazily created singleton that downloads files through WWW coroutines on Game.Instance and
+    /// Lazily created singleton that downloads files through WWW coroutines on GameMain.Instance and
     /// writes them into local files.
     /// </summary>
     public class RemoteAssetDownloader
@@ -102,7 +102,7 @@ namespace Game.Core
             }
 
             // 下载单个文件
-            Game.Instance.StartCoroutine(DownloadAssetBundle(filename, localname, 1, 1, delegateupdate, delegatefinish));
+            GameMain.Instance.StartCoroutine(DownloadAssetBundle(filename, localname, 1, 1, delegateupdate, delegatefinish));
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Game.Core
                 return;
             }
 
-            Game.Instance.StartCoroutine(bcDownloadAssetBundle(lfname, llocal, delegateupdate, delegatefinish, delegatebatch));
+            GameMain.Instance.StartCoroutine(bcDownloadAssetBundle(lfname, llocal, delegateupdate, delegatefinish, delegatebatch));
         }
 
         /// <summary>

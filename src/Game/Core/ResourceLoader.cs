@@ -39,7 +39,7 @@ namespace Game.Core
             b = b.Replace('/', '.');
             b = b.Replace(Localization.StringTable.GetString831(), string.Empty);
             b = b.Replace(Localization.StringTable.GetString832(), string.Empty);
-            b = Game.Util.PathUtility.fmo(b, false);
+            b = Game.Util.PathUtility.FormatPath(b, false);
             return b;
 
         }
@@ -48,7 +48,7 @@ namespace Game.Core
         {
             // The key is lowercased and passed through fmo with true, unlike the normalizers which
             // pass false, so lookups must go through this method to match stored keys.
-            name = Game.Util.PathUtility.fmo(name.ToLower(), true);
+            name = Game.Util.PathUtility.FormatPath(name.ToLower(), true);
             byte[] b = null;
             // A missing name leaves b null, so callers get null rather than an exception.
             bundleBytes.TryGetValue(name, out b);
@@ -68,7 +68,7 @@ namespace Game.Core
             // Keeps only the text between the prefix and the suffix, e.g. a 20-char name with a
             // 5-char prefix and 4-char suffix yields the 11 chars from index 5.
             string path = name.Substring(Localization.StringTable.GetString833().Length, name.Length - Localization.StringTable.GetString833().Length - Localization.StringTable.GetString834().Length);
-            return Game.Util.PathUtility.fmo(path.ToLower(), false);
+            return Game.Util.PathUtility.FormatPath(path.ToLower(), false);
         }
         private string NormalizeExtraBundleName(string name)
         {
@@ -81,7 +81,7 @@ namespace Game.Core
             // Same trimming as NormalizeBundleName but with a different prefix, so extra bundles
             // map to their own key space.
             string path = name.Substring(Localization.StringTable.GetString836().Length, name.Length - Localization.StringTable.GetString836().Length - Localization.StringTable.GetString834().Length);
-            return Game.Util.PathUtility.fmo(path.ToLower(), false);
+            return Game.Util.PathUtility.FormatPath(path.ToLower(), false);
         }
 
         private string NormalizeManifestName(string name)
@@ -95,7 +95,7 @@ namespace Game.Core
             // The suffix removed here is the same string NormalizeIndexName deletes, so both
             // normalizers agree on that ending.
             string path = name.Substring(Localization.StringTable.GetString837().Length, name.Length - Localization.StringTable.GetString837().Length - Localization.StringTable.GetString832().Length);
-            return Game.Util.PathUtility.fmo(path.ToLower(), false);
+            return Game.Util.PathUtility.FormatPath(path.ToLower(), false);
         }
         #region resource init
 
@@ -112,7 +112,7 @@ namespace Game.Core
             this.SetProgressTip(Localization.StringTable.GetString839());
             this.SetProgress(0f);
             UnityEngine.Debug.Log(Localization.StringTable.GetString840());
-            Game.Instance.StartCoroutine(this.LoadSequence());
+            GameMain.Instance.StartCoroutine(this.LoadSequence());
 
         }
         /// <summary>

@@ -20,7 +20,7 @@ namespace Game.Core
 
         internal void StartLoading()
         {
-            Game.Instance.StartCoroutine(HotUpdateCoroutine());
+            GameMain.Instance.StartCoroutine(HotUpdateCoroutine());
         }
 
         private void ShowResourceExtractPanel(bool show)
@@ -87,7 +87,7 @@ namespace Game.Core
 
             // Bundles are loaded before StartBase, so the base systems start with the packaged or
             // extracted bundles already available.
-            yield return Game.Instance.StartCoroutine(ResourceLoader.Instance.LoadBundlesRoutine());
+            yield return GameMain.Instance.StartCoroutine(ResourceLoader.Instance.LoadBundlesRoutine());
 
             GameLifecycle.StartBase();
 

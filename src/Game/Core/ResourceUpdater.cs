@@ -63,7 +63,7 @@ namespace Game.Core
             SetProgressTip(StringTable.GetString826());
             SetProgress(0.0f);
             Debug.Log(StringTable.GetString827());
-            Game.Instance.StartCoroutine(InitCoroutine());
+            GameMain.Instance.StartCoroutine(InitCoroutine());
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Game.Core
         IEnumerator InitCoroutine()
         {
             m_IsInited = false;
-            Game.Instance.StartCoroutine(ReadVersionInfoCoroutine());
+            GameMain.Instance.StartCoroutine(ReadVersionInfoCoroutine());
 
             while (!m_IsInited)
             {
@@ -94,7 +94,7 @@ namespace Game.Core
             yield return null;
 
             m_IsInited = false;
-            Game.Instance.StartCoroutine(ReadLocalVersionInfoCoroutine());
+            GameMain.Instance.StartCoroutine(ReadLocalVersionInfoCoroutine());
 
             while (!m_IsInited)
             {
@@ -154,7 +154,7 @@ namespace Game.Core
             // failed, and that is caught by the NeedsExtraction check after the extract list has
             // been read.
             CleanupResource();
-            Game.Instance.StartCoroutine(ReadExtractInfoCoroutine());
+            GameMain.Instance.StartCoroutine(ReadExtractInfoCoroutine());
 
             while (!m_IsInited)
             {
@@ -175,7 +175,7 @@ namespace Game.Core
             Debug.Log(StringTable.GetString3144());
 
             m_IsInited = false;
-            Game.Instance.StartCoroutine(ExtractFilesCoroutine());
+            GameMain.Instance.StartCoroutine(ExtractFilesCoroutine());
 
             while (!m_IsInited)
             {

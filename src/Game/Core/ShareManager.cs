@@ -211,7 +211,7 @@ namespace Game.Core
 
 			// Runs as a coroutine on the game object, so Initialize returns before the copy
 			// finishes.
-			global::Game.Instance.StartCoroutine(this.CreateModule(inPath, outPath));
+			GameMain.Instance.StartCoroutine(this.CreateModule(inPath, outPath));
 
 			return;
 		}

@@ -33,7 +33,7 @@ namespace Game.Core
             //加载中，只要回调加入队列
             if (mLoadingImage.Contains(path))
             {
-                Game.Instance.StartCoroutine(EagleLateLoadImage(path, action));
+                GameMain.Instance.StartCoroutine(EagleLateLoadImage(path, action));
                 return;
             }
 

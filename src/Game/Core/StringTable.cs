@@ -9,13 +9,13 @@ namespace Game.Core
     /// Singleton that stores the app and resource version strings, keyed text lookups and a helper
     /// for spawning HUD children.
     /// </summary>
-    public sealed class StringTable
+    public sealed class VersionStrings
     {
         private readonly Dictionary<string, string> texts;
         private string appVersion;
         private string resVersion;
 
-        private StringTable()
+        private VersionStrings()
         {
             texts = new Dictionary<string, string>();
         }
@@ -26,7 +26,7 @@ namespace Game.Core
         /// </summary>
         private static string keyFormat = Localization.StringTable.GetString949();
 
-        public static readonly StringTable Instance = new StringTable();
+        public static readonly VersionStrings Instance = new VersionStrings();
 
         public string GetAppVersion()
         {

@@ -1,0 +1,8 @@
+namespace App
+{
+    public enum SendOutcome
+    {
+        Sent = 0,
+        Failed = 1,
+    }
+}

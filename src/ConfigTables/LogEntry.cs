@@ -1,0 +1,6 @@
+namespace ConfigTables
+{
+    public class LogEntry
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace ConfigTables
+{
+    public class RepositoryCreatedEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Effects
+{
+    public class Logger
+    {
+    }
+}

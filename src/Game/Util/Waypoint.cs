@@ -1,0 +1,6 @@
+namespace Game.Util
+{
+    public class Waypoint
+    {
+    }
+}

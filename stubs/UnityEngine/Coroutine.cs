@@ -1,0 +1,62 @@
+// Engine stand-in (Unity is not rebuilt): coroutine handles and the yield instructions.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class YieldInstruction
+    {
+    }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal readonly MonoBehaviour m_Owner;
+        internal readonly IEnumerator m_Routine;
+        internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
+        internal string m_MethodName;
+        internal bool m_Done;
+
+        // What the coroutine waits for before its next step.
+        internal object m_Wait;
+        internal float m_ResumeTime;
+        internal int m_WaitFrame;
+
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+        {
+            m_Owner = owner;
+            m_Routine = routine;
+            m_Stack.Push(routine);
+        }
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float m_Seconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            m_Seconds = seconds;
+        }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction
+    {
+    }
+
+    public sealed class WaitForFixedUpdate : YieldInstruction
+    {
+    }
+
+    public abstract class CustomYieldInstruction : IEnumerator
+    {
+        public abstract bool keepWaiting { get; }
+
+        public object Current { get { return null; } }
+
+        public bool MoveNext() { return keepWaiting; }
+
+        public void Reset()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Engine stand-in (Unity is not rebuilt): meshes keep the data the game sets.
+namespace UnityEngine
+{
+    public sealed class Mesh : Object
+    {
+    }
+}

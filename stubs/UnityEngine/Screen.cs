@@ -1,0 +1,10 @@
+// Engine stand-in (Unity is not rebuilt): a fixed screen (no display).
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width { get { return 1280; } }
+        public static int height { get { return 720; } }
+        public static int sleepTimeout { get; set; }
+    }
+}

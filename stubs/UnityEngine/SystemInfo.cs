@@ -1,0 +1,33 @@
+// Engine stand-in (Unity is not rebuilt): facts about the device, read from this machine where
+// it has them.
+using System;
+
+namespace UnityEngine
+{
+    public enum DeviceType
+    {
+        Unknown = 0,
+        Handheld = 1,
+        Console = 2,
+        Desktop = 3,
+    }
+
+    public static class SystemInfo
+    {
+        public static string deviceModel { get { return "PC"; } }
+        public static string deviceName { get { return Environment.MachineName; } }
+        public static DeviceType deviceType { get { return DeviceType.Desktop; } }
+        public static string deviceUniqueIdentifier { get { return Environment.MachineName + "-" + Environment.UserName; } }
+        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
+        public static int processorCount { get { return Environment.ProcessorCount; } }
+        public static string processorType { get { return Environment.Is64BitProcess ? "x64" : "x86"; } }
+        public static int systemMemorySize { get { return 0; } }
+        public static string graphicsDeviceName { get { return "Null Device"; } }
+        public static string graphicsDeviceVendor { get { return "None"; } }
+        public static string graphicsDeviceVersion { get { return "NULL"; } }
+        public static int graphicsMemorySize { get { return 0; } }
+        public static int graphicsShaderLevel { get { return 0; } }
+        public static bool supportsRenderTextures { get { return false; } }
+        public static bool supportsImageEffects { get { return false; } }
+    }
+}
