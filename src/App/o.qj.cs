@@ -9,22 +9,22 @@ namespace App {
     /// </summary>
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct PacketHeader2 {
+    public struct FragmentHeader {
         public const int HeaderSize = 12;
         /// <summary>
         /// With the 12-byte header, a full packet is at most 12 + 476 = 488 bytes, and Length as a
-        /// ushort can hold 476.
+        /// ushort can hold 476. dbs is the whole body's length, dbt this chunk's, dbu its index and dbv its offset.
         /// </summary>
         public const int MaxPayloadSize = 476;
-        public ushort Version;
-        public ushort Type;
-        public ushort Length;
-        public ushort Id;
+        public ushort dbs;
+        public ushort dbt;
+        public ushort dbu;
+        public ushort dbv;
         /// <summary>
         /// Field order and types fix the wire layout, and changing either moves every byte offset
         /// after it.
         /// </summary>
-        public uint Checksum;
+        public uint dbw;
     }
 
     internal enum ByteMarker {

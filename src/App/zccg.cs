@@ -1,21 +1,21 @@
 namespace App
 {
-	public struct PackedData
+	public struct ParsedMessage
 	{
 		private MessageHeader header;
 		private byte[] data;
 	}
 
 	/// <summary>
-	/// Sequential with Pack = 1, the struct is exactly 4 bytes: First, then Second, with no
+	/// Sequential with Pack = 1, the struct is exactly 4 bytes: dbc (length), then dbd (type), with no
 	/// padding. Reordering the fields changes the byte layout.
 	/// </summary>
 	[System.Serializable]
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
-	public struct ShortPair
+	public struct PayloadHeader
 	{
-		public ushort First;
-		public ushort Second;
+		public ushort dbc;
+		public ushort dbd;
 	}
 }
 

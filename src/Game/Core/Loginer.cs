@@ -32,7 +32,7 @@ namespace Game.Core
 		{
 		}
 
-		internal abstract IEnumerator LoadSteps();
+		internal abstract IEnumerator GetEnumerator();
 
 		internal void ClearState()
 		{
@@ -362,7 +362,7 @@ namespace Game.Core
 			}
 			// Completed fires before the new loader's steps start, letting the current loader's
 			// CompleteLoad run first.
-			GameMain.Instance.StartCoroutine(loaders[(int)type].LoadSteps());
+			GameMain.Instance.StartCoroutine(loaders[(int)type].GetEnumerator());
 		}
 
 		internal void RequestSceneType(SceneType type)

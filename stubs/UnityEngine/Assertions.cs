@@ -1,0 +1,7 @@
+// Engine stand-in (Unity is not rebuilt): the assertions namespace that a game file imports.
+namespace UnityEngine.Assertions
+{
+    public static class Assert
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Engine stand-in (Unity is not rebuilt): audio sources keep the clip, volume, loop and playing
+// state the game sets (no sound output).
+namespace UnityEngine
+{
+    public sealed class AudioSource : Behaviour
+    {
+    }
+}

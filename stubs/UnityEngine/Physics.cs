@@ -1,0 +1,20 @@
+// Engine stand-in (Unity is not rebuilt): colliders and collision data (no physics: a raycast
+// hits nothing).
+namespace UnityEngine
+{
+    public class Collider : Component
+    {
+    }
+
+    public sealed class PolygonCollider2D : Component
+    {
+    }
+
+    public class Collision
+    {
+    }
+
+    public struct RaycastHit
+    {
+    }
+}

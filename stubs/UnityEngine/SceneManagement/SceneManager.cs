@@ -1,0 +1,7 @@
+// Engine stand-in (Unity is not rebuilt): scene switching by name.
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+    }
+}

@@ -1,0 +1,56 @@
+// Engine stand-in (Unity is not rebuilt): the UI widgets the game uses. Nothing is drawn; each
+// keeps and reports what the game sets.
+namespace UnityEngine.UI
+{
+    public abstract class Graphic : UnityEngine.EventSystems.UIBehaviour
+    {
+    }
+
+    public abstract class MaskableGraphic : Graphic
+    {
+    }
+
+    public class Image : MaskableGraphic
+    {
+    }
+
+    public class Text : MaskableGraphic
+    {
+    }
+
+    public class Selectable : UnityEngine.EventSystems.UIBehaviour
+    {
+    }
+
+    public class Button : Selectable
+    {
+    }
+
+    public class Toggle : Selectable
+    {
+    }
+
+    public class Slider : Selectable
+    {
+    }
+
+    public class Scrollbar : Selectable
+    {
+    }
+
+    public class InputField : Selectable
+    {
+    }
+
+    public class ScrollRect : UnityEngine.EventSystems.UIBehaviour
+    {
+    }
+
+    public class GridLayoutGroup : UnityEngine.EventSystems.UIBehaviour
+    {
+    }
+
+    public class VertexHelper
+    {
+    }
+}
