@@ -1,15 +1,7 @@
-// Engine stand-in (Unity is not rebuilt): curves, animators and particle systems; nothing is
-// drawn, they keep and report the state the game sets.
+// Engine stand-in (Unity is not rebuilt): animators and particle systems; nothing is drawn, they
+// keep and report the state the game sets.
 namespace UnityEngine
 {
-    public struct Keyframe
-    {
-    }
-
-    public class AnimationCurve
-    {
-    }
-
     public class Animator : Behaviour
     {
     }

@@ -4,4 +4,8 @@ namespace UnityEngine
     public sealed class Mesh : Object
     {
     }
+
+    public sealed class PolygonCollider2D : Component
+    {
+    }
 }

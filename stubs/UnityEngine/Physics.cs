@@ -6,10 +6,6 @@ namespace UnityEngine
     {
     }
 
-    public sealed class PolygonCollider2D : Component
-    {
-    }
-
     public class Collision
     {
     }

@@ -1,11 +1,7 @@
-// Engine stand-in (Unity is not rebuilt): cameras, renderers, materials and textures. There is
-// no renderer: these objects keep what the game sets and report it back.
+// Engine stand-in (Unity is not rebuilt): renderers and materials. There is no renderer: these
+// objects keep what the game sets and report it back.
 namespace UnityEngine
 {
-    public class Camera : Behaviour
-    {
-    }
-
     public class Renderer : Component
     {
     }
@@ -26,18 +22,6 @@ namespace UnityEngine
     {
     }
 
-    public sealed class Shader : Object
-    {
-    }
-
-    public class Texture : Object
-    {
-    }
-
-    public sealed class Texture2D : Texture
-    {
-    }
-
     public sealed class RenderTexture : Texture
     {
     }
@@ -54,14 +38,6 @@ namespace UnityEngine
         Default = 0,
         Linear = 1,
         sRGB = 2,
-    }
-
-    public sealed class Sprite : Object
-    {
-    }
-
-    public sealed class Font : Object
-    {
     }
 
     public enum LightmapsMode
