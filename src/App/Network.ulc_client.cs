@@ -479,7 +479,7 @@ namespace App
             else if (channelId == ChannelId.CT_AccountUDP)
             {
                 // For account UDP the cursor is first passed on, then Lua is told.
-                ConfigTables.PlayerProfile.ChannelRouter.alo(cursor);
+                ConfigTables.PlayerProfile.ChannelRouter.Enqueue(cursor);
                 eventHandler.CallFunction(Localization.StringTable.icn(), new object[0]);
             }
         }

@@ -16,7 +16,7 @@ namespace ConfigTables
         /// <summary>
         /// Single shared instance; the private constructor prevents others.
         /// </summary>
-        public static readonly PlayerProfile Instance = new PlayerProfile();
+        public static readonly PlayerProfile ChannelRouter = new PlayerProfile();
 
         public Action OnPrimaryChanged;
         public Action OnSecondaryChanged;
@@ -69,32 +69,32 @@ namespace ConfigTables
             isPaid = value;
         }
 
-        public Int32 GetIndex()
+        public Int32 GetGroup()
         {
             return gmLv;
         }
 
-        public void SetIndex(Int32 value)
+        public void SetGroup(Int32 value)
         {
             gmLv = value;
         }
 
-        public Int32 GetSubIndex()
+        public Int32 GetPlayerChNo()
         {
             return vipLv;
         }
 
-        public void SetSubIndex(Int32 value)
+        public void SetPlayerChNo(Int32 value)
         {
             vipLv = value;
         }
 
-        public String GetLabel()
+        public String GetOpenId()
         {
             return name;
         }
 
-        public void SetLabel(String value)
+        public void SetOpenId(String value)
         {
             name = value;
         }
