@@ -16,7 +16,7 @@ namespace App
             // Runs first so that frame rate and reachability baselines are set before loading
             // starts.
             NetworkMonitor.Initialize();
-            ConfigTables.LogManager.axh();
+            ConfigTables.LogManager.Start();
             Game.Core.ResourceStartup.Instance.StartLoading();
             Game.Core.AssetBundleManager.GetInstance().Setup();
         }
@@ -81,7 +81,7 @@ namespace App
             }
             // Asset bundles and logging are torn down even if neither start stage ran.
             Game.Core.AssetBundleManager.GetInstance().Teardown();
-            ConfigTables.LogManager.axi();
+            ConfigTables.LogManager.Stop();
         }
 
         public static void UpdateFrame()

@@ -18,7 +18,7 @@ namespace ConfigTables
         //日志记录到文件
         static bool logToFile = false;
         //writer
-        static ILogger logger = null;
+        static Effects.ILogger logger = null;
         //是否跟踪普通日志
         static bool logEnabled = true;
         //是否跟踪警告日志

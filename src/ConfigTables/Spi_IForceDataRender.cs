@@ -3,12 +3,12 @@ using System.IO;
 
 namespace ConfigTables {
     /// <summary>
-    /// Undefined is -1, and a default Rotation is Value0.
+    /// Deny is -1, and a default Rotation is Neutral.
     /// </summary>
     public enum Rotation {
-        Undefined = -1,
-        Value0 = 0,
-        Value1 = 1,
+        Deny = -1,
+        Neutral = 0,
+        Accept = 1,
     }
 
     public interface ITimestampRenderer {

@@ -7,6 +7,7 @@ using ConfigTables;
 using Effects;
 using Game.Util;
 using Localization;
+using ILogger = ConfigTables.ILogger;
 
 namespace Configuration
 {
@@ -278,7 +279,7 @@ namespace Configuration
       // Before the repository is configured, every level counts as enabled.
       if (IsRepositoryConfigured())
       {
-        return GetThreshold() > level;
+        return !(GetThreshold() > level);
       }
       return true;
     }
@@ -454,7 +455,7 @@ namespace Configuration
       {
         throw new System.ArgumentNullException(StringTable.GetString3254());
       }
-      GetProperties().SetValue(record.GetKey(), record.GetValue());
+      GetProperties().Set(record.GetKey(), record.GetValue());
     }
 
     internal class LevelRequest

@@ -150,7 +150,7 @@ namespace Effects
 			
 			// This runs after the using block, so the messages from the whole configuration run
 			// are handed over together.
-			targetRepository.Appenders((ICollection)configurationMessages);
+			targetRepository.Appenders = (ICollection)configurationMessages;
 		}
 		
 		/// <summary>
