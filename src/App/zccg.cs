@@ -268,62 +268,24 @@ namespace Game.Util
 
 	public interface IMotionSource
 	{
-		[System.Runtime.CompilerServices.SpecialName]
-		UnityEngine.Vector3 GetPosition();
-		[System.Runtime.CompilerServices.SpecialName]
-		UnityEngine.Vector3 GetVelocity();
-		void UpdateMotion(float deltaTime);
-		[System.Runtime.CompilerServices.SpecialName]
-		UnityEngine.Vector3 GetDestination();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetPosition(UnityEngine.Vector3 value);
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetVelocity(UnityEngine.Vector3 value);
-		[System.Runtime.CompilerServices.SpecialName]
-		bool IsActive();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetActive(bool value);
-		[System.Runtime.CompilerServices.SpecialName]
-		float GetSpeed();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetSpeed(float value);
-		[System.Runtime.CompilerServices.SpecialName]
-		float GetAcceleration();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetAcceleration(float value);
-		[System.Runtime.CompilerServices.SpecialName]
-		float GetRemainingDistance();
-		[System.Runtime.CompilerServices.SpecialName]
-		float GetRadius();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetRadius(float value);
-		[System.Runtime.CompilerServices.SpecialName]
-		float GetHeight();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetHeight(float value);
-		[System.Runtime.CompilerServices.SpecialName]
-		float GetRotationSpeed();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetRotationSpeed(float value);
-		[System.Runtime.CompilerServices.SpecialName]
-		FlagSet GetFlags();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetFlags(FlagSet value);
-		[System.Runtime.CompilerServices.SpecialName]
-		FlagSet GetMask();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetMask(FlagSet value);
-		[System.Runtime.CompilerServices.SpecialName]
-		bool IsLocked();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetLocked(bool value);
-		[System.Runtime.CompilerServices.SpecialName]
-		int GetPriority();
-		[System.Runtime.CompilerServices.SpecialName]
-		void SetPriority(int value);
-		[System.Runtime.CompilerServices.SpecialName]
-		System.Collections.Generic.List<Waypoint> GetWaypoints();
+		UnityEngine.Vector3 SnapshotPosition { get; }
+		UnityEngine.Vector3 DisplayPosition { get; }
+		UnityEngine.Vector3 PreferredVelocity { get; set; }
 		void Teleport(UnityEngine.Vector3 position);
+		void SetElevation(float elevation);
+		FlagSet Layer { get; set; }
+		FlagSet CollisionMask { get; set; }
+		bool IsFrozen { get; set; }
+		float Radius { get; set; }
+		float Height { get; set; }
+		float MaxSpeed { get; set; }
+		float NeighborRange { get; set; }
+		float TimeHorizon { get; set; }
+		float ReactionTime { get; set; }
+		UnityEngine.Vector3 Destination { get; set; }
+		bool DrawDebug { get; set; }
+		int MaxNeighbors { get; set; }
+		System.Collections.Generic.List<RopeNode> EdgeList { get; }
 	}
 
 	/// <summary>
@@ -509,7 +471,7 @@ namespace Game.Util
 
 	public struct MeshPart
 	{
-		public UnityEngine.Mesh Mesh;
-		public UnityEngine.Vector3 Offset;
+		public UnityEngine.Mesh section;
+		public UnityEngine.Vector3 center;
 	}
 }

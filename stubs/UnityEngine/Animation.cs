@@ -8,6 +8,13 @@ namespace UnityEngine
 
     public sealed class Animation : Behaviour
     {
+        public bool isPlaying { get; private set; }
+
+        public bool Play()
+        {
+            isPlaying = true;
+            return true;
+        }
     }
 
     public sealed class ParticleSystem : Component

@@ -176,7 +176,7 @@ namespace Game.Util {
 		}
 
 		/** Queries the tree starting at the root node */
-		public void FindClosest (Vector2 p, float r, CrowdAgent ags) {
+		public void Query (Vector2 p, float r, CrowdAgent ags) {
 			QueryNode(0, p, r, ags, bounds);
 		}
 

@@ -12,7 +12,7 @@ namespace Game.Util {
 	public class RopeSystem {
 		public enum ExecutionMode {
 			Serial = 0,
-			Parallel = 1,
+			GradientDescent = 1,
 		}
 
 		/** Temporary buffers used while calculating velocities */

@@ -4,5 +4,11 @@ namespace UnityEngine
 {
     public sealed class AudioSource : Behaviour
     {
+        public bool isPlaying { get; private set; }
+
+        public void PlayOneShot(AudioClip clip)
+        {
+            isPlaying = true;
+        }
     }
 }

@@ -1,6 +1,0 @@
-namespace Game.Util
-{
-    public class Waypoint
-    {
-    }
-}
