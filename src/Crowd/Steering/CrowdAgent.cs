@@ -425,7 +425,7 @@ namespace Crowd.Steering
           NeighborDistances.Add(distance);
         }
         int index = Neighbors.Count - 1;
-        if (distance < NeighborDistances[index])
+        if (distance <= NeighborDistances[index])
         {
           for (; index != 0 && distance < NeighborDistances[index - 1]; index--)
           {
