@@ -179,7 +179,7 @@ public sealed class QuametroSDKManager:MonoBehaviour
         int productVersion = int.Parse((string)jsonData[Localization.StringTable.hzf()]);
         int isBackground = int.Parse((string)jsonData[Localization.StringTable.hzg()]);
         int debug_mode = int.Parse((string)jsonData[Localization.StringTable.hys()]);
-        ConfigTables.ClientChannelManager.amm().amm(adid, width, height, serverVersion, productVersion, isBackground, debug_mode);
+        ConfigTables.ClientChannelManager.GetInstance().Initialize(adid, width, height, serverVersion, productVersion, isBackground, debug_mode);
     }
 
     /// <summary>

@@ -123,7 +123,7 @@ public class UILabel : MonoBehaviour
         if (textID <= 0)
             return;
 
-        SetText(Game.Core.LanguageManager.GetStringWithID(textID));
+        SetText(Game.Core.LanguageManager.dpu(textID));
     }
 
     void ResetText()
@@ -131,7 +131,7 @@ public class UILabel : MonoBehaviour
         if (textID <= 0)
             return;
 
-        SetText(Game.Core.LanguageManager.GetStringWithID(textID));
+        SetText(Game.Core.LanguageManager.dpu(textID));
     }
 
 	//-----------------------------------------------------------------

@@ -43,8 +43,8 @@ namespace App
             NetworkMonitor.EnsureScript();
             Game.Core.VersionStrings.Instance.LoadVersions();
             ConfigTables.ConfigLoader.LoadAll();
-            ConfigTables.cu.awm.awq();
-            ConfigTables.an.aja.ajb();
+            ConfigTables.TouchInputRelay.Instance.RegisterTouchEvents();
+            Game.Core.PoolManager.Instance.Startup();
             Game.Core.LanguageManager.dpt();
             // After this, EventDispatcher.Subscribe works; calls made earlier only log errors.
             EventDispatcher.Instance.Initialize();
@@ -64,8 +64,8 @@ namespace App
             if (gameStarted)
             {
                 Game.Core.VersionStrings.Instance.Reset();
-                ConfigTables.cu.awm.awr();
-                ConfigTables.an.aja.ajc();
+                ConfigTables.TouchInputRelay.Instance.ClearTouchEvents();
+                Game.Core.PoolManager.Instance.Shutdown();
                 EventDispatcher.Instance.Clear();
                 NetworkSession.Instance.Stop();
                 ConfigTables.AndroidEventManager.avo.avx();

@@ -40,7 +40,7 @@ namespace ConfigTables
         /// <summary>
         /// Created lazily on first access.
         /// </summary>
-        public static ClientChannelManager Instance()
+        public static ClientChannelManager GetInstance()
         {
             if (instance == null)
                 new ClientChannelManager();
@@ -66,37 +66,37 @@ namespace ConfigTables
             initialized = true;
         }
 
-        public String GetName()
+        public String GetVersion()
         {
             return name;
         }
 
-        public Int32 GetMajor()
+        public Int32 GetGameId()
         {
             return major;
         }
 
-        public Int32 GetMinor()
+        public Int32 GetPlatform()
         {
             return minor;
         }
 
-        public Int32 GetPatch()
+        public Int32 GetArea()
         {
             return patch;
         }
 
-        public Int32 GetBuild()
+        public Int32 GetChannel()
         {
             return build;
         }
 
-        public Int32 GetRevision()
+        public Int32 GetAdId()
         {
             return revision;
         }
 
-        public Int32 GetFlags()
+        public Int32 GetAdType()
         {
             return flags;
         }
@@ -104,7 +104,7 @@ namespace ConfigTables
         /// <summary>
         /// A constant that does not depend on Initialize.
         /// </summary>
-        public Int32 GetSchemaVersion()
+        public Int32 GetOsId()
         {
             return 1;
         }

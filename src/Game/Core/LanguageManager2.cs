@@ -65,7 +65,7 @@ namespace Game.Core
             builder.Append(fontBundleSuffix);
 
             // userData carries the fontPath field, not the path argument.
-            EffectManager.GetDustEffects().LoadAssetAsyncFromBundle<UnityEngine.Font>(path, callback, builder.ToString(), new object[] { fontPath });
+            EffectManager.GetDustEffects().LoadAsset<UnityEngine.Font>(path, callback, builder.ToString(), new object[] { fontPath });
         }
     }
 }

@@ -235,7 +235,7 @@ namespace Game.Core
 				return;
 			}
 
-			EffectManager.GetGeneralEffects().LoadAsset(StringTable.GetString911(), new AssetLoadCallback(this.SetSharePlatform), null);
+			EffectManager.GetGeneralEffects().LoadAsset<GameObject>(StringTable.GetString911(), new AssetLoadCallback(this.SetSharePlatform), null);
 			// Status is set after LoadAsset is started; SetSharePlatform rejects any callback that
 			// does not see Initializing, so a callback firing inside LoadAsset itself would be
 			// dropped.

@@ -4,6 +4,8 @@ namespace UnityEngine.UI
 {
     public abstract class Graphic : UnityEngine.EventSystems.UIBehaviour
     {
+        // Appended for UILabel (cfg).
+        public virtual Color color { get; set; } = Color.white;
     }
 
     public abstract class MaskableGraphic : Graphic
@@ -16,6 +18,8 @@ namespace UnityEngine.UI
 
     public class Text : MaskableGraphic
     {
+        // Appended for UILabel (cfg).
+        public virtual string text { get; set; } = string.Empty;
     }
 
     public class Selectable : UnityEngine.EventSystems.UIBehaviour
