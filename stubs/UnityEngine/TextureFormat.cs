@@ -4,5 +4,6 @@ namespace UnityEngine
     public enum TextureFormat
     {
         RGBA32 = 4,
+        ARGB32 = 5,
     }
 }

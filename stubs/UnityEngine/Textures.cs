@@ -23,6 +23,10 @@ namespace UnityEngine
             m_Pixels = new Color[width * height];
         }
 
+        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : this(width, height)
+        {
+        }
+
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear) : this(width, height)
         {
         }
