@@ -83,7 +83,10 @@ public class AgentTintColorInScene : MonoBehaviour
 
     void OnDestroy()
     {
-        m_cInstance = null;
+        if (m_cInstance == this)
+        {
+            m_cInstance = null;
+        }
     }
 
     /// <summary>

@@ -242,7 +242,7 @@ public abstract class AudioBase : MonoBehaviour , IPointerClickHandler , IPointe
 			// Unity's bool check on the object also skips one that has already been destroyed.
 			if (this.go)
 			{
-				EffectManager.GetSmokeEffects().Destroy(this.go, false);
+				EffectManager.GetSmokeEffects().Despawn(this.go, false);
 			}
 		}
 

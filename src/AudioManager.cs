@@ -127,8 +127,8 @@ public class AudioManager : MonoBehaviour {
 
     void GetCache()
     {
-        pauseMusic = GameSettings.Instance.ReadMusicIsPaused();
-        pauseSound = GameSettings.Instance.ReadSoundIsPaused();
+        pauseMusic = GameSettings.Instance.GetCachePauseMusic();
+        pauseSound = GameSettings.Instance.GetCachePauseSound();
     }
 
     public void PauseMusic(bool isPause)
@@ -195,7 +195,7 @@ public class AudioManager : MonoBehaviour {
         {
             PlayResourcesFillSound(soundClass, audioSource, CallBack);
         }
-        else if (soundClass.clipFrom == ClipFrom.ClipAsset)
+        else if (soundClass.clipFrom == ClipFrom.Clip)
         {
             // 通过AudioCilp引用加载
             PlayClipFillSound(soundClass, audioSource, CallBack);

@@ -94,7 +94,7 @@ public class BGMusicManager : MonoBehaviour
 	{
 		// The asset name is also passed as the callback parameter, but the callback never reads
 		// it.
-		EffectManager.GetSparkEffects().dli<MusicBGAudioData>(musicBGAudioDataName, OnCreateMusicBGAudioDataCallBack, null, new object[] { musicBGAudioDataName });
+		EffectManager.GetSparkEffects().LoadAsset<MusicBGAudioData>(musicBGAudioDataName, OnCreateMusicBGAudioDataCallBack, null, new object[] { musicBGAudioDataName });
 	}
 
 	/// <summary>加载背景音乐数据回调</summary>
@@ -127,7 +127,7 @@ public class BGMusicManager : MonoBehaviour
 			return;
 		}
         string newSceneBGAudioPath = string.Format("Assets/ArtReference/GameWorkbench/AudioData/{0}.asset", sceneBGAudioData.audioDataName); // 在游戏中加载背景音乐
-        EffectManager.GetSparkEffects().dli<AudioData>(newSceneBGAudioPath, OnCreateAudioDataCallBack, null, new object[] { sceneBGAudioData.audioDataName });
+        EffectManager.GetSparkEffects().LoadAsset<AudioData>(newSceneBGAudioPath, OnCreateAudioDataCallBack, null, new object[] { sceneBGAudioData.audioDataName });
 	}
 
 	/// <summary>创建数据回调</summary>

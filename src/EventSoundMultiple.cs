@@ -92,9 +92,8 @@ public class EventSoundMultiple : AudioBase , IBeginDragHandler , IDropHandler ,
                 }
                 else if (this.soundClassGroupList[i].playType == PlayType.Sequence)
                 {
-                    // playIndex is not advanced here, so the same entry is picked every time
-                    // unless something else moves it on.
-                    int index2 = this.soundClassGroupList[i].playIndex;
+                    // playIndex moves on after each pick, so the group plays its entries in turn.
+                    int index2 = this.soundClassGroupList[i].playIndex++;
                     // The modulo keeps the index in range. For example, playIndex 5 with 3 sounds
                     // picks entry 2.
                     result = this.soundClassGroupList[i].SoundClassList[index2 % this.soundClassGroupList[i].SoundClassList.Count];

@@ -28,7 +28,7 @@ public class PlaySoundEvent : AudioBase
 
 		public void PlayCustom()
 		{
-			base.PlaySound(SoundEventType.Custom);
+			this.PlaySound(SoundEventType.Custom);
 		}
 
 		protected override void PlaySound(SoundEventType eventType)

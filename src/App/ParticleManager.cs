@@ -152,7 +152,7 @@ namespace App
         // Function: 帧同步特效的播放入口
         public static void SpawnParticle(ParticleSpawnRequest request)
         {
-            Game.Core.EffectManager.GetExplosionEffects().dli(request.effectName, OnSpawned, request, request.position, request.rotation);
+            Game.Core.EffectManager.GetExplosionEffects().SpawnAt(request.effectName, OnSpawned, request, request.position, request.rotation);
         }
         // Function: 申请特效资源完成回调
         public static void OnSpawned(UnityEngine.Object asset, object userData)
@@ -183,7 +183,7 @@ namespace App
             }
             else
             {
-                Game.Core.EffectManager.GetExplosionEffects().dli((UnityEngine.GameObject)asset, false);
+                Game.Core.EffectManager.GetExplosionEffects().Despawn((UnityEngine.GameObject)asset, false);
                 PooledEffect.ReturnEffect(effect);
                 asset = null;
                 effect = null;

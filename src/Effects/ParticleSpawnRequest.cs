@@ -65,12 +65,12 @@ namespace Effects
         {
             // Counts every acquire and is never lowered on release.
             SpawnCount++;
-            return App.PoolRegistry.Instance.SpawnParamsPool.dia();
+            return App.PoolRegistry.Instance.SpawnParamsPool.Rent();
         }
 
         public static void Release(ParticleSpawnRequest request)
         {
-            App.PoolRegistry.Instance.SpawnParamsPool.dhx(request);
+            App.PoolRegistry.Instance.SpawnParamsPool.Return(request);
         }
     }
 }

@@ -325,14 +325,14 @@ namespace Effects
 
             // A duration at or below 0.0001 counts as zero, which means the effect lives until
             // code ends it, for example 0.00005 gives -1.
-            if (request.dec <= 0.0001f)
+            if (request.duration <= 0.0001f)
             {
                 //永久动作场景物体
                 remainingLife = -1;
             }
             else
             {
-                remainingLife = request.dec;
+                remainingLife = request.duration;
             }
 
             limitSlot = request.sortingOrder;

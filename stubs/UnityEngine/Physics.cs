@@ -12,5 +12,16 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
+        public Vector3 point { get; set; }
+    }
+
+    public static class Physics
+    {
+        /// <summary>There is no physics world, so a ray hits nothing.</summary>
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            hitInfo = new RaycastHit();
+            return false;
+        }
     }
 }

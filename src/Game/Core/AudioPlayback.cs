@@ -41,7 +41,7 @@ namespace Game.Core
 			{
 				// Any stop type other than the default stops the music outright; the default only
 				// ducks it to the sound's volume and pitch.
-				if (self.stopType != default(SoundStopType))
+				if (self.stopType != default(SoundStopMode))
 				{
 					BGMusicManager.Instance.Stop();
 				}

@@ -100,7 +100,7 @@ namespace Game.Core
                 EffectManager.InitializePools();
             }
 
-            EffectManager.GetFireEffects().LoadAsync<AudioClip>(bundlePath, argCallBack, assetPath, new object[] { clipName.clipName });
+            EffectManager.GetFireEffects().LoadAsset<AudioClip>(bundlePath, argCallBack, assetPath, new object[] { clipName.clipName });
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Game.Core
         private readonly string lockKey = Localization.StringTable.GetString946();
         private readonly string accountKey = Localization.StringTable.GetAccountKey();
 
-        public bool MusicEnabled()
+        public bool GetPauseMusic()
         {
             return musicEnabled;
         }
@@ -31,7 +31,7 @@ namespace Game.Core
         /// The in-memory flag is always set. The PlayerPrefs write is skipped when no account name
         /// is stored, so the choice then lasts only for this session.
         /// </summary>
-        public void MusicEnabled(bool a)
+        public void SetPauseMusic(bool a)
         {
             musicEnabled = a;
             if (!string.IsNullOrEmpty(GetMusicKey()))
@@ -46,12 +46,12 @@ namespace Game.Core
             }
         }
 
-        public bool SoundEnabled()
+        public bool GetPauseSound()
         {
             return soundEnabled;
         }
 
-        public void SoundEnabled(bool a)
+        public void SetPauseSound(bool a)
         {
             soundEnabled = a;
             if (!string.IsNullOrEmpty(GetSoundKey()))
@@ -64,7 +64,31 @@ namespace Game.Core
             }
         }
 
-        public bool IsLocked()
+        /// <summary>
+        /// The flags as saved for the current account; without an account or a saved value, the
+        /// in-memory flag is returned.
+        /// </summary>
+        public bool GetCachePauseMusic()
+        {
+            string key = GetMusicKey();
+            if (!string.IsNullOrEmpty(key) && PlayerPrefs.HasKey(key))
+            {
+                return PlayerPrefs.GetInt(key) == 1;
+            }
+            return musicEnabled;
+        }
+
+        public bool GetCachePauseSound()
+        {
+            string key = GetSoundKey();
+            if (!string.IsNullOrEmpty(key) && PlayerPrefs.HasKey(key))
+            {
+                return PlayerPrefs.GetInt(key) == 1;
+            }
+            return soundEnabled;
+        }
+
+        public bool GetPauseShakeScreen()
         {
             return isLocked;
         }
@@ -72,7 +96,7 @@ namespace Game.Core
         /// <summary>
         /// Unlike music and sound, the lock flag is never written to PlayerPrefs.
         /// </summary>
-        public void IsLocked(bool a)
+        public void SetPauseShakeScreen(bool a)
         {
             isLocked = a;
         }

@@ -1,0 +1,11 @@
+// Engine stand-in (Unity is not rebuilt): the scene's lightmaps as the game sets them (nothing is
+// lit).
+namespace UnityEngine
+{
+    public static class LightmapSettings
+    {
+        public static LightmapData[] lightmaps { get; set; }
+
+        public static LightmapsMode lightmapsMode { get; set; }
+    }
+}
