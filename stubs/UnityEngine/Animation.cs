@@ -50,7 +50,7 @@ namespace UnityEngine
         }
 
         private State m_State;
-        private bool m_EmissionEnabled = true;
+        [SerializeField] private bool m_EmissionEnabled = true;
         // Playback time and the life left to the particles, both as of m_Stamp (Time.time).
         private float m_Playhead;
         private float m_Life;

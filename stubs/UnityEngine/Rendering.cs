@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        private Material m_Material;
+        [SerializeField] private Material m_Material;
 
         public bool enabled = true;
         public int sortingOrder;
@@ -32,7 +32,7 @@ namespace UnityEngine
     /// <summary>A line through its positions; a new line has two, (0,0,0) and (0,0,1).</summary>
     public class LineRenderer : Renderer
     {
-        private readonly List<Vector3> m_Positions = new List<Vector3> { Vector3.zero, new Vector3(0f, 0f, 1f) };
+        [SerializeField] private List<Vector3> m_Positions = new List<Vector3> { Vector3.zero, new Vector3(0f, 0f, 1f) };
 
         public int positionCount
         {
@@ -74,7 +74,7 @@ namespace UnityEngine
 
     public sealed class MeshFilter : Component
     {
-        private Mesh m_Mesh;
+        [SerializeField] private Mesh m_Mesh;
 
         public Mesh mesh
         {

@@ -5,14 +5,14 @@ namespace UnityEngine
 {
     public sealed class AudioSource : Behaviour
     {
-        private AudioClip m_Clip;
+        [SerializeField] private AudioClip m_Clip;
+        [SerializeField] private float m_Volume = 1f;
+        [SerializeField] private float m_Pitch = 1f;
+        [SerializeField] private float m_SpatialBlend;
         private bool m_Playing;
         private float m_Position;
         private float m_StartedAt;
         private float m_OneShotEndsAt = float.NegativeInfinity;
-        private float m_Volume = 1f;
-        private float m_Pitch = 1f;
-        private float m_SpatialBlend;
 
         public bool playOnAwake = true;
         public bool loop;
