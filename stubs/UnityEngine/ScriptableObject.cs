@@ -7,7 +7,7 @@ namespace UnityEngine
     {
         public static ScriptableObject CreateInstance(Type type)
         {
-            return (ScriptableObject)CreateInstance(type);
+            return (ScriptableObject)Object.CreateInstance(type);
         }
 
         public static T CreateInstance<T>() where T : ScriptableObject

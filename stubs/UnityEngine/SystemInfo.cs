@@ -27,7 +27,7 @@ namespace UnityEngine
         public static string graphicsDeviceVersion { get { return "NULL"; } }
         public static int graphicsMemorySize { get { return 0; } }
         public static int graphicsShaderLevel { get { return 0; } }
-        public static bool supportsRenderTextures { get { return false; } }
-        public static bool supportsImageEffects { get { return false; } }
+        public static bool supportsRenderTextures { get { return true; } }
+        public static bool supportsImageEffects { get { return true; } }
     }
 }
