@@ -28,12 +28,12 @@ public class LoadingScene : MonoBehaviour
         // zero until something else drives it.
         if (SceneFlow.Instance.GetNextLoader() != null)
         {
-            SceneFlow.Instance.GetNextLoader().AddProgressListener(OnLoadStart);
-            SceneFlow.Instance.GetNextLoader().AddProgressListener(OnLoadProgress);
+            SceneFlow.Instance.GetNextLoader().onProgressChanged += OnLoadStart;
+            SceneFlow.Instance.GetNextLoader().onLoaded += OnLoadProgress;
             // The loader can poll this as a progress listener, so it can wait until the smoothed
             // bar catches up before it finishes.
-            SceneFlow.Instance.GetNextLoader().AddProgressListener(ProgressReached);
-            SceneFlow.Instance.GetNextLoader().AddFinishListener(OnLoadFinish);
+            SceneFlow.Instance.GetNextLoader().onFinished += ProgressReached;
+            SceneFlow.Instance.GetNextLoader().onFinishedWait += OnLoadFinish;
         }
 
         // The overlay has to outlive the scene switch so it is still alive when the finish
@@ -95,10 +95,10 @@ public class LoadingScene : MonoBehaviour
         // into a destroyed component.
         if (SceneFlow.Instance.GetNextLoader() != null)
         {
-            SceneFlow.Instance.GetNextLoader().RemoveProgressListener(OnLoadStart);
-            SceneFlow.Instance.GetNextLoader().RemoveProgressListener(OnLoadProgress);
-            SceneFlow.Instance.GetNextLoader().RemoveProgressListener(ProgressReached);
-            SceneFlow.Instance.GetNextLoader().RemoveFinishListener(OnLoadFinish);
+            SceneFlow.Instance.GetNextLoader().onProgressChanged -= OnLoadStart;
+            SceneFlow.Instance.GetNextLoader().onLoaded -= OnLoadProgress;
+            SceneFlow.Instance.GetNextLoader().onFinished -= ProgressReached;
+            SceneFlow.Instance.GetNextLoader().onFinishedWait -= OnLoadFinish;
         }
 
         Destroy(this.gameObject);

@@ -26,7 +26,7 @@ namespace App.Clicks
     {
       if (SceneFlow.Instance != null)
       {
-        SceneFlow.Instance.AddCompletedListener(new Action(this.CompleteLoad));
+        SceneFlow.Instance.Completed += new Action(this.CompleteLoad);
       }
       SceneFlow.Instance.SetNextLoader(this);
 

@@ -549,6 +549,8 @@ namespace Game.Core
             yield return null;
 
             yield return WarmupShaders();
+
+            isReady = true;
         }
 
         /// <summary>
@@ -592,7 +594,7 @@ namespace Game.Core
             this.UnloadBundle(PathUtility.FormatPath(sceneFileFullName.ToLower(), true), false, false);
         }
 
-        public void LoadSceneFromBundle(string bundlePath, string sceneName, ObjectCallback eventCallBack)
+        public void LoadSceneAsset(string bundlePath, string sceneName, ObjectCallback eventCallBack)
         {
             GameMain.Instance.StartCoroutine(LoadSceneFromBundleRoutine(bundlePath, sceneName, eventCallBack));
         }
@@ -663,7 +665,7 @@ namespace Game.Core
             // reference is dropped.
             yield return null;
 
-            ReleaseScene(sceneName);
+            ReleaseScene(bundlePath);
 
             eventCallBack.Invoke(AssetName, EventToken);
         }
@@ -2024,7 +2026,7 @@ namespace Game.Core
 
             if (parcent == 0)
             {
-                SceneFlow.Instance.GetNextLoader().SetProgress(fStart + fLength);
+                SceneFlow.Instance.GetNextLoader().ReportProgress(fStart + fLength);
 
                 yield break;
             }
@@ -2043,7 +2045,7 @@ namespace Game.Core
                 }
 
                 Value = Value + fPerAdd;
-                SceneFlow.Instance.GetNextLoader().SetProgress(Value);
+                SceneFlow.Instance.GetNextLoader().ReportProgress(Value);
 
                 yield return null;
             }

@@ -325,18 +325,15 @@ namespace Game.Core
         /// <summary>
         /// 获取AB更新器实例
         /// </summary>
-        public static BundleUpdater Instance //单例
+        public static BundleUpdater Instance() //单例
         {
-            get
+            if (null == instance)
             {
-                if (null == instance)
-                {
-                    // The constructor assigns the field itself, so the new object is not stored
-                    // here.
-                    new BundleUpdater();
-                }
-                return instance;
+                // The constructor assigns the field itself, so the new object is not stored
+                // here.
+                new BundleUpdater();
             }
+            return instance;
         }
 
         public bool IsUpdating
@@ -355,79 +352,67 @@ namespace Game.Core
         /// AssetBundle文件下载地址，该地址可以是远程地址或者绝对路径
         /// PlatformUrl需要访问这里
         /// </summary>
-        public string BaseUrl
+        public string BaseUrl()
         {
-            get
+            return baseUrl;
+        }
+
+        public void BaseUrl(string value)
+        {
+            baseUrl = value;
+            // A non-empty URL gets a trailing '/' unless it already ends in a separator, and a
+            // trailing IO separator is swapped for the HTTP one. An empty URL stays empty.
+            if (!string.IsNullOrEmpty(baseUrl) && !baseUrl.EndsWith(httpSeparator) && !baseUrl.EndsWith(ioSeparator))
             {
-                return baseUrl;
+                baseUrl += unixSeparator;
             }
-            set
+            else if (baseUrl.EndsWith(ioSeparator))
             {
-                baseUrl = value;
-                // A non-empty URL gets a trailing '/' unless it already ends in a separator, and a
-                // trailing IO separator is swapped for the HTTP one. An empty URL stays empty.
-                if (!string.IsNullOrEmpty(baseUrl) && !baseUrl.EndsWith(httpSeparator) && !baseUrl.EndsWith(ioSeparator))
-                {
-                    baseUrl += unixSeparator;
-                }
-                else if (baseUrl.EndsWith(ioSeparator))
-                {
-                    baseUrl = baseUrl.Substring(0, baseUrl.Length - 1);
-                    baseUrl += httpSeparator;
-                }
+                baseUrl = baseUrl.Substring(0, baseUrl.Length - 1);
+                baseUrl += httpSeparator;
             }
         }
 
         /// <summary>
         /// 本地资源版本
         /// </summary>
-        public Version LocalVersion
+        public Version LocalVersion()
         {
-            get
-            {
-                return localVersion;
-            }
-            set
-            {
-                localVersion = value;
-            }
+            return localVersion;
+        }
+
+        public void LocalVersion(Version value)
+        {
+            localVersion = value;
         }
 
         /// <summary>
         /// 最新资源版本
         /// </summary>
-        public Version LatestVersion
+        public Version LatestVersion()
         {
-            get
-            {
-                return latestVersion;
-            }
-            set
-            {
-                latestVersion = value;
-            }
+            return latestVersion;
+        }
+
+        public void LatestVersion(Version value)
+        {
+            latestVersion = value;
         }
 
         /// <summary>
         /// 服务器资源版本
         /// </summary>
-        public Version ServerVersion
+        public Version ServerVersion()
         {
-            get
-            {
-                return serverVersion;
-            }
+            return serverVersion;
         }
 
         /// <summary>
         /// 服务器资源最小版本
         /// </summary>
-        public Version ServerMinVersion
+        public Version ServerMinVersion()
         {
-            get
-            {
-                return serverMinVersion;
-            }
+            return serverMinVersion;
         }
 
         /// <summary>
@@ -1022,7 +1007,7 @@ namespace Game.Core
             }
 
             // Clearing BaseUrl makes StartUpdateRoutine wait until a caller sets it again.
-            BaseUrl = string.Empty;
+            BaseUrl(string.Empty);
 
             App.NetworkSession.Instance.NotifyReset();
 
@@ -1040,7 +1025,7 @@ namespace Game.Core
             while (true)
             {
                 // Waiting yields one frame per pass and does not time out.
-                if (string.IsNullOrEmpty(BaseUrl) || null == localVersion || null == latestVersion)
+                if (string.IsNullOrEmpty(BaseUrl()) || null == localVersion || null == latestVersion)
                 {
                     yield return null;
                     continue;

@@ -4,14 +4,14 @@ using UnityEngine;
 namespace Game.Core
 {
     /// <summary>
-    /// Exposes server version fields to Lua. The Primary getters read BundleUpdater's ServerVersion
-    /// and the Secondary getters read ServerMinVersion. Id, Rank, Count, Name and Icon map to
-    /// Major, Minor, Patch, Prerelease and BuildMetadata.
+    /// Exposes server version fields to Lua. The App getters read BundleUpdater's ServerVersion
+    /// and the Assets getters read ServerMinVersion. Major, Minor, Revision, PreRelease and Build
+    /// map to Major, Minor, Patch, Prerelease and BuildMetadata.
     /// </summary>
     [CustomLuaClass]
     public class GameVersion
     {
-        public static int GetPrimaryId()
+        public static int AppMajor()
         {
             // Until the version is known, integer getters return -1 and string getters return an
             // empty string, so Lua callers must check for these before comparing.
@@ -22,7 +22,7 @@ namespace Game.Core
             return BundleUpdater.Instance().ServerVersion().Major();
         }
 
-        public static int GetPrimaryRank()
+        public static int AppMinor()
         {
             if (null == BundleUpdater.Instance().ServerVersion())
             {
@@ -30,7 +30,7 @@ namespace Game.Core
             }
             return BundleUpdater.Instance().ServerVersion().Minor();
         }
-        public static int GetPrimaryCount()
+        public static int AppRevision()
         {
             if (null == BundleUpdater.Instance().ServerVersion())
             {
@@ -39,7 +39,7 @@ namespace Game.Core
             return BundleUpdater.Instance().ServerVersion().Patch();
         }
 
-        public static string GetPrimaryName()
+        public static string AppPreRelease()
         {
             if (null == BundleUpdater.Instance().ServerVersion())
             {
@@ -47,7 +47,7 @@ namespace Game.Core
             }
             return BundleUpdater.Instance().ServerVersion().Prerelease();
         }
-        public static string GetPrimaryIcon()
+        public static string AppBuild()
         {
             if (null == BundleUpdater.Instance().ServerVersion())
             {
@@ -55,7 +55,7 @@ namespace Game.Core
             }
             return BundleUpdater.Instance().ServerVersion().BuildMetadata();
         }
-        public static int GetSecondaryId()
+        public static int AssetsMajor()
         {
             // Checked separately from ServerVersion, so one version can be available while the
             // other is still null.
@@ -66,7 +66,7 @@ namespace Game.Core
             return BundleUpdater.Instance().ServerMinVersion().Major();
         }
 
-        public static int GetSecondaryRank()
+        public static int AssetsMinor()
         {
             if (null == BundleUpdater.Instance().ServerMinVersion())
             {
@@ -74,7 +74,7 @@ namespace Game.Core
             }
             return BundleUpdater.Instance().ServerMinVersion().Minor();
         }
-        public static int GetSecondaryCount()
+        public static int AssetsRevision()
         {
             if (null == BundleUpdater.Instance().ServerMinVersion())
             {
@@ -83,7 +83,7 @@ namespace Game.Core
             return BundleUpdater.Instance().ServerMinVersion().Patch();
         }
 
-        public static string GetSecondaryName()
+        public static string AssetsPreRelease()
         {
             if (null == BundleUpdater.Instance().ServerMinVersion())
             {
@@ -91,7 +91,7 @@ namespace Game.Core
             }
             return BundleUpdater.Instance().ServerMinVersion().Prerelease();
         }
-        public static string GetSecondaryIcon()
+        public static string AssetsBuild()
         {
             if (null == BundleUpdater.Instance().ServerMinVersion())
             {

@@ -172,7 +172,7 @@ namespace Game.Core
 				{
 					// The editor without bundle simulation enumerates the files on disk. Missing
 					// folders are skipped silently.
-					string folder = string.Concat(Localization.StringTable.lur(), EffectManager.GetGeneralEffects().dkp, assetPaths[i]);
+					string folder = string.Concat(Localization.StringTable.lur(), EffectManager.GetGeneralEffects().PathPrefix, assetPaths[i]);
 					if (!Directory.Exists(folder))
 					{
 						continue;
@@ -183,7 +183,7 @@ namespace Game.Core
 						// This assumes every file has an extension. Without one, LastIndexOf
 						// returns -1 and Substring throws.
 						string assetName = files[k].Substring(0, files[k].LastIndexOf('.'));
-						assetName = assetName.Substring(assetName.LastIndexOf(EffectManager.GetGeneralEffects().dkp) + EffectManager.GetGeneralEffects().dkp.Length);
+						assetName = assetName.Substring(assetName.LastIndexOf(EffectManager.GetGeneralEffects().PathPrefix) + EffectManager.GetGeneralEffects().PathPrefix.Length);
 						assetName = assetName.Replace(Localization.StringTable.GetString848(), Localization.StringTable.icu());
 						assetNames.Add(assetName);
 					}
@@ -200,7 +200,7 @@ namespace Game.Core
 						assetNames.AddRange(names);
 					}
 				};
-				string listPath = Path.Combine(string.Concat(EffectManager.GetGeneralEffects().dkp, assetPaths[i]).ToLower(), Localization.StringTable.lut());
+				string listPath = Path.Combine(string.Concat(EffectManager.GetGeneralEffects().PathPrefix, assetPaths[i]).ToLower(), Localization.StringTable.lut());
 				AssetBundleManager.GetInstance().LoadFile(PathUtility.FormatPath(listPath, true), onAssetListLoaded, null);
 				// This waits per list file, so the lists load one after another. A callback that
 				// never fires stalls the coroutine.
@@ -226,14 +226,14 @@ namespace Game.Core
 			for (int i = 0; i < assetNames.Count; i++)
 			{
 				string assetName = assetNames[i];
-				EffectManager.GetGeneralEffects().dli(assetName, waitForLoad, true, null);
+				EffectManager.GetGeneralEffects().Preload(assetName, waitForLoad, true, null);
 				// Without waiting, loads are only queued. The names are kept so that ProgressSteps
 				// can track them later.
 				if (!waitForLoad)
 				{
 					continue;
 				}
-				while (!EffectManager.GetGeneralEffects().dli(assetName))
+				while (!EffectManager.GetGeneralEffects().IsLoaded(assetName))
 				{
 					yield return null;
 				}
@@ -262,7 +262,7 @@ namespace Game.Core
 			for (int i = 0; i < assetNames.Count; i++)
 			{
 				string assetName = assetNames[i];
-				while (!EffectManager.GetGeneralEffects().dli(assetName))
+				while (!EffectManager.GetGeneralEffects().IsLoaded(assetName))
 				{
 					yield return null;
 				}
@@ -284,8 +284,8 @@ namespace Game.Core
 			// a null loader.
 			loaders = new SceneLoader[5];
 			loaders[(int)SceneType.InitScene] = new StoreChannel();
-			loaders[(int)SceneType.GameScene] = new vy();
-			loaders[(int)SceneType.WorldMap] = new vv();
+			loaders[(int)SceneType.GameScene] = new SceneTransition();
+			loaders[(int)SceneType.WorldMap] = new HeatDistortionLoader();
 		}
 
 		public static readonly SceneFlow Instance = new SceneFlow();
@@ -299,28 +299,24 @@ namespace Game.Core
 
 		internal event Action Completed;
 
-		internal SceneLoader CurrentLoader
+		internal SceneLoader GetCurrentLoader()
 		{
-			get
-			{
-				return currentLoader;
-			}
-			set
-			{
-				currentLoader = value;
-			}
+			return currentLoader;
 		}
 
-		internal SceneLoader NextLoader
+		internal void SetCurrentLoader(SceneLoader value)
 		{
-			get
-			{
-				return nextLoader;
-			}
-			set
-			{
-				nextLoader = value;
-			}
+			currentLoader = value;
+		}
+
+		internal SceneLoader GetNextLoader()
+		{
+			return nextLoader;
+		}
+
+		internal void SetNextLoader(SceneLoader value)
+		{
+			nextLoader = value;
 		}
 
 		internal SceneType SceneType
@@ -354,7 +350,7 @@ namespace Game.Core
 			this.SceneType = type;
 			if (AndroidEventManager.avo != null)
 			{
-				AndroidEventManager.avo.avw(type);
+				AndroidEventManager.avo.NavigationState(type);
 			}
 			if (Completed != null)
 			{
@@ -386,7 +382,7 @@ namespace Game.Core
 
 			// A request for the scene type that is already active is ignored, even after the
 			// warnings above.
-			if (AndroidEventManager.avo.awf() == type)
+			if (AndroidEventManager.avo.NavigationState() == type)
 			{
 				return;
 			}

@@ -53,7 +53,7 @@ namespace Game.Core
         /// <summary>
         /// Only pool indexes 0 and 1 preload; any other value does nothing.
         /// </summary>
-        public static void Preload(SpawnRequest request)
+        public static void PreLoad(SpawnRequest request)
         {
             if (request.PoolIndex == FirstPoolType)
             {
@@ -64,11 +64,11 @@ namespace Game.Core
                 EffectManager.GetWeaponEffects().Preload(request.Name, true, true, request.Callback);
             }
         }
-        public static void PinBundle(string bundleName)
+        public static void AddExtraLoadingSceneAssetBundleNames(string bundleName)
         {
             AssetBundleManager.GetInstance().PinBundle(bundleName);
         }
-        public static void SetKeepAlive(string name, bool keepAlive)
+        public static void SetUiSpritePersistent(string name, bool keepAlive)
         {
             SpriteCache.SetKeepAlive(name, keepAlive);
         }

@@ -267,7 +267,7 @@ namespace Game.Core
             builder.Append(prefabSuffix);
             AssetBundleManager.GetInstance().LoadAsset2(builder.ToString(), typeof(GameObject), OnPrefabLoaded, data, null, LoadAsync, true);
         }
-        public void Spawn(string path, Callbacks.AssetLoadCallback callback, object payload) { SpawnAt(path, callback, payload, Vector3.zero, Quaternion.identity); }
+        public void LoadAsset(string path, Callbacks.AssetLoadCallback callback, object payload) { SpawnAt(path, callback, payload, Vector3.zero, Quaternion.identity); }
         public void SpawnAt(string path, Callbacks.AssetLoadCallback callback, object payload, Vector3 position, Quaternion rotation)
         {
             if (string.IsNullOrEmpty(path))

@@ -38,17 +38,14 @@ namespace Game.Core
 
         }
 
-        public static RemoteAssetDownloader GetInstance
+        public static RemoteAssetDownloader GetInstance()
         {
-            get
+            if (instance == null)
             {
-                if (instance == null)
-                {
-                    new RemoteAssetDownloader();
-                }
-
-                return instance;
+                new RemoteAssetDownloader();
             }
+
+            return instance;
         }
 
         public void Initialize()

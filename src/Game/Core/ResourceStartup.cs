@@ -95,25 +95,25 @@ namespace Game.Core
             ShowResourceUpdatePanel(true);
             ShowResourceLoadPanel(false);
 
-            BundleUpdater.Instance.RaiseCompleted();
+            BundleUpdater.Instance().RaiseCompleted();
 
             // IsUpdating has to turn true after RaiseCompleted before the state is reset. Calling
             // ResetState before that would clear a state that is still changing.
-            while (!BundleUpdater.Instance.IsUpdating)
+            while (!BundleUpdater.Instance().IsUpdating)
             {
                 yield return YieldCache.EndOfFrameYield;
             }
 
             // Check and update files
-            BundleUpdater.Instance.ResetState();
-            BundleUpdater.Instance.StartUpdate();
+            BundleUpdater.Instance().ResetState();
+            BundleUpdater.Instance().StartUpdate();
 
-            while (!BundleUpdater.Instance.IsUpToDate)
+            while (!BundleUpdater.Instance().IsUpToDate)
             {
                 yield return YieldCache.EndOfFrameYield;
             }
 
-            while (BundleUpdater.Instance.HasFailed)
+            while (BundleUpdater.Instance().HasFailed)
             {
                 yield return YieldCache.EndOfFrameYield;
             }
@@ -125,7 +125,7 @@ namespace Game.Core
                 yield return YieldCache.EndOfFrameYield;
             }
 
-            BundleUpdater.Instance.ClearAll();
+            BundleUpdater.Instance().ClearAll();
 
             ShowResourceExtractPanel(false);
             ShowResourceUpdatePanel(false);
@@ -135,12 +135,12 @@ namespace Game.Core
 
             // IsBusy is the loader's signal that this phase is done. The wait on HasError that
             // follows blocks for good once loading has failed.
-            while (!ResourceLoader.Instance.IsBusy)
+            while (!ResourceLoader.Instance.IsBusy())
             {
                 yield return YieldCache.EndOfFrameYield;
             }
 
-            while (ResourceLoader.Instance.HasError)
+            while (ResourceLoader.Instance.HasError())
             {
                 yield return YieldCache.EndOfFrameYield;
             }

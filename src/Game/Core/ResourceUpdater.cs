@@ -276,13 +276,10 @@ namespace Game.Core
                 string str = www.text;
                 string[] strs = str.Split(new string[] { StringTable.GetText54() }, StringSplitOptions.RemoveEmptyEntries);
 
-                // Anything other than exactly two non-empty lines returns without setting
-                // m_IsInited or flagging a failure, so InitCoroutine keeps waiting.
+                // Anything other than exactly two non-empty lines fails the run.
                 if (strs == null || strs.Length != 2)
                 {
-                    www.Dispose();
-                    www = null;
-                    yield break;
+                    ExtractFailed();
                 }
                 else
                 {

@@ -4,8 +4,8 @@ using UnityEngine;
 namespace Game.Core
 {
 	/// <summary>
-	/// Eases CurrentValue from StartValue toward TargetValue. SetConfig must run first, or
-	/// SetTarget logs an error and Update does nothing.
+	/// Eases Current from StartValue toward TargetValue. SetWrapper must run first, or
+	/// SetTargetValue logs an error and MoveNext does nothing.
 	/// </summary>
 	public class SmoothProgress
 	{
@@ -16,7 +16,7 @@ namespace Game.Core
 		private bool isConfigured;
 		/// <summary>
 		/// The default options report Linear and isConfigured stays false, so they take effect only
-		/// once SetConfig is called.
+		/// once SetWrapper is called.
 		/// </summary>
 		private ISmoothOptions options = new ISmoothOptions();
 
@@ -67,14 +67,14 @@ namespace Game.Core
 			get { return targetValue; }
 		}
 
-		public float CurrentValue
+		public float Current
 		{
 			get { return currentValue; }
 		}
 
-		public bool IsFinished
+		public bool IsComplete()
 		{
-			get { return isFinished; }
+			return isFinished;
 		}
 
 		public CurveKind Curve
@@ -82,7 +82,7 @@ namespace Game.Core
 			get { return options.CurveType; }
 		}
 
-		public void SetConfig(ISmoothOptions config)
+		public void SetWrapper(ISmoothOptions config)
 		{
 			if (config == null)
 			{
@@ -104,7 +104,7 @@ namespace Game.Core
 		/// Retargeting starts from the current value. A target roughly equal to it marks the ease
 		/// finished and returns false.
 		/// </summary>
-		public bool SetTarget(float target)
+		public bool SetTargetValue(float target)
 		{
 			if (!isConfigured)
 			{
@@ -122,7 +122,7 @@ namespace Game.Core
 			return true;
 		}
 
-		public bool Update()
+		public bool MoveNext()
 		{
 			if (!isConfigured)
 			{

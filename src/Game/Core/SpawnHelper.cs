@@ -43,7 +43,7 @@ namespace Game.Core
         {
             // The load completes through SpawnObject; userData is not forwarded, the loader
             // receives null in its place.
-            EffectManager.GetExplosionEffects().Load(path, SpawnObject, null, position, rotation);
+            EffectManager.GetExplosionEffects().SpawnAt(path, SpawnObject, null, position, rotation);
         }
 
         public static void SpawnObject(Object asset, object userData)
@@ -54,7 +54,7 @@ namespace Game.Core
         {
             // Same pattern as SpawnAt but through the fire-effect loader, completing in
             // RecycleObject; userData is likewise dropped.
-            EffectManager.GetFireEffects().Load(path, RecycleObject, null, position, rotation);
+            EffectManager.GetFireEffects().SpawnAt(path, RecycleObject, null, position, rotation);
         }
 
         public static void RecycleObject(Object asset, object userData)

@@ -43,12 +43,12 @@ namespace Game.Core
                 // The path is marked as loading before the async call, so requests made meanwhile
                 // queue up.
                 mLoadingImage.Add(path);
-                EffectManager.GetAmbientEffects().LoadAssetAsyncFromBundle<UnityEngine.Sprite>(path, new Callbacks.AssetLoadCallback(LoadImageOkCallback), imagePath, new object[] { action, type, path });
+                EffectManager.GetAmbientEffects().LoadAsset<UnityEngine.Sprite>(path, new Callbacks.AssetLoadCallback(LoadImageOkCallback), imagePath, new object[] { action, type, path });
             }
             else if (type == 1)// 单张
             {
                 mLoadingImage.Add(path);
-                EffectManager.GetAmbientEffects().LoadAssetAsyncFromBundle<UnityEngine.Texture2D>(path, new Callbacks.AssetLoadCallback(LoadImageOkCallback), imagePath, new object[] { action, type, path });
+                EffectManager.GetAmbientEffects().LoadAsset<UnityEngine.Texture2D>(path, new Callbacks.AssetLoadCallback(LoadImageOkCallback), imagePath, new object[] { action, type, path });
             }
         }
 

@@ -12,10 +12,12 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
+        public Sprite sprite { get; set; }
     }
 
     public class Text : MaskableGraphic
     {
+        public string text { get; set; }
     }
 
     public class Selectable : UnityEngine.EventSystems.UIBehaviour
@@ -24,6 +26,11 @@ namespace UnityEngine.UI
 
     public class Button : Selectable
     {
+        public class ButtonClickedEvent : UnityEngine.Events.UnityEvent
+        {
+        }
+
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
     }
 
     public class Toggle : Selectable
@@ -32,6 +39,7 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
+        public float value { get; set; }
     }
 
     public class Scrollbar : Selectable
