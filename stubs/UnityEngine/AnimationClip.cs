@@ -1,4 +1,4 @@
-// Engine stand-in (Unity is not rebuilt): an animation asset; it holds no curves.
+// Engine stand-in (Unity is not rebuilt): an animation asset (nothing is animated from it).
 namespace UnityEngine
 {
     public sealed class AnimationClip : Object

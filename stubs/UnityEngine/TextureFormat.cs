@@ -1,4 +1,5 @@
-// Engine stand-in (Unity is not rebuilt): texture pixel formats the game names.
+// Engine stand-in (Unity is not rebuilt): texture pixel formats (kept, not used: pixels are stored
+// as colours).
 namespace UnityEngine
 {
     public enum TextureFormat

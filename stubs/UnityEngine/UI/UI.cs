@@ -14,6 +14,7 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
+        public Sprite sprite { get; set; }
     }
 
     public class Text : MaskableGraphic
@@ -46,6 +47,7 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
+        public float value { get; set; }
     }
 
     public class Scrollbar : Selectable
