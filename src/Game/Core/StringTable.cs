@@ -41,7 +41,7 @@ namespace Game.Core
         internal void LoadVersions()
         {
             // The bootstrapper is prepared before the Lua table is opened.
-            Bootstrapper.Prepare(false);
+            App.LuaTableHandle.RunBootstrapScript();
             App.LuaTableHandle table = App.LuaTableHandle.LoadExistingHandle(Localization.StringTable.GetText86());
             // If a key is missing, the field gets an empty string and an error is logged, but
             // loading carries on.
