@@ -25,7 +25,7 @@ public class Lua_Client : LuaObject {
 			// checkSelf raises an error when slot 1 does not hold a PlayerProfile, so a script
 			// calling with a dot instead of a colon fails here.
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			self.Initialize();
+			self.Reset();
 			return 0;
 		}
 		catch(Exception e) {
@@ -41,7 +41,7 @@ public class Lua_Client : LuaObject {
 			Byte a1;
 			// Slot 2 is the tech key, read as a Byte.
 			checkType(l,2,out a1);
-			var ret=self.TechCost(a1);
+			var ret=self.GetSlot(a1);
 			// Exactly one value is pushed, which matches the return of 1.
 			pushValue(l,ret);
 			return 1;
@@ -61,7 +61,7 @@ public class Lua_Client : LuaObject {
 			checkType(l,2,out a1);
 			Int32 a2;
 			checkType(l,3,out a2);
-			self.SetTechCost(a1,a2);
+			self.SetSlot(a1,a2);
 			return 0;
 		}
 		catch(Exception e) {
@@ -78,7 +78,7 @@ public class Lua_Client : LuaObject {
 			// Slot 2 is the amount, read as Int64. It is passed through as is, so any sign or
 			// range rule belongs to PlayerProfile.ChangeGold.
 			checkType(l,2,out a1);
-			self.ChangeGold(a1);
+			self.AddPrimaryValue(a1);
 			return 0;
 		}
 		catch(Exception e) {
@@ -93,7 +93,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int64 a1;
 			checkType(l,2,out a1);
-			self.ChangeDiamond(a1);
+			self.AddSecondaryValue(a1);
 			return 0;
 		}
 		catch(Exception e) {
@@ -108,7 +108,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int64 a1;
 			checkType(l,2,out a1);
-			self.ChangeWood(a1);
+			self.AddTertiaryValue(a1);
 			return 0;
 		}
 		catch(Exception e) {
@@ -123,7 +123,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int64 a1;
 			checkType(l,2,out a1);
-			self.ChangeVigour(a1);
+			self.AddQuaternaryValue(a1);
 			return 0;
 		}
 		catch(Exception e) {
@@ -137,7 +137,7 @@ public class Lua_Client : LuaObject {
 		// No arguments are taken besides self.
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			self.SendFailedMsg();
+			self.Flush();
 			return 0;
 		}
 		catch(Exception e) {
@@ -150,7 +150,7 @@ public class Lua_Client : LuaObject {
 	static public int ClearSendFailedMsg(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			self.ClearSendFailedMsg();
+			self.Discard();
 			return 0;
 		}
 		catch(Exception e) {
@@ -182,9 +182,9 @@ public class Lua_Client : LuaObject {
 			// (2). Any other code leaves the handler unchanged.
 			int op=LuaDelegation.checkDelegate(l,2,out v);
 			// Assigning with op 0 replaces every subscriber, including ones added from C#.
-			if(op==0) self.ChangeGoldHandler=v;
-			else if(op==1) self.ChangeGoldHandler+=v;
-			else if(op==2) self.ChangeGoldHandler-=v;
+			if(op==0) self.OnPrimaryChanged=v;
+			else if(op==1) self.OnPrimaryChanged+=v;
+			else if(op==2) self.OnPrimaryChanged-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -199,9 +199,9 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.ChangeDiamondHandler=v;
-			else if(op==1) self.ChangeDiamondHandler+=v;
-			else if(op==2) self.ChangeDiamondHandler-=v;
+			if(op==0) self.OnSecondaryChanged=v;
+			else if(op==1) self.OnSecondaryChanged+=v;
+			else if(op==2) self.OnSecondaryChanged-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -216,9 +216,9 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.ChangeWoodHandler=v;
-			else if(op==1) self.ChangeWoodHandler+=v;
-			else if(op==2) self.ChangeWoodHandler-=v;
+			if(op==0) self.OnTertiaryChanged=v;
+			else if(op==1) self.OnTertiaryChanged+=v;
+			else if(op==2) self.OnTertiaryChanged-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -233,9 +233,9 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.ChangeVigourHandler=v;
-			else if(op==1) self.ChangeVigourHandler+=v;
-			else if(op==2) self.ChangeVigourHandler-=v;
+			if(op==0) self.OnQuaternaryChanged=v;
+			else if(op==1) self.OnQuaternaryChanged+=v;
+			else if(op==2) self.OnQuaternaryChanged-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -250,9 +250,9 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.ChangeExpHandler=v;
-			else if(op==1) self.ChangeExpHandler+=v;
-			else if(op==2) self.ChangeExpHandler-=v;
+			if(op==0) self.OnMainChanged=v;
+			else if(op==1) self.OnMainChanged+=v;
+			else if(op==2) self.OnMainChanged-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -267,9 +267,9 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.ChangeLevelHandler=v;
-			else if(op==1) self.ChangeLevelHandler+=v;
-			else if(op==2) self.ChangeLevelHandler-=v;
+			if(op==0) self.OnStageChanged=v;
+			else if(op==1) self.OnStageChanged+=v;
+			else if(op==2) self.OnStageChanged-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -285,9 +285,9 @@ public class Lua_Client : LuaObject {
 			// Unlike the other change handlers, this delegate carries one Int32 argument.
 			System.Action<Int32> v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.ChangeTechCostHandler=v;
-			else if(op==1) self.ChangeTechCostHandler+=v;
-			else if(op==2) self.ChangeTechCostHandler-=v;
+			if(op==0) self.OnSlotChanged=v;
+			else if(op==1) self.OnSlotChanged+=v;
+			else if(op==2) self.OnSlotChanged-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -304,7 +304,7 @@ public class Lua_Client : LuaObject {
 	static public int get_IsInited(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.IsInited);
+			pushValue(l,self.IsLocked());
 			return 1;
 		}
 		catch(Exception e) {
@@ -321,7 +321,7 @@ public class Lua_Client : LuaObject {
 			// checkType raises a Lua error for a value of the wrong type, and the catch block
 			// reports it.
 			checkType(l,2,out v);
-			self.IsInited=v;
+			self.SetLocked(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -334,7 +334,7 @@ public class Lua_Client : LuaObject {
 	static public int get_GlobalId(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.GlobalId);
+			pushValue(l,self.GetIndex());
 			return 1;
 		}
 		catch(Exception e) {
@@ -349,7 +349,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int32 v;
 			checkType(l,2,out v);
-			self.GlobalId=v;
+			self.SetIndex(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -362,7 +362,7 @@ public class Lua_Client : LuaObject {
 	static public int get_UserId(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.UserId);
+			pushValue(l,self.GetSubIndex());
 			return 1;
 		}
 		catch(Exception e) {
@@ -377,7 +377,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int32 v;
 			checkType(l,2,out v);
-			self.UserId=v;
+			self.SetSubIndex(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -390,7 +390,7 @@ public class Lua_Client : LuaObject {
 	static public int get_Name(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.Name);
+			pushValue(l,self.GetLabel());
 			return 1;
 		}
 		catch(Exception e) {
@@ -407,7 +407,7 @@ public class Lua_Client : LuaObject {
 			// A Lua nil may arrive here as a null string; what Name does with it is up to
 			// PlayerProfile.
 			checkType(l,2,out v);
-			self.Name=v;
+			self.SetLabel(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -420,7 +420,7 @@ public class Lua_Client : LuaObject {
 	static public int get_Level(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.Level);
+			pushValue(l,self.GetStage());
 			return 1;
 		}
 		catch(Exception e) {
@@ -435,7 +435,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int32 v;
 			checkType(l,2,out v);
-			self.Level=v;
+			self.SetStage(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -448,7 +448,7 @@ public class Lua_Client : LuaObject {
 	static public int get_Rights(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.Rights);
+			pushValue(l,self.GetLevel());
 			return 1;
 		}
 		catch(Exception e) {
@@ -463,7 +463,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int32 v;
 			checkType(l,2,out v);
-			self.Rights=v;
+			self.SetLevel(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -476,7 +476,7 @@ public class Lua_Client : LuaObject {
 	static public int get_Exp(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.Exp);
+			pushValue(l,self.GetMainValue());
 			return 1;
 		}
 		catch(Exception e) {
@@ -493,7 +493,7 @@ public class Lua_Client : LuaObject {
 			// setters take Int32.
 			Int64 v;
 			checkType(l,2,out v);
-			self.Exp=v;
+			self.SetMainValue(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -506,7 +506,7 @@ public class Lua_Client : LuaObject {
 	static public int get_Gold(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.Gold);
+			pushValue(l,self.GetPrimaryValue());
 			return 1;
 		}
 		catch(Exception e) {
@@ -521,7 +521,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int64 v;
 			checkType(l,2,out v);
-			self.Gold=v;
+			self.SetPrimaryValue(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -534,7 +534,7 @@ public class Lua_Client : LuaObject {
 	static public int get_Diamond(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.Diamond);
+			pushValue(l,self.GetSecondaryValue());
 			return 1;
 		}
 		catch(Exception e) {
@@ -549,7 +549,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int64 v;
 			checkType(l,2,out v);
-			self.Diamond=v;
+			self.SetSecondaryValue(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -562,7 +562,7 @@ public class Lua_Client : LuaObject {
 	static public int get_Wood(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.Wood);
+			pushValue(l,self.GetTertiaryValue());
 			return 1;
 		}
 		catch(Exception e) {
@@ -577,7 +577,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int64 v;
 			checkType(l,2,out v);
-			self.Wood=v;
+			self.SetTertiaryValue(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -590,7 +590,7 @@ public class Lua_Client : LuaObject {
 	static public int get_Vigour(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.Vigour);
+			pushValue(l,self.GetQuaternaryValue());
 			return 1;
 		}
 		catch(Exception e) {
@@ -605,7 +605,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int64 v;
 			checkType(l,2,out v);
-			self.Vigour=v;
+			self.SetQuaternaryValue(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -618,7 +618,7 @@ public class Lua_Client : LuaObject {
 	static public int get_GuideId(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.GuideId);
+			pushValue(l,self.GetMode());
 			return 1;
 		}
 		catch(Exception e) {
@@ -633,7 +633,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int32 v;
 			checkType(l,2,out v);
-			self.GuideId=v;
+			self.SetMode(v);
 			return 0;
 		}
 		catch(Exception e) {

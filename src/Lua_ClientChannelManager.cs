@@ -44,7 +44,7 @@ public class Lua_ClientChannelManager : LuaObject {
 		try {
 			// Static accessor, so no self is checked; the result of GetInstance is pushed as it
 			// is, null included.
-			pushValue(l,ClientChannelManager.GetInstance());
+			pushValue(l,ClientChannelManager.Instance());
 			return 1;
 		}
 		catch(Exception e) {
@@ -56,7 +56,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_Version(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetVersion());
+			pushValue(l,self.GetName());
 			return 1;
 		}
 		catch(Exception e) {
@@ -68,7 +68,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_GameId(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetGameId());
+			pushValue(l,self.GetMajor());
 			return 1;
 		}
 		catch(Exception e) {
@@ -80,7 +80,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_Platform(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetPlatform());
+			pushValue(l,self.GetMinor());
 			return 1;
 		}
 		catch(Exception e) {
@@ -92,7 +92,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_Area(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetArea());
+			pushValue(l,self.GetPatch());
 			return 1;
 		}
 		catch(Exception e) {
@@ -104,7 +104,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_Channel(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetChannel());
+			pushValue(l,self.GetBuild());
 			return 1;
 		}
 		catch(Exception e) {
@@ -116,7 +116,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_AdId(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetAdId());
+			pushValue(l,self.GetRevision());
 			return 1;
 		}
 		catch(Exception e) {
@@ -128,7 +128,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_AdType(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetAdType());
+			pushValue(l,self.GetFlags());
 			return 1;
 		}
 		catch(Exception e) {
@@ -140,7 +140,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_OsId(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetOsId());
+			pushValue(l,self.GetSchemaVersion());
 			return 1;
 		}
 		catch(Exception e) {

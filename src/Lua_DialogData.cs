@@ -27,7 +27,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			// checkSelf reads the instance from stack slot 1. A call with a wrong or missing self
 			// throws, and the catch reports it as a Lua error.
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.personName);
+			SLua.LuaObject.pushValue(l,self.Prefix);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -42,7 +42,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			string v;
 			// The new value is read from slot 2. Setters push nothing, so they return 0 results.
 			SLua.LuaObject.checkType(l,2,out v);
-			self.personName=v;
+			self.Prefix=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -54,7 +54,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_personIcon(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.personIcon);
+			SLua.LuaObject.pushValue(l,self.Suffix);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -68,7 +68,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			string v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.personIcon=v;
+			self.Suffix=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -80,7 +80,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_meg(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.meg);
+			SLua.LuaObject.pushValue(l,self.Tooltip);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -94,7 +94,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			string v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.meg=v;
+			self.Tooltip=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -106,7 +106,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_isLeft(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.isLeft);
+			SLua.LuaObject.pushValue(l,self.IsHidden);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -120,7 +120,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			bool v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.isLeft=v;
+			self.IsHidden=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -132,7 +132,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_audioName(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.audioName);
+			SLua.LuaObject.pushValue(l,self.Title);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -146,7 +146,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			string v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.audioName=v;
+			self.Title=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -158,7 +158,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_single(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.single);
+			SLua.LuaObject.pushValue(l,self.IsLocked);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -172,7 +172,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			bool v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.single=v;
+			self.IsLocked=v;
 			return 0;
 		}
 		catch(System.Exception e) {

@@ -22,7 +22,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppMajor_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.AppMajor();
+			o=GameVersion.GetPrimaryId();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -35,7 +35,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppMinor_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.AppMinor();
+			o=GameVersion.GetPrimaryRank();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -48,7 +48,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppRevision_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.AppRevision();
+			o=GameVersion.GetPrimaryCount();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -61,7 +61,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppPreRelease_s(System.IntPtr l) {
 		try {
 			string o;
-			o=GameVersion.AppPreRelease();
+			o=GameVersion.GetPrimaryName();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -74,7 +74,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppBuild_s(System.IntPtr l) {
 		try {
 			string o;
-			o=GameVersion.AppBuild();
+			o=GameVersion.GetPrimaryIcon();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -87,7 +87,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsMajor_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.AssetsMajor();
+			o=GameVersion.GetSecondaryId();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -100,7 +100,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsMinor_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.AssetsMinor();
+			o=GameVersion.GetSecondaryRank();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -113,7 +113,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsRevision_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.AssetsRevision();
+			o=GameVersion.GetSecondaryCount();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -126,7 +126,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsPreRelease_s(System.IntPtr l) {
 		try {
 			string o;
-			o=GameVersion.AssetsPreRelease();
+			o=GameVersion.GetSecondaryName();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -139,7 +139,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsBuild_s(System.IntPtr l) {
 		try {
 			string o;
-			o=GameVersion.AssetsBuild();
+			o=GameVersion.GetSecondaryIcon();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}

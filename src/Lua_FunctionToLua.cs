@@ -194,7 +194,7 @@ public class Lua_FunctionToLua : LuaObject {
 		try {
 			// The value is widened to long before pushing. A value past Int32 range then keeps its
 			// magnitude in Lua instead of turning negative.
-			pushValue(l,(long)ConfigTables.MiscUtil.InvalidHandle());
+			pushValue(l,(long)ConfigTables.MiscUtil.InvalidHandle);
 			return 1;
 		}
 		catch(Exception e) {
@@ -205,7 +205,7 @@ public class Lua_FunctionToLua : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_CurDaySecond(IntPtr l) {
 		try {
-			pushValue(l,ConfigTables.MiscUtil.GetSecondsOfDay());
+			pushValue(l,ConfigTables.MiscUtil.GetSecondsOfDay);
 			return 1;
 		}
 		catch(Exception e) {
@@ -216,7 +216,7 @@ public class Lua_FunctionToLua : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_CurDayTotalSecond(IntPtr l) {
 		try {
-			pushValue(l,ConfigTables.MiscUtil.GetEpochSeconds());
+			pushValue(l,ConfigTables.MiscUtil.GetEpochSeconds);
 			return 1;
 		}
 		catch(Exception e) {

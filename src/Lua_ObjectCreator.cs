@@ -45,7 +45,7 @@ public class Lua_ObjectCreator : LuaObject
 			LuaObject.checkType<SpawnRequest>(l, 1, out notify);
 			int priority;
 			LuaObject.checkType(l, 2, out priority);
-			PoolRouter.Create(notify, priority);
+			PoolRouter.Spawn(notify, priority);
 			return 0;
 		}
 		catch (Exception e)
@@ -81,7 +81,7 @@ public class Lua_ObjectCreator : LuaObject
 		{
 			SpawnRequest notify;
 			LuaObject.checkType<SpawnRequest>(l, 1, out notify);
-			PoolRouter.PreLoad(notify);
+			PoolRouter.Preload(notify);
 			return 0;
 		}
 		catch (Exception e)
@@ -98,7 +98,7 @@ public class Lua_ObjectCreator : LuaObject
 		{
 			string assetBundleName;
 			LuaObject.checkType(l, 1, out assetBundleName);
-			PoolRouter.AddExtraLoadingSceneAssetBundleNames(assetBundleName);
+			PoolRouter.PinBundle(assetBundleName);
 			return 0;
 		}
 		catch (Exception e)
@@ -117,7 +117,7 @@ public class Lua_ObjectCreator : LuaObject
 			LuaObject.checkType(l, 1, out resPath);
 			bool isPersistent;
 			LuaObject.checkType(l, 2, out isPersistent);
-			PoolRouter.SetUiSpritePersistent(resPath, isPersistent);
+			PoolRouter.SetKeepAlive(resPath, isPersistent);
 			return 0;
 		}
 		catch (Exception e)

@@ -1,0 +1,21 @@
+// Engine stand-in (Unity is not rebuilt): one vertex of UI geometry.
+namespace UnityEngine
+{
+    public struct UIVertex
+    {
+        public Vector3 position;
+        public Vector3 normal;
+        public Vector4 tangent;
+        public Color32 color;
+        public Vector2 uv0;
+        public Vector2 uv1;
+
+        public static UIVertex simpleVert = new UIVertex
+        {
+            position = Vector3.zero,
+            normal = new Vector3(0f, 0f, -1f),
+            tangent = new Vector4(1f, 0f, 0f, -1f),
+            color = new Color32(255, 255, 255, 255),
+        };
+    }
+}
