@@ -164,7 +164,7 @@ public class Lua_Client : LuaObject {
 		try {
 			// This is a static property, so there is no checkSelf and no instance is required. It
 			// is registered with false in reg for that reason.
-			pushValue(l,PlayerProfile.Instance);
+			pushValue(l,PlayerProfile.ChannelRouter);
 			return 1;
 		}
 		catch(Exception e) {
@@ -334,7 +334,7 @@ public class Lua_Client : LuaObject {
 	static public int get_GlobalId(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.GetIndex());
+			pushValue(l,self.GetGroup());
 			return 1;
 		}
 		catch(Exception e) {
@@ -349,7 +349,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int32 v;
 			checkType(l,2,out v);
-			self.SetIndex(v);
+			self.SetGroup(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -362,7 +362,7 @@ public class Lua_Client : LuaObject {
 	static public int get_UserId(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.GetSubIndex());
+			pushValue(l,self.GetPlayerChNo());
 			return 1;
 		}
 		catch(Exception e) {
@@ -377,7 +377,7 @@ public class Lua_Client : LuaObject {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
 			Int32 v;
 			checkType(l,2,out v);
-			self.SetSubIndex(v);
+			self.SetPlayerChNo(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -390,7 +390,7 @@ public class Lua_Client : LuaObject {
 	static public int get_Name(IntPtr l) {
 		try {
 			PlayerProfile self=(PlayerProfile)checkSelf(l);
-			pushValue(l,self.GetLabel());
+			pushValue(l,self.GetOpenId());
 			return 1;
 		}
 		catch(Exception e) {
@@ -407,7 +407,7 @@ public class Lua_Client : LuaObject {
 			// A Lua nil may arrive here as a null string; what Name does with it is up to
 			// PlayerProfile.
 			checkType(l,2,out v);
-			self.SetLabel(v);
+			self.SetOpenId(v);
 			return 0;
 		}
 		catch(Exception e) {

@@ -44,7 +44,7 @@ public class Lua_ClientChannelManager : LuaObject {
 		try {
 			// Static accessor, so no self is checked; the result of GetInstance is pushed as it
 			// is, null included.
-			pushValue(l,ClientChannelManager.Instance());
+			pushValue(l,ClientChannelManager.GetInstance());
 			return 1;
 		}
 		catch(Exception e) {
@@ -56,7 +56,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_Version(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetName());
+			pushValue(l,self.GetVersion());
 			return 1;
 		}
 		catch(Exception e) {
@@ -68,7 +68,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_GameId(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetMajor());
+			pushValue(l,self.GetGameId());
 			return 1;
 		}
 		catch(Exception e) {
@@ -80,7 +80,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_Platform(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetMinor());
+			pushValue(l,self.GetPlatform());
 			return 1;
 		}
 		catch(Exception e) {
@@ -92,7 +92,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_Area(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetPatch());
+			pushValue(l,self.GetArea());
 			return 1;
 		}
 		catch(Exception e) {
@@ -104,7 +104,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_Channel(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetBuild());
+			pushValue(l,self.GetChannel());
 			return 1;
 		}
 		catch(Exception e) {
@@ -116,7 +116,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_AdId(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetRevision());
+			pushValue(l,self.GetAdId());
 			return 1;
 		}
 		catch(Exception e) {
@@ -128,7 +128,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_AdType(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetFlags());
+			pushValue(l,self.GetAdType());
 			return 1;
 		}
 		catch(Exception e) {
@@ -140,7 +140,7 @@ public class Lua_ClientChannelManager : LuaObject {
 	static public int get_OsId(IntPtr l) {
 		try {
 			ClientChannelManager self=(ClientChannelManager)checkSelf(l);
-			pushValue(l,self.GetSchemaVersion());
+			pushValue(l,self.GetOsId());
 			return 1;
 		}
 		catch(Exception e) {

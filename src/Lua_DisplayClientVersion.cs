@@ -22,7 +22,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppMajor_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.GetPrimaryId();
+			o=GameVersion.AppMajor();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -35,7 +35,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppMinor_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.GetPrimaryRank();
+			o=GameVersion.AppMinor();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -48,7 +48,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppRevision_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.GetPrimaryCount();
+			o=GameVersion.AppRevision();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -61,7 +61,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppPreRelease_s(System.IntPtr l) {
 		try {
 			string o;
-			o=GameVersion.GetPrimaryName();
+			o=GameVersion.AppPreRelease();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -74,7 +74,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AppBuild_s(System.IntPtr l) {
 		try {
 			string o;
-			o=GameVersion.GetPrimaryIcon();
+			o=GameVersion.AppBuild();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -87,7 +87,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsMajor_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.GetSecondaryId();
+			o=GameVersion.AssetsMajor();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -100,7 +100,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsMinor_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.GetSecondaryRank();
+			o=GameVersion.AssetsMinor();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -113,7 +113,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsRevision_s(System.IntPtr l) {
 		try {
 			int o;
-			o=GameVersion.GetSecondaryCount();
+			o=GameVersion.AssetsRevision();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -126,7 +126,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsPreRelease_s(System.IntPtr l) {
 		try {
 			string o;
-			o=GameVersion.GetSecondaryName();
+			o=GameVersion.AssetsPreRelease();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}
@@ -139,7 +139,7 @@ public class Lua_DisplayClientVersion : SLua.LuaObject {
 	public static int AssetsBuild_s(System.IntPtr l) {
 		try {
 			string o;
-			o=GameVersion.GetSecondaryIcon();
+			o=GameVersion.AssetsBuild();
 			SLua.LuaObject.pushValue(l,o);
 			return 1;
 		}

@@ -36,7 +36,7 @@ public class Lua_GameSetting : LuaObject {
 			Game.Core.GameSettings self=(Game.Core.GameSettings)checkSelf(l);
 			// A property read in Lua calls GetPauseMusic each time, so scripts always see the
 			// current value rather than a copy taken at registration.
-			pushValue(l,self.MusicEnabled());
+			pushValue(l,self.GetPauseMusic());
 			return 1;
 		}
 		catch(Exception e) {
@@ -52,7 +52,7 @@ public class Lua_GameSetting : LuaObject {
 			checkType(l,2,out v);
 			// Writes go through SetPauseMusic, not straight to a field. Any persistence or audio
 			// change happens in that method.
-			self.MusicEnabled(v);
+			self.SetPauseMusic(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -64,7 +64,7 @@ public class Lua_GameSetting : LuaObject {
 	static public int get_PauseSound(IntPtr l) {
 		try {
 			Game.Core.GameSettings self=(Game.Core.GameSettings)checkSelf(l);
-			pushValue(l,self.SoundEnabled());
+			pushValue(l,self.GetPauseSound());
 			return 1;
 		}
 		catch(Exception e) {
@@ -78,7 +78,7 @@ public class Lua_GameSetting : LuaObject {
 			Game.Core.GameSettings self=(Game.Core.GameSettings)checkSelf(l);
 			System.Boolean v;
 			checkType(l,2,out v);
-			self.SoundEnabled(v);
+			self.SetPauseSound(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -90,7 +90,7 @@ public class Lua_GameSetting : LuaObject {
 	static public int get_PauseShakeScreen(IntPtr l) {
 		try {
 			Game.Core.GameSettings self=(Game.Core.GameSettings)checkSelf(l);
-			pushValue(l,self.IsLocked());
+			pushValue(l,self.GetPauseShakeScreen());
 			return 1;
 		}
 		catch(Exception e) {
@@ -104,7 +104,7 @@ public class Lua_GameSetting : LuaObject {
 			Game.Core.GameSettings self=(Game.Core.GameSettings)checkSelf(l);
 			System.Boolean v;
 			checkType(l,2,out v);
-			self.IsLocked(v);
+			self.SetPauseShakeScreen(v);
 			return 0;
 		}
 		catch(Exception e) {

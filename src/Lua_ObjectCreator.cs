@@ -81,7 +81,7 @@ public class Lua_ObjectCreator : LuaObject
 		{
 			SpawnRequest notify;
 			LuaObject.checkType<SpawnRequest>(l, 1, out notify);
-			PoolRouter.Preload(notify);
+			PoolRouter.PreLoad(notify);
 			return 0;
 		}
 		catch (Exception e)
@@ -98,7 +98,7 @@ public class Lua_ObjectCreator : LuaObject
 		{
 			string assetBundleName;
 			LuaObject.checkType(l, 1, out assetBundleName);
-			PoolRouter.PinBundle(assetBundleName);
+			PoolRouter.AddExtraLoadingSceneAssetBundleNames(assetBundleName);
 			return 0;
 		}
 		catch (Exception e)
@@ -117,7 +117,7 @@ public class Lua_ObjectCreator : LuaObject
 			LuaObject.checkType(l, 1, out resPath);
 			bool isPersistent;
 			LuaObject.checkType(l, 2, out isPersistent);
-			PoolRouter.SetKeepAlive(resPath, isPersistent);
+			PoolRouter.SetUiSpritePersistent(resPath, isPersistent);
 			return 0;
 		}
 		catch (Exception e)
