@@ -66,8 +66,8 @@ public class GuideMask : MaskableGraphic, ICanvasRaycastFilter
         rect.z = center.x + size.x * 0.5f;
         rect.w = center.y + size.y * 0.5f;
 
-        // Sixteen vertices are added as four quads (0-3, 4-7, 8-11, 12-15) around the hole. No
-        // triangles are added here.
+        // Sixteen vertices are added as four quads (0-3, 4-7, 8-11, 12-15) around the hole, two
+        // triangles each.
         vbo.Clear();
         UIVertex vert = UIVertex.simpleVert;
 
@@ -151,6 +151,11 @@ public class GuideMask : MaskableGraphic, ICanvasRaycastFilter
         vert.color = color;
         vbo.AddVert(vert);
 
+        for (int i = 0; i < 16; i += 4)
+        {
+            vbo.AddTriangle(i, i + 1, i + 2);
+            vbo.AddTriangle(i + 2, i + 3, i);
+        }
     }
 
     private void Update()

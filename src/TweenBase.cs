@@ -665,6 +665,16 @@ public class TweenBase : MonoBehaviour
     }
 
     /// <summary>
+    /// The values GetValueType returns.
+    /// </summary>
+    public static class ValueType
+    {
+        public const int Float = 0;
+        public const int String = 1;
+        public const int Vector = 2;
+    }
+
+    /// <summary>
     /// Tells which value the type uses: 2 for vectors, 1 for strings, 0 for floats or no value.
     /// </summary>
     public static int GetValueType(UITweenType uiTweenType)

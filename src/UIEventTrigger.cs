@@ -254,7 +254,7 @@ public class UIEventTrigger : MonoBehaviour,
         if (onClickOnce != null)
         {
             onClickOnce(gameObject);
-            GuideManager.Instance.AnalysisEvent_Button(gameObject);
+            GuideManager.Instance.ClickUICallBack(gameObject);
 
         }
 

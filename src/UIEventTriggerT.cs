@@ -121,7 +121,7 @@ public class UIEventTriggerT : MonoBehaviour,
         if (onBeginDrag != null)
         {
             onBeginDrag(gameObject, eventData);
-            GuideManager.Instance.AnalysisEventTrigger_Drag();
+            GuideManager.Instance.DragUICallBack();
         }
 
         if (IsSelectEventType(DragEventType.BeginDrag, (int)uiEventType))

@@ -47,6 +47,10 @@ public class ZoomCam : MonoBehaviour
 	{
 		// Only the most recently woken instance is reachable here; OnDestroy clears it.
 		Instance = this;
+		UICameraEvent.onDrag += OnDrag;
+		UICameraEvent.onDragStart += OnDragStart;
+		UICameraEvent.onDragEnd += OnDragEnd;
+		UICameraEvent.onScroll += OnScroll;
 	}
 
 	void Start()
@@ -112,7 +116,7 @@ public class ZoomCam : MonoBehaviour
 		if( m_canDrag)
 		{
 		    dragStart = true;
-		    GuideManager.Instance.RaisePressStarted();
+		    GuideManager.Instance.DragScreenCallBack();
 		}
 	}
 
@@ -336,11 +340,11 @@ public class ZoomCam : MonoBehaviour
 	{
 		transform.position = Vector3.MoveTowards (transform.position,vMoveTargetPos , vSpeed);
 		// Finishing within 1 unit stops FixedUpdate from calling Move again, so it raises
-		// RaisePressEnded once per glide.
+		// MoveCameraCallBack once per glide.
 		if(Vector3.Distance (transform.position,vMoveTargetPos) <= 1)
 		{
 			isMoveComplete = true;
-			GuideManager.Instance.RaisePressEnded();
+			GuideManager.Instance.MoveCameraCallBack();
 		}
 	}
 

@@ -48,7 +48,7 @@ namespace App
             Game.Core.LanguageManager.dpt();
             // After this, EventDispatcher.Subscribe works; calls made earlier only log errors.
             EventDispatcher.Instance.Initialize();
-            ConfigTables.AndroidEventManager.avo.avw();
+            ConfigTables.AndroidEventManager.avo.ResetPanels();
             ParticleManager.Initialize();
             Game.Core.LanguageManager2.Instance.LoadCurrentFont();
             Game.Core.ShareManager.Instance().Initialize();
@@ -68,7 +68,7 @@ namespace App
                 ConfigTables.an.aja.ajc();
                 EventDispatcher.Instance.Clear();
                 NetworkSession.Instance.Stop();
-                ConfigTables.AndroidEventManager.avo.avx();
+                ConfigTables.AndroidEventManager.avo.CloseAllPanels();
                 ParticleManager.ClearAll();
                 Game.Core.EffectManager.ShutdownPools();
                 Game.Core.ShaderRegistry.Instance().ClearShaders();
@@ -94,7 +94,7 @@ namespace App
             {
                 NetworkMonitor.CheckReachability();
                 Game.Core.SceneFlow.Instance.FinishCurrentLoader();
-                ConfigTables.AndroidEventManager.avo.avy();
+                ConfigTables.AndroidEventManager.avo.HandleBackKey();
                 Game.Core.GameTimer.Tick();
                 LuaTableHandle.ThrottledGcStep();
                 Game.Core.EffectManager.RefreshEffectBudgets();

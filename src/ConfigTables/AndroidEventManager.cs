@@ -16,7 +16,7 @@ namespace ConfigTables
         /// The constructor is private, so every caller shares this one instance and with it one
         /// panel stack and one navigation state.
         /// </summary>
-        public static readonly ConfigTables.AndroidEventManager Instance = new ConfigTables.AndroidEventManager();
+        public static readonly ConfigTables.AndroidEventManager avo = new ConfigTables.AndroidEventManager();
         AndroidEventManager() { }
 
         //按键处理队列
@@ -37,13 +37,13 @@ namespace ConfigTables
         SceneType navigationState = SceneType.None;
 
         //取当前UI组
-        public SceneType NavigationState()
+        public SceneType awf()
         {
             return navigationState;
         }
 
         //设置UI组
-        public void NavigationState(SceneType value)
+        public void avw(SceneType value)
         {
             navigationState = value;
         }
@@ -65,9 +65,9 @@ namespace ConfigTables
         {
             // When the navigation state changes, all tracked panels are dropped, so panels pushed
             // under the old state never get a back press under the new one.
-            if (lastState != NavigationState())
+            if (lastState != awf())
             {
-                lastState = NavigationState();
+                lastState = awf();
                 ClearPanels();
             }
 
@@ -131,19 +131,19 @@ namespace ConfigTables
         {
             // None, Main and World hide the top panel and Popup asks its Lua script to close. Any
             // other state does nothing.
-            if (NavigationState() == SceneType.None)
+            if (awf() == SceneType.None)
             {
                 HideTopPanel();
             }
-            else if (NavigationState() == SceneType.Main)
+            else if (awf() == SceneType.Main)
             {
                 HideTopPanel();
             }
-            else if (NavigationState() == SceneType.World)
+            else if (awf() == SceneType.World)
             {
                 HideTopPanel();
             }
-            else if (NavigationState() == SceneType.Popup)
+            else if (awf() == SceneType.Popup)
             {
                 CloseTopLuaPanel();
             }
@@ -291,7 +291,7 @@ namespace ConfigTables
             });
             PoolRouter.Spawn(request, 0);
         }
-        public void QuitApplication()
+        public void awh()
         {
             Application.Quit();
         }

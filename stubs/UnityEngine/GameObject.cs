@@ -320,5 +320,14 @@ namespace UnityEngine
             }
             return found.ToArray();
         }
+
+        /// <summary>A named object with a mesh filter and renderer (no collider: there is no physics).</summary>
+        public static GameObject CreatePrimitive(PrimitiveType type)
+        {
+            GameObject go = new GameObject(type.ToString());
+            go.AddComponent<MeshFilter>();
+            go.AddComponent<MeshRenderer>();
+            return go;
+        }
     }
 }

@@ -4,6 +4,7 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
+        public int sortingOrder { get; set; }
     }
 
     public class MeshRenderer : Renderer

@@ -255,5 +255,10 @@ namespace UnityEngine
                 child.CollectObjects(into);
             }
         }
+
+        public void Translate(float x, float y, float z)
+        {
+            Translate(new Vector3(x, y, z), Space.Self);
+        }
     }
 }

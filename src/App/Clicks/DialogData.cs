@@ -5,17 +5,17 @@ using UnityEngine;
 namespace App.Clicks
 {
     /// <summary>
-    /// Title stays null while the other strings default to empty.
+    /// audioName stays null while the other strings default to empty.
     /// </summary>
     [CustomLuaClass]
     public class DialogData : CameraDataBase
     {
-        public string Prefix = string.Empty;
-        public string Suffix = string.Empty;
-        public string Tooltip = string.Empty;
-        public bool IsHidden;
-        public string Title;
+        public string personName = string.Empty;
+        public string personIcon = string.Empty;
+        public string meg = string.Empty;
+        public bool isLeft;
+        public string audioName;
 
-        public bool IsLocked;
+        public bool single;
     }
 }

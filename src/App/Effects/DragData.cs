@@ -3,11 +3,11 @@ using SLua;
 namespace App.Drags
 {
     /// <summary>
-    /// ClickData with one extra flag, IsGlowing, which defaults to false.
+    /// ClickData with one extra flag, editorCardWithGroup, which defaults to false.
     /// </summary>
     [CustomLuaClass]
     public class DragData : App.Clicks.ClickData
     {
-        public bool IsGlowing;
+        public bool editorCardWithGroup;
     }
 }

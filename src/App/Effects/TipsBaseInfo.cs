@@ -4,12 +4,12 @@ using UnityEngine;
 namespace ai
 {
     /// <summary>
-    /// ClickData plus a Target point and a Weight, both zero by default.
+    /// ClickData plus a ShowPos point and a Height, both zero by default.
     /// </summary>
     [CustomLuaClass]
     public class TipsBaseInfo : App.Clicks.ClickData
     {
-        public Vector3 Target = Vector3.zero;
-        public float Weight;
+        public Vector3 ShowPos = Vector3.zero;
+        public float Height;
     }
 }

@@ -4,11 +4,11 @@ using UnityEngine;
 namespace ai
 {
     /// <summary>
-    /// ClickData plus a Velocity vector that defaults to zero.
+    /// ClickData plus a ShowPos vector that defaults to zero.
     /// </summary>
     [CustomLuaClass]
     public class TipsInfo : App.Clicks.ClickData
     {
-        public Vector3 Velocity = Vector3.zero;
+        public Vector3 ShowPos = Vector3.zero;
     }
 }

@@ -12,12 +12,12 @@ namespace Game.Core
     public class GuideManager
     {
         public static readonly GuideManager Instance = new GuideManager();
-        public Action<GameObject> ObjectSelected;
+        public Action<GameObject> clickUICallBack;
 
         /// <summary>
-        /// Requires ZoomCam.Instance to exist; unlike SetDragLocked, there is no null check here.
+        /// Requires ZoomCam.Instance to exist; unlike LockCamera, there is no null check here.
         /// </summary>
-        public void MoveCameraTo(Vector3 a, float b)
+        public void MoveCamera(Vector3 a, float b)
         {
             ZoomCam.Instance.SetMovePos(a, b);
         }
@@ -26,91 +26,91 @@ namespace Game.Core
         /// Also sets zoomLocked to the same value. dragLocked is not touched here and has its own
         /// setter.
         /// </summary>
-        public void SetDragLocked(bool a)
+        public void LockCamera(bool a)
         {
             if (null != ZoomCam.Instance)
             {
                 ZoomCam.Instance.CanDrag = !a;
             }
-            ZoomLocked(a);
+            SetGuideLockCamera(a);
         }
         private bool dragLocked;
-        public bool DragLocked()
+        public bool GetIsSelectCard()
         {
             return dragLocked;
         }
-        public void DragLocked(bool a)
+        public void SetIsSelectCard(bool a)
         {
             dragLocked = a;
         }
         private bool zoomLocked;
-        public bool ZoomLocked()
+        public bool GetGuideLockCamera()
         {
             return zoomLocked;
         }
-        public void ZoomLocked(bool a)
+        public void SetGuideLockCamera(bool a)
         {
             zoomLocked = a;
         }
-        public void RaiseObjectSelected(GameObject a)
+        public void ClickUICallBack(GameObject a)
         {
-            // Every Raise method does nothing when no handler is attached.
-            if (null != ObjectSelected)
+            // Every CallBack method does nothing when no handler is attached.
+            if (null != clickUICallBack)
             {
-                ObjectSelected(a);
+                clickUICallBack(a);
             }
         }
 
-        public Action DragBegan;
+        public Action click3dCallBack;
 
-        public void RaiseDragBegan()
+        public void Click3DCallBack()
         {
-            if (null != DragBegan)
+            if (null != click3dCallBack)
             {
-                DragBegan();
+                click3dCallBack();
             }
         }
 
-        public Action DragEnded;
+        public Action dragUICallBack;
 
-        public void RaiseDragEnded()
+        public void DragUICallBack()
         {
-            if (null != DragEnded)
+            if (null != dragUICallBack)
             {
-                DragEnded();
+                dragUICallBack();
             }
         }
 
-        public Action PressStarted;
+        public Action dragScreenCallBack;
 
-        public void RaisePressStarted()
+        public void DragScreenCallBack()
         {
-            if (null != PressStarted)
+            if (null != dragScreenCallBack)
             {
-                PressStarted();
+                dragScreenCallBack();
             }
         }
 
-        public Action PressEnded;
+        public Action moveCameraCallBack;
 
-        public void RaisePressEnded()
+        public void MoveCameraCallBack()
         {
-            if (null != PressEnded)
+            if (null != moveCameraCallBack)
             {
-                PressEnded();
+                moveCameraCallBack();
             }
         }
 
-        public Action Cancelled;
+        public Action baseBuildHalfHpCallBack;
 
-        public void RaiseCancelled()
+        public void BaseBuildHalfHpCallBack()
         {
-            if (null != Cancelled)
+            if (null != baseBuildHalfHpCallBack)
             {
-                Cancelled();
+                baseBuildHalfHpCallBack();
             }
         }
 
-        public Action Finished;
+        public Action baseDeathCallBack;
     }
 }

@@ -162,9 +162,9 @@ namespace Game.Core
         /// <summary>
         /// 获取toggle控件
         /// </summary>
-        public static Toggle FindToggle(GameObject tf, string _path)
+        public static UnityEngine.UI.Toggle FindToggle(GameObject tf, string _path)
         {
-            return GetCompent<Toggle>(tf, _path);
+            return GetCompent<UnityEngine.UI.Toggle>(tf, _path);
         }
 
         /// <summary>
@@ -303,9 +303,9 @@ namespace Game.Core
             return GetCompent<Slider>(tf);
         }
 
-        public static Toggle GetToggle(GameObject tf)
+        public static UnityEngine.UI.Toggle GetToggle(GameObject tf)
         {
-            return GetCompent<Toggle>(tf);
+            return GetCompent<UnityEngine.UI.Toggle>(tf);
         }
 
         public static GridLayoutGroup GetGridLayout(GameObject tf)
@@ -522,7 +522,7 @@ namespace Game.Core
         /// </summary>
         public static void PushText(string name)
         {
-            BundleUpdater.Instance().BaseUrl(name);
+            BundleUpdater.Instance().BaseUrl = name;
         }
 
         /// <summary>
@@ -535,14 +535,14 @@ namespace Game.Core
             // A null or empty string gives a default Version; any other text is parsed by the
             // Version constructor.
             if (toOriginName == null || toOriginName.Length <= 0)
-                BundleUpdater.Instance().LocalVersion(new Version());
+                BundleUpdater.Instance().LocalVersion = new Version();
             else
-                BundleUpdater.Instance().LocalVersion(new Version(toOriginName));
+                BundleUpdater.Instance().LocalVersion = new Version(toOriginName);
 
             if (toTargetName == null || toTargetName.Length <= 0)
-                BundleUpdater.Instance().LatestVersion(new Version());
+                BundleUpdater.Instance().LatestVersion = new Version();
             else
-                BundleUpdater.Instance().LatestVersion(new Version(toTargetName));
+                BundleUpdater.Instance().LatestVersion = new Version(toTargetName);
         }
     }
 }

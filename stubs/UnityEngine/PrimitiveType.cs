@@ -1,0 +1,13 @@
+// Engine stand-in (Unity is not rebuilt): the built-in shapes GameObject.CreatePrimitive makes.
+namespace UnityEngine
+{
+    public enum PrimitiveType
+    {
+        Sphere = 0,
+        Capsule = 1,
+        Cylinder = 2,
+        Cube = 3,
+        Plane = 4,
+        Quad = 5,
+    }
+}

@@ -1,0 +1,15 @@
+// Engine stand-in (Unity is not rebuilt): the on-screen keyboard kinds an input field asks for.
+namespace UnityEngine
+{
+    public enum TouchScreenKeyboardType
+    {
+        Default = 0,
+        ASCIICapable = 1,
+        NumbersAndPunctuation = 2,
+        URL = 3,
+        NumberPad = 4,
+        PhonePad = 5,
+        NamePhonePad = 6,
+        EmailAddress = 7,
+    }
+}
