@@ -1,4 +1,4 @@
-// Engine stand-in (Unity is not rebuilt): one vertex of UI geometry.
+// Engine stand-in (Unity is not rebuilt): one vertex of a UI mesh.
 namespace UnityEngine
 {
     public struct UIVertex
@@ -10,12 +10,17 @@ namespace UnityEngine
         public Vector2 uv0;
         public Vector2 uv1;
 
-        public static UIVertex simpleVert = new UIVertex
+        /// <summary>A white vertex at the origin facing the viewer.</summary>
+        public static UIVertex simpleVert
         {
-            position = Vector3.zero,
-            normal = new Vector3(0f, 0f, -1f),
-            tangent = new Vector4(1f, 0f, 0f, -1f),
-            color = new Color32(255, 255, 255, 255),
-        };
+            get
+            {
+                UIVertex vert = new UIVertex();
+                vert.normal = Vector3.back;
+                vert.tangent = new Vector4(1f, 0f, 0f, -1f);
+                vert.color = new Color32(255, 255, 255, 255);
+                return vert;
+            }
+        }
     }
 }
