@@ -26,7 +26,7 @@ public class Lua_ClickData : LuaObject {
 	static public int get_is2D(IntPtr l) {
 		try {
 			ClickData self=(ClickData)checkSelf(l);
-			pushValue(l,self.IsActive);
+			pushValue(l,self.is2D);
 			return 1;
 		}
 		catch(Exception e) {
@@ -43,7 +43,7 @@ public class Lua_ClickData : LuaObject {
 			// value of the wrong type throws before the field is touched, so a failed assignment
 			// leaves the old value in place.
 			checkType(l,2,out v);
-			self.IsActive=v;
+			self.is2D=v;
 			// Setters return 0 because an assignment gives no result back to Lua.
 			return 0;
 		}
@@ -56,7 +56,7 @@ public class Lua_ClickData : LuaObject {
 	static public int get_target(IntPtr l) {
 		try {
 			ClickData self=(ClickData)checkSelf(l);
-			pushValue(l,self.Label);
+			pushValue(l,self.target);
 			return 1;
 		}
 		catch(Exception e) {
@@ -71,7 +71,7 @@ public class Lua_ClickData : LuaObject {
 			string v;
 			// checkType for a string may accept nil, so target may end up null.
 			checkType(l,2,out v);
-			self.Label=v;
+			self.target=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -83,7 +83,7 @@ public class Lua_ClickData : LuaObject {
 	static public int get_isActionChild(IntPtr l) {
 		try {
 			ClickData self=(ClickData)checkSelf(l);
-			pushValue(l,self.IsFrozen);
+			pushValue(l,self.isActionChild);
 			return 1;
 		}
 		catch(Exception e) {
@@ -97,7 +97,7 @@ public class Lua_ClickData : LuaObject {
 			ClickData self=(ClickData)checkSelf(l);
 			bool v;
 			checkType(l,2,out v);
-			self.IsFrozen=v;
+			self.isActionChild=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -109,7 +109,7 @@ public class Lua_ClickData : LuaObject {
 	static public int get_guidePos(IntPtr l) {
 		try {
 			ClickData self=(ClickData)checkSelf(l);
-			pushValue(l,self.Direction);
+			pushValue(l,self.guidePos);
 			return 1;
 		}
 		catch(Exception e) {
@@ -125,7 +125,7 @@ public class Lua_ClickData : LuaObject {
 			// Lua-side vector do not change guidePos.
 			UnityEngine.Vector3 v;
 			checkType(l,2,out v);
-			self.Direction=v;
+			self.guidePos=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -137,7 +137,7 @@ public class Lua_ClickData : LuaObject {
 	static public int get_distance(IntPtr l) {
 		try {
 			ClickData self=(ClickData)checkSelf(l);
-			pushValue(l,self.Duration);
+			pushValue(l,self.distance);
 			return 1;
 		}
 		catch(Exception e) {
@@ -151,7 +151,7 @@ public class Lua_ClickData : LuaObject {
 			ClickData self=(ClickData)checkSelf(l);
 			float v;
 			checkType(l,2,out v);
-			self.Duration=v;
+			self.distance=v;
 			return 0;
 		}
 		catch(Exception e) {

@@ -27,7 +27,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			// checkSelf reads the instance from stack slot 1. A call with a wrong or missing self
 			// throws, and the catch reports it as a Lua error.
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.Prefix);
+			SLua.LuaObject.pushValue(l,self.personName);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -42,7 +42,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			string v;
 			// The new value is read from slot 2. Setters push nothing, so they return 0 results.
 			SLua.LuaObject.checkType(l,2,out v);
-			self.Prefix=v;
+			self.personName=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -54,7 +54,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_personIcon(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.Suffix);
+			SLua.LuaObject.pushValue(l,self.personIcon);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -68,7 +68,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			string v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.Suffix=v;
+			self.personIcon=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -80,7 +80,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_meg(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.Tooltip);
+			SLua.LuaObject.pushValue(l,self.meg);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -94,7 +94,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			string v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.Tooltip=v;
+			self.meg=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -106,7 +106,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_isLeft(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.IsHidden);
+			SLua.LuaObject.pushValue(l,self.isLeft);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -120,7 +120,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			bool v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.IsHidden=v;
+			self.isLeft=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -132,7 +132,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_audioName(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.Title);
+			SLua.LuaObject.pushValue(l,self.audioName);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -146,7 +146,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			string v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.Title=v;
+			self.audioName=v;
 			return 0;
 		}
 		catch(System.Exception e) {
@@ -158,7 +158,7 @@ public class Lua_DialogData : SLua.LuaObject {
 	public static int get_single(System.IntPtr l) {
 		try {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.IsLocked);
+			SLua.LuaObject.pushValue(l,self.single);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -172,7 +172,7 @@ public class Lua_DialogData : SLua.LuaObject {
 			DialogData self=(DialogData)SLua.LuaObject.checkSelf(l);
 			bool v;
 			SLua.LuaObject.checkType(l,2,out v);
-			self.IsLocked=v;
+			self.single=v;
 			return 0;
 		}
 		catch(System.Exception e) {

@@ -23,7 +23,7 @@ public class Lua_DragData : SLua.LuaObject {
 	public static int get_editorCardWithGroup(System.IntPtr l) {
 		try {
 			DragData self=(DragData)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,self.IsGlowing);
+			SLua.LuaObject.pushValue(l,self.editorCardWithGroup);
 			return 1;
 		}
 		catch(System.Exception e) {
@@ -39,7 +39,7 @@ public class Lua_DragData : SLua.LuaObject {
 			// checkType throws when slot 2 is not a boolean, so the field keeps its old value when
 			// the type is wrong.
 			SLua.LuaObject.checkType(l,2,out v);
-			self.IsGlowing=v;
+			self.editorCardWithGroup=v;
 			return 0;
 		}
 		catch(System.Exception e) {

@@ -34,7 +34,7 @@ public class Lua_GameGuideData : LuaObject {
 			// The second MoveCamera argument is read as a float, after the Vector3 target at index
 			// 2.
 			checkType(l,3,out a2);
-			self.MoveCameraTo(a1,a2);
+			self.MoveCamera(a1,a2);
 			return 0;
 		}
 		catch(Exception e) {
@@ -48,7 +48,7 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			System.Boolean a1;
 			checkType(l,2,out a1);
-			self.SetDragLocked(a1);
+			self.LockCamera(a1);
 			return 0;
 		}
 		catch(Exception e) {
@@ -62,7 +62,7 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			UnityEngine.GameObject a1;
 			checkType(l,2,out a1);
-			self.RaiseObjectSelected(a1);
+			self.ClickUICallBack(a1);
 			return 0;
 		}
 		catch(Exception e) {
@@ -76,7 +76,7 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			// The callback wrappers take no arguments besides self. Lua invokes the manager's
 			// handlers directly with them, as though the matching input had happened.
-			self.RaiseDragBegan();
+			self.Click3DCallBack();
 			return 0;
 		}
 		catch(Exception e) {
@@ -88,7 +88,7 @@ public class Lua_GameGuideData : LuaObject {
 	static public int DragUICallBack(IntPtr l) {
 		try {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
-			self.RaiseDragEnded();
+			self.DragUICallBack();
 			return 0;
 		}
 		catch(Exception e) {
@@ -100,7 +100,7 @@ public class Lua_GameGuideData : LuaObject {
 	static public int DragScreenCallBack(IntPtr l) {
 		try {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
-			self.RaisePressStarted();
+			self.DragScreenCallBack();
 			return 0;
 		}
 		catch(Exception e) {
@@ -112,7 +112,7 @@ public class Lua_GameGuideData : LuaObject {
 	static public int MoveCameraCallBack(IntPtr l) {
 		try {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
-			self.RaisePressEnded();
+			self.MoveCameraCallBack();
 			return 0;
 		}
 		catch(Exception e) {
@@ -124,7 +124,7 @@ public class Lua_GameGuideData : LuaObject {
 	static public int BaseBuildHalfHpCallBack(IntPtr l) {
 		try {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
-			self.RaiseCancelled();
+			self.BaseBuildHalfHpCallBack();
 			return 0;
 		}
 		catch(Exception e) {
@@ -150,9 +150,9 @@ public class Lua_GameGuideData : LuaObject {
 			// Unlike the other callbacks, this delegate receives the clicked GameObject.
 			System.Action<UnityEngine.GameObject> v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.ObjectSelected=v;
-			else if(op==1) self.ObjectSelected+=v;
-			else if(op==2) self.ObjectSelected-=v;
+			if(op==0) self.clickUICallBack=v;
+			else if(op==1) self.clickUICallBack+=v;
+			else if(op==2) self.clickUICallBack-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -166,9 +166,9 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.DragBegan=v;
-			else if(op==1) self.DragBegan+=v;
-			else if(op==2) self.DragBegan-=v;
+			if(op==0) self.click3dCallBack=v;
+			else if(op==1) self.click3dCallBack+=v;
+			else if(op==2) self.click3dCallBack-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -182,9 +182,9 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.DragEnded=v;
-			else if(op==1) self.DragEnded+=v;
-			else if(op==2) self.DragEnded-=v;
+			if(op==0) self.dragUICallBack=v;
+			else if(op==1) self.dragUICallBack+=v;
+			else if(op==2) self.dragUICallBack-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -198,9 +198,9 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.PressStarted=v;
-			else if(op==1) self.PressStarted+=v;
-			else if(op==2) self.PressStarted-=v;
+			if(op==0) self.dragScreenCallBack=v;
+			else if(op==1) self.dragScreenCallBack+=v;
+			else if(op==2) self.dragScreenCallBack-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -214,9 +214,9 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.PressEnded=v;
-			else if(op==1) self.PressEnded+=v;
-			else if(op==2) self.PressEnded-=v;
+			if(op==0) self.moveCameraCallBack=v;
+			else if(op==1) self.moveCameraCallBack+=v;
+			else if(op==2) self.moveCameraCallBack-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -230,9 +230,9 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.Cancelled=v;
-			else if(op==1) self.Cancelled+=v;
-			else if(op==2) self.Cancelled-=v;
+			if(op==0) self.baseBuildHalfHpCallBack=v;
+			else if(op==1) self.baseBuildHalfHpCallBack+=v;
+			else if(op==2) self.baseBuildHalfHpCallBack-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -250,9 +250,9 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			System.Action v;
 			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) self.Finished=v;
-			else if(op==1) self.Finished+=v;
-			else if(op==2) self.Finished-=v;
+			if(op==0) self.baseDeathCallBack=v;
+			else if(op==1) self.baseDeathCallBack+=v;
+			else if(op==2) self.baseDeathCallBack-=v;
 			return 0;
 		}
 		catch(Exception e) {
@@ -266,7 +266,7 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			// IsSelectCard is a Lua property backed by the manager's Get and Set methods, so any
 			// side effects of those methods run on every access from Lua.
-			pushValue(l,self.DragLocked());
+			pushValue(l,self.GetIsSelectCard());
 			return 1;
 		}
 		catch(Exception e) {
@@ -280,7 +280,7 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			System.Boolean v;
 			checkType(l,2,out v);
-			self.DragLocked(v);
+			self.SetIsSelectCard(v);
 			return 0;
 		}
 		catch(Exception e) {
@@ -292,7 +292,7 @@ public class Lua_GameGuideData : LuaObject {
 	static public int get_GuideLockCamera(IntPtr l) {
 		try {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
-			pushValue(l,self.ZoomLocked());
+			pushValue(l,self.GetGuideLockCamera());
 			return 1;
 		}
 		catch(Exception e) {
@@ -306,7 +306,7 @@ public class Lua_GameGuideData : LuaObject {
 			Game.Core.GuideManager self=(Game.Core.GuideManager)checkSelf(l);
 			System.Boolean v;
 			checkType(l,2,out v);
-			self.ZoomLocked(v);
+			self.SetGuideLockCamera(v);
 			return 0;
 		}
 		catch(Exception e) {

@@ -20,7 +20,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
     public static int get_showPos(System.IntPtr l) {
         try {
             ai.TipsBaseInfo self = (ai.TipsBaseInfo)checkSelf(l);
-            pushValue(l, self.Target);
+            pushValue(l, self.ShowPos);
             return 1;
         }
         catch(System.Exception e) {
@@ -36,7 +36,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
             UnityEngine.Vector3 v;
             // The position is read as a Vector3 from slot 2 and assigned whole.
             checkType(l, 2, out v);
-            self.Target = v;
+            self.ShowPos = v;
             return 0;
         }
         catch(System.Exception e) {
@@ -49,7 +49,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
     public static int get_heitht(System.IntPtr l) {
         try {
             ai.TipsBaseInfo self = (ai.TipsBaseInfo)checkSelf(l);
-            pushValue(l, self.Weight);
+            pushValue(l, self.Height);
             return 1;
         }
         catch(System.Exception e) {
@@ -64,7 +64,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
             ai.TipsBaseInfo self = (ai.TipsBaseInfo)checkSelf(l);
             System.Single v;
             checkType(l, 2, out v);
-            self.Weight = v;
+            self.Height = v;
             return 0;
         }
         catch(System.Exception e) {

@@ -21,7 +21,7 @@ public class Lua_TipsData : SLua.LuaObject {
     public static int get_showPos(System.IntPtr l) {
         try {
             ai.TipsInfo self = (ai.TipsInfo)checkSelf(l);
-            pushValue(l, self.Velocity);
+            pushValue(l, self.ShowPos);
             return 1;
         }
         catch(System.Exception e) {
@@ -36,7 +36,7 @@ public class Lua_TipsData : SLua.LuaObject {
             ai.TipsInfo self = (ai.TipsInfo)checkSelf(l);
             UnityEngine.Vector3 v;
             checkType(l, 2, out v);
-            self.Velocity = v;
+            self.ShowPos = v;
             return 0;
         }
         catch(System.Exception e) {

@@ -350,7 +350,7 @@ namespace Game.Core
 			this.SceneType = type;
 			if (AndroidEventManager.avo != null)
 			{
-				AndroidEventManager.avo.NavigationState(type);
+				AndroidEventManager.avo.avw(type);
 			}
 			if (Completed != null)
 			{
@@ -382,7 +382,7 @@ namespace Game.Core
 
 			// A request for the scene type that is already active is ignored, even after the
 			// warnings above.
-			if (AndroidEventManager.avo.NavigationState() == type)
+			if (AndroidEventManager.avo.awf() == type)
 			{
 				return;
 			}

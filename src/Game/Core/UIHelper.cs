@@ -522,7 +522,7 @@ namespace Game.Core
         /// </summary>
         public static void PushText(string name)
         {
-            BundleUpdater.Instance().BaseUrl = name;
+            BundleUpdater.Instance().BaseUrl(name);
         }
 
         /// <summary>
@@ -535,14 +535,14 @@ namespace Game.Core
             // A null or empty string gives a default Version; any other text is parsed by the
             // Version constructor.
             if (toOriginName == null || toOriginName.Length <= 0)
-                BundleUpdater.Instance().LocalVersion = new Version();
+                BundleUpdater.Instance().LocalVersion(new Version());
             else
-                BundleUpdater.Instance().LocalVersion = new Version(toOriginName);
+                BundleUpdater.Instance().LocalVersion(new Version(toOriginName));
 
             if (toTargetName == null || toTargetName.Length <= 0)
-                BundleUpdater.Instance().LatestVersion = new Version();
+                BundleUpdater.Instance().LatestVersion(new Version());
             else
-                BundleUpdater.Instance().LatestVersion = new Version(toTargetName);
+                BundleUpdater.Instance().LatestVersion(new Version(toTargetName));
         }
     }
 }
