@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using Game.Core;
+using SLua;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using S = Localization.StringTable;
+
+public class InputTriggerTests
+{
+    private static readonly PointerEventData Pointer = new PointerEventData(null);
+
+    /// <summary>Lets the shared fast-click gate and click interval run out.</summary>
+    private static void Settle()
+    {
+        UIEventTrigger.SetClickTime();
+        PlayerLoop.Run(20);
+    }
+
+    private static UIEventTriggerClass Named(TriggerEventType type, UiProbe probe)
+    {
+        UIEventTriggerClass c = new UIEventTriggerClass();
+        c.uiEventType = type;
+        c.eventTriggerList.Add(new EventCallBackClass { monoBehaviour = probe, eventName = "Panel/Done" });
+        return c;
+    }
+
+    [Fact]
+    public void PointerEventsReachLuaNamedCallbacksAndTheTutorialHooks()
+    {
+        World.Fresh();
+        World.CoroutineHost();
+        LuaState lua = UiKit.StartLua();
+        Lua_UIEventTrigger.reg(lua.L);
+        Lua_UIEventTriggerT.reg(lua.L);
+        GameObject button = new GameObject("Button", typeof(RectTransform));
+        UiProbe probe = button.AddComponent<UiProbe>();
+        UiKit.Global(lua, "button", button);
+        // As a panel script does: the trigger from Get, Lua functions for its events.
+        Assert.Null(UiKit.Lua(lua,
+            "log = {}\n" +
+            "local t = " + S.kcw() + ".Get(button)\n" +
+            "t." + S.kde() + " = function(go) table.insert(log, 'click') end\n" +
+            "t." + S.kdd() + " = function(go) table.insert(log, 'double') end\n" +
+            "local d = UIEventTriggerT.Get(button)\n" +
+            "d.onBeginDrag = function(go, e) table.insert(log, 'drag') end\n" +
+            "d.onScroll = function(go, e) table.insert(log, 'scroll') end\n" +
+            "d.onLongPress = function(go) table.insert(log, 'long') end\n" +
+            "d.onUp = function(go) table.insert(log, 'up') end"));
+        UIEventTrigger trigger = button.GetComponent<UIEventTrigger>();
+        UIEventTriggerT drag = button.GetComponent<UIEventTriggerT>();
+        trigger.uiEventType = (TriggerEventType)(1 << (int)TriggerEventType.OneClick);
+        trigger.triggerEventList.Add(Named(TriggerEventType.OneClick, probe));
+        List<string> hooks = new List<string>();
+        GuideManager.Instance.clickUICallBack = go => hooks.Add("click " + go.name);
+        GuideManager.Instance.dragUICallBack = () => hooks.Add("drag");
+        try
+        {
+            Settle();
+            trigger.OnPointerClick(Pointer);
+            // A second click inside the fast-click window is dropped.
+            trigger.OnPointerClick(Pointer);
+            Assert.Equal("click", UiKit.Log(lua, "log"));
+            Assert.Equal(1, probe.done);
+            Assert.Equal(new[] { "click Button" }, hooks);
+
+            // With double click on, two quick clicks make one double click and no single one.
+            Settle();
+            trigger.useDoubleClick = true;
+            trigger.OnPointerClick(Pointer);
+            PlayerLoop.Run(5);
+            trigger.OnPointerClick(Pointer);
+            PlayerLoop.Run(30);
+            Assert.Equal("click,double", UiKit.Log(lua, "log"));
+
+            drag.OnPointerDown(Pointer);
+            drag.OnBeginDrag(Pointer);
+            drag.OnEndDrag(Pointer);
+            drag.OnScroll(Pointer);
+            // Held without dragging for 0.2 s: one long press.
+            PlayerLoop.Run(30);
+            drag.OnPointerUp(Pointer);
+            Assert.Equal("click,double,drag,scroll,long,up", UiKit.Log(lua, "log"));
+            Assert.Equal(new[] { "click Button", "drag" }, hooks);
+        }
+        finally
+        {
+            GuideManager.Instance.clickUICallBack = null;
+            GuideManager.Instance.dragUICallBack = null;
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using SLua;
+using UnityEngine;
+using Xunit;
+using S = Localization.StringTable;
+
+public class ScriptedObjectTests
+{
+    internal static ScriptTrigger Trigger(string file)
+    {
+        GameObject zone = new GameObject("Zone");
+        zone.SetActive(false);
+        ScriptTrigger trigger = zone.AddComponent<ScriptTrigger>();
+        UiKit.Set(trigger, "_scriptFile", file);
+        UiKit.Set(trigger, "_triggerId", 7);
+        zone.SetActive(true);
+        return trigger;
+    }
+
+    [Fact]
+    public void ScriptsFollowTheirObjectTriggersAndTimers()
+    {
+        World.Fresh();
+        LuaState lua = UiKit.StartLua();
+        Lua_ScriptTrigger.reg(lua.L);
+        Lua_TimerManager.reg(lua.L);
+
+        // UIScript: the object's lifecycle reaches its Lua table, each call with the object.
+        UiKit.LoadedModule(lua, S.GetString1033() + "bag",
+            "(function() local t = {} for _, k in ipairs({" + string.Join(",", new[] {
+                UiKit.Q(S.GetString933()), UiKit.Q(S.GetString1034()), UiKit.Q(S.GetString1035()),
+                UiKit.Q(S.GetString1036()), UiKit.Q(S.GetString1037()) }) + "}) do " +
+            "t[k] = function(go) table.insert(ui, k .. '=' .. tostring(go)) end end return t end)()");
+        UiKit.Lua(lua, "ui = {}");
+        GameObject bag = new GameObject("Bag");
+        string self = "=" + bag;
+        bag.SetActive(false);
+        UiKit.Set(bag.AddComponent<UIScript>(), "_scriptFile", "bag");
+        bag.SetActive(true);
+        PlayerLoop.RunFrame();
+        bag.SetActive(false);
+        Object.Destroy(bag);
+        PlayerLoop.RunFrame();
+        Assert.Equal(S.GetString933() + self + "," + S.GetString1035() + self + "," + S.GetString1034() + self + "," +
+            S.GetString1036() + self + "," + S.GetString1037() + self, UiKit.Log(lua, "ui"));
+
+        // ScriptTrigger: entering starts a period timer (cancelled by the script on its third tick)
+        // and a loop timer of two ticks; staying is off by default, leaving is passed on.
+        UiKit.LoadedModule(lua, S.GetString932() + "gate",
+            "(function() local t = {}\n" +
+            "t[" + UiKit.Q(S.GetString933()) + "] = function(trigger) table.insert(log, 'id' .. trigger.TriggerId) end\n" +
+            "t[" + UiKit.Q(S.GetString934()) + "] = function(trigger, other) table.insert(log, 'enter')\n" +
+            "  trigger.TimerManager:AddTimer(1, 0.25) trigger.TimerManager:AddTimer(2, 0.4, 2) end\n" +
+            "t[" + UiKit.Q(S.GetString935()) + "] = function(trigger, other) table.insert(log, 'stay') end\n" +
+            "t[" + UiKit.Q(S.GetString936()) + "] = function(trigger, other) table.insert(log, 'exit') end\n" +
+            "local ticks = 0\n" +
+            "t[" + UiKit.Q(S.GetString937()) + "] = function(trigger, id) table.insert(log, 't' .. id)\n" +
+            "  if id == 1 then ticks = ticks + 1 if ticks == 3 then trigger.TimerManager:RemoveTimer(1) end end end\n" +
+            "return t end)()");
+        UiKit.Lua(lua, "log = {}");
+        ScriptTrigger gate = Trigger("gate");
+        Collider other = new GameObject("Unit").AddComponent<Collider>();
+        UiKit.Send(gate, "OnTriggerEnter", other);
+        UiKit.Send(gate, "OnTriggerStay", other);
+        PlayerLoop.Run(90);
+        UiKit.Send(gate, "OnTriggerExit", other);
+        Assert.Equal("id7,enter,t1,t2,t1,t1,t2,exit", UiKit.Log(lua, "log"));
+    }
+}

@@ -1,0 +1,67 @@
+using System.Security.Cryptography;
+using System.Text;
+using App;
+using ConfigTables;
+using Game.Core;
+using SLua;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using S = Localization.StringTable;
+
+public class UtilityTests
+{
+    [Fact]
+    public void ScriptsFindAndTagWidgetsHashTextAndSwitchScenes()
+    {
+        World.Fresh();
+        World.CoroutineHost();
+        new GameObject("Audio").AddComponent<AudioManager>();
+        LuaState lua = UiKit.StartLua();
+        Lua_Utility.reg(lua.L);
+        GameObject panel = new GameObject("Panel", typeof(RectTransform));
+        GameObject body = new GameObject("Body", typeof(RectTransform));
+        body.transform.SetParent(panel.transform);
+        GameObject label = new GameObject("Label", typeof(RectTransform), typeof(Text));
+        label.transform.SetParent(body.transform);
+        GameObject ok = new GameObject("Ok", typeof(RectTransform), typeof(Image), typeof(Button));
+        ok.transform.SetParent(panel.transform);
+        UiKit.Global(lua, "panel", panel);
+        ClientState network = NetworkMonitor.GetState();
+        try
+        {
+            Assert.Null(UiKit.Lua(lua,
+                "local U = ab.Utility\n" +
+                "text = U.FindUIText(panel, 'Body/Label')\n" +
+                "missing = U.FindUIText(panel, 'Body/Nothing')\n" +
+                "button = U.GetUIButton(U.GetChildByName(panel, 'Ok'))\n" +
+                "U.SetUIUserData(U.GetChild(panel, 1), 42)\n" +
+                "data = U.GetUIUserData(U.GetChild(panel, 1))\n" +
+                "none = U.GetUIUserData(panel)\n" +
+                "md5 = U.GetMd5Hash('panel')\n" +
+                "U.GotoScene(" + (int)SceneType.InitScene + ")"));
+            Assert.Same(label.GetComponent<Text>(), UiKit.Lua(lua, "return text"));
+            Assert.Null(UiKit.Lua(lua, "return missing"));
+            Assert.Same(ok.GetComponent<Button>(), UiKit.Lua(lua, "return button"));
+            Assert.Equal(42L, UiKit.Lua(lua, "return data"));
+            Assert.Equal(-1L, UiKit.Lua(lua, "return none"));
+            // Each byte of the hash is written with the format the hidden string holds: its marker.
+            StringBuilder hash = new StringBuilder();
+            foreach (byte b in MD5.Create().ComputeHash(Encoding.Default.GetBytes("panel")))
+            {
+                hash.Append(b.ToString(S.GetString1027()));
+            }
+            Assert.Equal(hash.ToString(), UiKit.Lua(lua, "return md5"));
+            // The switch goes to the scene flow and the back-key manager at once.
+            Assert.Equal(SceneType.InitScene, SceneFlow.Instance.SceneType);
+            Assert.Equal(SceneType.InitScene, AndroidEventManager.avo.awf());
+        }
+        finally
+        {
+            SceneFlow.Instance.SetNextLoader(null);
+            SceneFlow.Instance.SceneType = SceneType.None;
+            AndroidEventManager.avo.avw(SceneType.None);
+            NetworkMonitor.SetState(network);
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+using S = Localization.StringTable;
+
+public class WidgetTests
+{
+    private static UITimer Timer(GameObject go, UITimer.DisplayType display, bool countdown)
+    {
+        go.SetActive(false);
+        UITimer timer = go.AddComponent<UITimer>();
+        UiKit.Set(timer, "countDown", display);
+        UiKit.Set(timer, "_isCountdown", countdown);
+        UiKit.Set(timer, "maxTimeType", UITimer.TimeFormat.Second);
+        // A bar refreshes on every tick; a label only when the whole second changes.
+        UiKit.Set(timer, "isUseMinuteSecond", display == UITimer.DisplayType.Text);
+        UiKit.Set(timer, "intervalTime", 0f);
+        go.SetActive(true);
+        return timer;
+    }
+
+    [Fact]
+    public void ButtonsBounceTimersCountSpringsArriveAndDestroyedPanelsDropTheirSprites()
+    {
+        World.Fresh();
+
+        // ButtonScale: a small button dips while pressed and overshoots when released.
+        GameObject button = new GameObject("Button", typeof(RectTransform));
+        button.GetComponent<RectTransform>().sizeDelta = new Vector2(80f, 40f);
+        ButtonScale bounce = button.AddComponent<ButtonScale>();
+        bounce.OnPointerDown(new PointerEventData(null));
+        PlayerLoop.Run(6);
+        float pressed = button.transform.localScale.x;
+        bounce.OnPointerUp(new PointerEventData(null));
+        float highest = 0f;
+        for (int i = 0; i < 20; i++)
+        {
+            PlayerLoop.RunFrame();
+            highest = Mathf.Max(highest, button.transform.localScale.x);
+        }
+        Assert.InRange(pressed, 0.92f, 0.95f);
+        Assert.InRange(highest, 1.03f, 1.06f);
+
+        // UITimer: a countdown on a Text reports whole seconds; on a Slider and an Image it shows
+        // the share of the total.
+        Text label = new GameObject("Label", typeof(RectTransform)).AddComponent<Text>();
+        UITimer countdown = Timer(label.gameObject, UITimer.DisplayType.Text, true);
+        List<float> shown = new List<float>();
+        countdown.ChangeHandler = s => shown.Add(s);
+        countdown.StartCount(3f, 3f);
+        Slider slider = new GameObject("Slider", typeof(RectTransform)).AddComponent<Slider>();
+        UITimer sliderTimer = Timer(slider.gameObject, UITimer.DisplayType.Slider, true);
+        sliderTimer.StartCount(2f, 2f);
+        Image image = new GameObject("Image", typeof(RectTransform)).AddComponent<Image>();
+        UITimer imageTimer = Timer(image.gameObject, UITimer.DisplayType.Image, false);
+        imageTimer.StartCount(0f, 2f);
+        PlayerLoop.Run(60);
+        UiKit.AssertNear(0.5f, slider.value);
+        UiKit.AssertNear(0.5f, image.fillAmount);
+        PlayerLoop.Run(150);
+        Assert.Equal(new float[] { 3f, 2f, 1f }, shown.Distinct().Where(s => s >= 1f && s <= 3f));
+        Assert.Equal(0f, countdown.CurrentTime, 1);
+        // The format is a hidden string: the label shows its marker.
+        Assert.Equal(S.GetString1032(), label.text);
+        Assert.Equal(0f, slider.value, 1);
+        Assert.Equal(1f, image.fillAmount);
+
+        // SpringPosition: moves to its target, calls back once and switches itself off.
+        GameObject card = new GameObject("Card", typeof(RectTransform));
+        int arrived = 0;
+        SpringPosition spring = SpringPosition.Begin(card, new Vector3(100f, 60f, 0f), 1f, 20f);
+        spring.onFinished = () => arrived++;
+        PlayerLoop.Run(10);
+        Assert.Equal(new Vector3(100f, 60f, 0f), card.GetComponent<RectTransform>().anchoredPosition3D);
+        Assert.Equal(1, arrived);
+        Assert.False(spring.enabled);
+
+        // ImageSetToNullOnDestroy: destroying the panel clears the sprites below it.
+        GameObject panel = new GameObject("Panel", typeof(RectTransform));
+        panel.AddComponent<ImageSetToNullOnDestroy>();
+        GameObject child = new GameObject("Icon", typeof(RectTransform));
+        child.transform.SetParent(panel.transform);
+        Image icon = child.AddComponent<Image>();
+        Sprite sprite = Sprite.Create(new Texture2D(4, 4), new Rect(0f, 0f, 4f, 4f), Vector2.zero);
+        icon.sprite = sprite;
+        Button ok = child.AddComponent<Button>();
+        ok.image = icon;
+        ok.spriteState = new SpriteState { pressedSprite = sprite };
+        Object.Destroy(panel);
+        PlayerLoop.RunFrame();
+        Assert.Null(icon.sprite);
+        Assert.Null(ok.image);
+        Assert.Null(ok.spriteState.pressedSprite);
+    }
+}
