@@ -88,20 +88,19 @@ public class SpringPosition : MonoBehaviour
         else rectTransform.anchoredPosition3D = Vector3.MoveTowards(rectTransform.anchoredPosition3D, target, moveSpeed);
 
         // ignoreXoffset is checked before ignoreYoffset, so when both are set only the X branch
-        // runs. The check looks at distance.x even though x is the axis not moved toward the
-        // target.
-        if (ignoreXoffset && Mathf.Abs(distance.x) <= 5)
+        // runs. Each branch checks and snaps the axis that moves toward the target.
+        if (ignoreXoffset && Mathf.Abs(distance.y) <= 5)
         {
             tempPos = rectTransform.anchoredPosition3D;
-            tempPos.x = target.x;
+            tempPos.y = target.y;
             rectTransform.anchoredPosition3D = tempPos;
             NotifyListeners();
             enabled = false;
         }
-        else if (ignoreYoffset && Mathf.Abs(distance.y) <= 5)
+        else if (ignoreYoffset && Mathf.Abs(distance.x) <= 5)
         {
             tempPos = rectTransform.anchoredPosition3D;
-            tempPos.y = target.y;
+            tempPos.x = target.x;
             rectTransform.anchoredPosition3D = tempPos;
             NotifyListeners();
             enabled = false;

@@ -46,13 +46,16 @@ public class BackKeyTests
         LuaState lua = UiKit.StartLua();
         UiKit.LoadedModule(lua, S.GetString1033() + "shop", UiKit.Recorder("log", S.GetText153()));
         UiKit.LoadedModule(lua, S.GetText151(), UiKit.Recorder("log", S.GetText152()));
+        Lua_AndroidEvent.reg(lua.L);
         AndroidEventManager avo = Manager(SceneType.Main);
         try
         {
+            // Panels are pushed by their scripts as they open.
             GameObject bag = new GameObject("Bag");
             GameObject mail = new GameObject("Mail");
-            avo.PushPanel(bag);
-            avo.PushPanel(mail);
+            UiKit.Global(lua, "bag", bag);
+            UiKit.Global(lua, "mail", mail);
+            UiKit.Lua(lua, "AndroidEvent.avo:PushPanel(bag) AndroidEvent.avo:PushPanel(mail)");
             Back(avo);
             Assert.False(mail.activeSelf);
             Assert.True(bag.activeSelf);
@@ -93,8 +96,7 @@ public class BackKeyTests
     {
         World.Fresh();
         World.CoroutineHost();
-        FieldInfo bundles = typeof(AssetBundleManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
-        bundles.SetValue(null, null);
+        UiKit.ForgetBundles();
         App.PoolRegistry.Instance.InitializeAll();
         EffectManager.InitializePools();
         // The panel's bundle and the manifest naming it, as packaged in the streaming assets.
@@ -120,7 +122,56 @@ public class BackKeyTests
         finally
         {
             Manager(SceneType.None);
-            bundles.SetValue(null, null);
+            UiKit.ForgetBundles();
+        }
+    }
+
+    [Fact]
+    public void StateChangesDropTheStackGoneEntriesAreSkippedAndPopupsFindTheirScriptAbove()
+    {
+        World.Fresh();
+        World.CoroutineHost();
+        LuaState lua = UiKit.StartLua();
+        UiKit.LoadedModule(lua, S.GetString1033() + "mail", UiKit.Recorder("log", S.GetText153()));
+        UiKit.LoadedModule(lua, S.GetText151(), UiKit.Recorder("menu", S.GetText152()));
+        AndroidEventManager avo = Manager(SceneType.Main);
+        try
+        {
+            // A new navigation state drops the panels pushed under the old one: back then opens
+            // the menu.
+            GameObject bag = new GameObject("Bag");
+            avo.PushPanel(bag);
+            avo.HandleBackKey();
+            avo.avw(SceneType.World);
+            avo.HandleBackKey();
+            Back(avo);
+            Assert.True(bag.activeSelf);
+            Assert.Equal(S.GetText152(), UiKit.Log(lua, "menu"));
+
+            // A destroyed panel is passed over.
+            GameObject shop = new GameObject("Shop");
+            GameObject gone = new GameObject("Gone");
+            avo.PushPanel(shop);
+            avo.PushPanel(gone);
+            Object.Destroy(gone);
+            PlayerLoop.RunFrame();
+            Back(avo);
+            Assert.False(shop.activeSelf);
+
+            // A popup's close button sits below the object holding its script.
+            avo.avw(SceneType.Popup);
+            UIScript mail = Scripted("Mail", "mail");
+            GameObject close = new GameObject("Close");
+            close.transform.SetParent(new GameObject("Frame").transform);
+            close.transform.parent.SetParent(mail.transform);
+            avo.ClearPanels();
+            avo.PushPanel(close);
+            Back(avo);
+            Assert.Equal(S.GetText153(), UiKit.Log(lua, "log"));
+        }
+        finally
+        {
+            Manager(SceneType.None);
         }
     }
 }

@@ -65,4 +65,42 @@ public class CameraTests
             UiKit.Remove(zoom);
         }
     }
+
+    [Fact]
+    public void LockedOrPinchingRigsIgnoreDragsAndZoomOutStopsAtItsBound()
+    {
+        World.Fresh();
+        ZoomCam zoom = UiKit.CameraRig();
+        Transform cam = Camera.main.transform;
+        try
+        {
+            // A drag begun while the guide locks the camera stays inert, even once unlocked.
+            GuideManager.Instance.LockCamera(true);
+            UICameraEvent.onDragStart(null);
+            UICameraEvent.onDrag(null, new Vector2(40f, 0f));
+            GuideManager.Instance.LockCamera(false);
+            UICameraEvent.onDrag(null, new Vector2(40f, 0f));
+            UICameraEvent.onDragEnd(null);
+            Assert.Equal(0f, zoom.transform.position.z);
+
+            // While two fingers pinch, a drag does not pan; pinching in stops at minDistance.
+            Input.SimulateTouches(Finger(100f, 10f), Finger(300f, -10f));
+            UICameraEvent.onDragStart(null);
+            PlayerLoop.Run(3);
+            UICameraEvent.onDrag(null, new Vector2(40f, 0f));
+            Assert.Equal(0f, zoom.transform.position.z);
+            PlayerLoop.Run(60);
+            Assert.Equal(zoom.minDistance, cam.localPosition.z);
+            Input.SimulateTouches();
+            PlayerLoop.RunFrame();
+            UICameraEvent.onDrag(null, new Vector2(40f, 0f));
+            Assert.Equal(2f, zoom.transform.position.z, 3);
+        }
+        finally
+        {
+            Input.SimulateTouches();
+            GuideManager.Instance.LockCamera(false);
+            UiKit.Remove(zoom);
+        }
+    }
 }

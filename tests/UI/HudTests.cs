@@ -37,6 +37,8 @@ public class HudTests
         GameObject hit = Prefab<UGUIHUDFloat>("Hit", typeof(Text));
         UiKit.Set(hit.GetComponent<UGUIHUDFloat>(), "showTime", 2f);
         UIHUD hud = Unit(bar, hit);
+        SLua.LuaState lua = UiKit.StartLua();
+        Lua_IsUseHud.reg(lua.L);
         try
         {
             hud.SetHp(0.3f);
@@ -48,7 +50,7 @@ public class HudTests
             // Hidden HUD: numbers are dropped until the switch forces it on.
             hud.AddFloatText(Quality.UGUIBeHit, 12.4f);
             Assert.Null(root.GetComponentInChildren<UGUIHUDFloat>());
-            HudSwitch.SetHudOverride(true);
+            UiKit.Lua(lua, "IsUseHud.SetHudOverride(true)");
             hud.AddFloatText(Quality.UGUIBeHit, -12.6f);
             UGUIHUDFloat numbers = root.GetComponentInChildren<UGUIHUDFloat>();
             Text label = numbers.transform.GetChild(1).GetComponent<Text>();
@@ -74,5 +76,39 @@ public class HudTests
         {
             HudSwitch.SetHudOverride(false);
         }
+    }
+
+    [Fact]
+    public void ThePoolKeepsThreeIdleBarsAndBadOrUnknownEntriesSpawnNothing()
+    {
+        World.Fresh();
+        GameObject root = new GameObject("HUD", typeof(RectTransform));
+        root.AddComponent<RootUGUIHUD>();
+        GameObject bar = Prefab<UGUIHUDFix>("HpBar", typeof(Slider));
+        GameObject hit = Prefab<UGUIHUDFloat>("Hit", typeof(Text));
+        GameObject states = Prefab<UGUIHUDStateEffect>("States", typeof(Image));
+        UIHUD[] units = new UIHUD[5];
+        for (int i = 0; i < units.Length; i++)
+        {
+            units[i] = Unit(bar, hit);
+            units[i].IsShowHud = true;
+            units[i].SetHp(0.5f);
+        }
+        UiKit.Set(units[0], "PropertyUGUIStateEffect", new UIHUD.HUDProperty { Prefab = states });
+        units[0].AddFloatText((Quality)(-1), 5);
+        units[0].AddFloatText(Quality.Max, 5);
+        // No buff row carries this id, so no state row is made.
+        units[0].SetStateEffect(-12345, true);
+        Assert.Null(root.GetComponentInChildren<UGUIHUDFloat>(true));
+        Assert.Null(root.GetComponentInChildren<UGUIHUDStateEffect>(true));
+
+        foreach (UIHUD unit in units)
+        {
+            Object.Destroy(unit.gameObject);
+        }
+        PlayerLoop.Run(2);
+        UGUIHUDFix[] kept = root.GetComponentsInChildren<UGUIHUDFix>(true);
+        Assert.Equal(3, kept.Length);
+        Assert.All(kept, k => Assert.False(k.gameObject.activeSelf));
     }
 }

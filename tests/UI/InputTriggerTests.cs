@@ -89,4 +89,57 @@ public class InputTriggerTests
             GuideManager.Instance.dragUICallBack = null;
         }
     }
+
+    [Fact]
+    public void LocksFastClicksAndDragsChangeWhatAPressDoes()
+    {
+        World.Fresh();
+        World.CoroutineHost();
+        GameObject button = new GameObject("Button", typeof(RectTransform));
+        UIEventTrigger trigger = UIEventTrigger.Get(button);
+        UIEventTriggerT press = UIEventTriggerT.Get(button);
+        int clicks = 0, seen = 0, longs = 0, held = 0;
+        trigger.onClickOnce = go => clicks++;
+        UIEventTrigger.OnClickEvent = go => seen++;
+        press.onLongPress = go => longs++;
+        press.onLongContinuousPress = go => held++;
+        try
+        {
+            // Locked clicks reach only the global hook.
+            UIEventTrigger.LockOnClick = true;
+            UIEventTrigger.SetClickTime();
+            PlayerLoop.Run(20);
+            trigger.OnPointerClick(Pointer);
+            UIEventTrigger.LockOnClick = false;
+            Assert.Equal(0, clicks);
+            Assert.Equal(1, seen);
+
+            // Allowed fast clicks pass the gate once the short click interval is over.
+            trigger.AllowFastClick(true);
+            trigger.OnPointerClick(Pointer);
+            trigger.OnPointerClick(Pointer);
+            PlayerLoop.Run(9);
+            trigger.OnPointerClick(Pointer);
+            Assert.Equal(2, clicks);
+
+            // A press that turns into a drag is no long press; once held still, it repeats.
+            press.OnPointerDown(Pointer);
+            press.OnBeginDrag(Pointer);
+            PlayerLoop.Run(30);
+            Assert.Equal(0, longs);
+            Assert.Equal(0, held);
+            press.OnEndDrag(Pointer);
+            PlayerLoop.Run(30);
+            press.OnPointerUp(Pointer);
+            PlayerLoop.Run(30);
+            Assert.Equal(1, longs);
+            Assert.Equal(3, held);
+        }
+        finally
+        {
+            UIEventTrigger.OnClickEvent = null;
+            UIEventTrigger.LockOnClick = false;
+            PlayerLoop.Run(10);
+        }
+    }
 }

@@ -1,4 +1,5 @@
 using Game.Core;
+using SLua;
 using UnityEngine;
 using Xunit;
 
@@ -56,5 +57,27 @@ public class LayoutTests
         Assert.Equal(new Rect(-50f, -50f, 100f, 100f), none.rect);
         Assert.Equal(none.rect, off.rect);
         Assert.Equal(Vector2.zero, off.anchoredPosition);
+    }
+
+    [Fact]
+    public void ScriptsStretchByInsetsAndSizeInWholeUnits()
+    {
+        World.Fresh();
+        LuaState lua = UiKit.StartLua();
+        Lua_RectTransformExtend.reg(lua.L);
+        Lua_RectTransformSetRect.reg(lua.L);
+        Vector2 middle = new Vector2(0.5f, 0.5f);
+        RectTransform full = Laid(AnchorsPreset.None, Vector2.zero, Vector2.one, l => { });
+        RectTransform box = Laid(AnchorsPreset.None, middle, middle, l => { });
+        UiKit.Global(lua, "full", full.GetComponent<RectTransformExtend>());
+        UiKit.Global(lua, "box", box);
+        Assert.Null(UiKit.Lua(lua,
+            "full:SetStretchStretch(10, 20, 30, 40)\n" +
+            "RectTransformSetRect.ApplyPositionAndSize(box, 5.5, 6.5, 120.9, 80.2)"));
+        // The same insets as the preset's fields give.
+        Assert.Equal(new Vector2(10f, 20f), full.offsetMin);
+        Assert.Equal(new Vector2(-30f, -40f), full.offsetMax);
+        Assert.Equal(new Vector2(5.5f, 6.5f), box.anchoredPosition);
+        Assert.Equal(new Vector2(120f, 80f), box.rect.size);
     }
 }

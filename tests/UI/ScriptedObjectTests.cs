@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Game.Core;
 using SLua;
 using UnityEngine;
 using Xunit;
@@ -64,5 +66,41 @@ public class ScriptedObjectTests
         PlayerLoop.Run(90);
         UiKit.Send(gate, "OnTriggerExit", other);
         Assert.Equal("id7,enter,t1,t2,t1,t1,t2,exit", UiKit.Log(lua, "log"));
+    }
+
+    [Fact]
+    public void CancelledTimersStopAtOnceAndBadSettingsAreMadeSafe()
+    {
+        World.Fresh();
+        List<int> fired = new List<int>();
+        TimerScheduler timers = null;
+        timers = new TimerScheduler(id =>
+        {
+            fired.Add(id);
+            // A fast timer cancelled by its first tick, and one that adds another timer.
+            if (id == 1)
+            {
+                timers.CancelTimer(1);
+            }
+            if (id == 3)
+            {
+                timers.AddRepeatingTimer(5, 0.5f, 1);
+            }
+        });
+        timers.AddOneShotTimer(1, 0.004f);
+        timers.AddOneShotTimer(2, 0f);
+        timers.AddRepeatingTimer(3, 0.25f, 0);
+        for (int frame = 0; frame < 65; frame++)
+        {
+            PlayerLoop.RunFrame();
+            timers.Tick();
+        }
+        // Timer 2's zero interval became one second; the loop count of 0 fired once; timer 5
+        // started half a second after it was added.
+        Assert.Equal(new[] { 1, 3, 5, 2 }, fired);
+        timers.ReturnAllToPool();
+        PlayerLoop.Run(120);
+        timers.Tick();
+        Assert.Equal(4, fired.Count);
     }
 }

@@ -99,4 +99,51 @@ public class TutorialTests
             UiKit.Remove(zoom);
         }
     }
+
+    /// <summary>Whether a triangle of the drawn stream covers the point (local space).</summary>
+    private static bool Covers(CanvasRenderer renderer, Vector2 p)
+    {
+        List<UIVertex> stream = new List<UIVertex>();
+        renderer.GetVertices(stream);
+        for (int i = 0; i + 2 < stream.Count; i += 3)
+        {
+            Vector2 a = stream[i].position, b = stream[i + 1].position, c = stream[i + 2].position;
+            float d1 = (p.x - b.x) * (a.y - b.y) - (a.x - b.x) * (p.y - b.y);
+            float d2 = (p.x - c.x) * (b.y - c.y) - (b.x - c.x) * (p.y - c.y);
+            float d3 = (p.x - a.x) * (c.y - a.y) - (c.x - a.x) * (p.y - a.y);
+            if (!((d1 < 0 || d2 < 0 || d3 < 0) && (d1 > 0 || d2 > 0 || d3 > 0)))
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    [Fact]
+    public void BothMasksDimAllButAHoleOverTheTarget()
+    {
+        World.Fresh();
+        RectTransform target;
+        EventSystem events;
+        GuideHighlightMask highlight = Mask(out target, out events);
+        GameObject plain = new GameObject("PlainMask", typeof(RectTransform));
+        RectTransform rect = plain.GetComponent<RectTransform>();
+        rect.SetParent(highlight.transform.parent, false);
+        rect.anchorMin = Vector2.zero;
+        rect.anchorMax = Vector2.one;
+        rect.sizeDelta = Vector2.zero;
+        GuideMask mask = plain.AddComponent<GuideMask>();
+        highlight.SetArrow(target);
+        mask.SetArrow(target);
+        PlayerLoop.RunFrame();
+        foreach (Graphic g in new Graphic[] { highlight, mask })
+        {
+            Assert.True(Covers(g.canvasRenderer, new Vector2(-300f, -200f)), g.name);
+            Assert.True(Covers(g.canvasRenderer, new Vector2(100f, 80f)), g.name);
+            Assert.False(Covers(g.canvasRenderer, new Vector2(100f, 50f)), g.name);
+        }
+        Vector2 middle = new Vector2(Screen.width / 2f, Screen.height / 2f);
+        Assert.Same(target.gameObject, TopHit(events, middle + new Vector2(100f, 50f)));
+        Assert.Same(plain, TopHit(events, middle + new Vector2(100f, 80f)));
+    }
 }

@@ -101,6 +101,12 @@ internal static class UiKit
         return (string)Lua(lua, "return table.concat(" + log + " or {}, ',')");
     }
 
+    /// <summary>Drops the bundle manager, so the next use makes a fresh one that reads the manifest of the current root.</summary>
+    public static void ForgetBundles()
+    {
+        typeof(Game.Core.AssetBundleManager).GetField("instance", Any).SetValue(null, null);
+    }
+
     /// <summary>An audio manager (the rig reports its position to it) and a ZoomCam rig with the main camera under it.</summary>
     public static ZoomCam CameraRig()
     {

@@ -62,6 +62,37 @@ public class UtilityTests
             SceneFlow.Instance.SceneType = SceneType.None;
             AndroidEventManager.avo.avw(SceneType.None);
             NetworkMonitor.SetState(network);
+            // The scene load it started made a bundle manager for this test's folder.
+            UiKit.ForgetBundles();
+        }
+    }
+
+    [Fact]
+    public void UnknownOrCurrentScenesAreIgnoredAndComponentsResolveByName()
+    {
+        World.Fresh();
+        AndroidEventManager.avo.avw(SceneType.Main);
+        SceneFlow.Instance.SceneType = SceneType.Main;
+        try
+        {
+            // Out of range, or the state already shown: no switch (the current state is the
+            // back-key manager's).
+            UIHelper.SetMode(7);
+            UIHelper.SetMode(-1);
+            UIHelper.SetMode((int)SceneType.Main);
+            Assert.Equal(SceneType.Main, SceneFlow.Instance.SceneType);
+
+            GameObject panel = new GameObject("Panel", typeof(RectTransform));
+            GameObject title = new GameObject("Title", typeof(RectTransform), typeof(Text));
+            title.transform.SetParent(panel.transform);
+            Assert.Same(title.GetComponent<Text>(), UIHelper.FindComponent(panel, "Title", "Text"));
+            Assert.Null(UIHelper.FindComponent(panel, "Title", "Nothing"));
+            Assert.Same(title.GetComponent<Text>(), UIHelper.GetComponentByName(title, "ignored/path", "Text"));
+        }
+        finally
+        {
+            AndroidEventManager.avo.avw(SceneType.None);
+            SceneFlow.Instance.SceneType = SceneType.None;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using SLua;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -94,5 +95,53 @@ public class WidgetTests
         Assert.Null(icon.sprite);
         Assert.Null(ok.image);
         Assert.Null(ok.spriteState.pressedSprite);
+    }
+
+    [Fact]
+    public void SpringsThatIgnoreAnAxisKeepItAndStillArrive()
+    {
+        World.Fresh();
+        GameObject row = new GameObject("Row", typeof(RectTransform));
+        GameObject column = new GameObject("Column", typeof(RectTransform));
+        int arrived = 0;
+        SpringPosition x = SpringPosition.BeginFrom(row, new Vector3(0f, 0f, 0f), new Vector3(300f, 200f, 0f), 1f);
+        x.ignoreYoffset = true;
+        x.onFinished = () => arrived++;
+        SpringPosition y = SpringPosition.BeginFrom(column, new Vector3(0f, 0f, 0f), new Vector3(300f, 200f, 0f), 1f);
+        y.ignoreXoffset = true;
+        y.onFinished = () => arrived++;
+        PlayerLoop.Run(30);
+        Assert.Equal(new Vector2(300f, 0f), row.GetComponent<RectTransform>().anchoredPosition);
+        Assert.Equal(new Vector2(0f, 200f), column.GetComponent<RectTransform>().anchoredPosition);
+        Assert.Equal(2, arrived);
+        Assert.False(x.enabled || y.enabled);
+    }
+
+    [Fact]
+    public void PausedTimersHoldAndButtonsLeftMidPressRegainTheirSize()
+    {
+        World.Fresh();
+        LuaState lua = UiKit.StartLua();
+        Lua_UITimer.reg(lua.L);
+        Text label = new GameObject("Label", typeof(RectTransform)).AddComponent<Text>();
+        UITimer timer = label.gameObject.AddComponent<UITimer>();
+        UiKit.Global(lua, "timer", timer);
+        // Counting up without a total never stops; a script hears each new second.
+        Assert.Null(UiKit.Lua(lua, "seconds = {} timer.ChangeHandler = function(s) table.insert(seconds, s) end timer:StartCount(0)"));
+        PlayerLoop.Run(75);
+        Assert.Null(UiKit.Lua(lua, "timer:PauseCount()"));
+        float paused = timer.CurrentTime;
+        PlayerLoop.Run(30);
+        Assert.Equal(paused, timer.CurrentTime);
+        UiKit.AssertNear(1.25f, paused, 0.05f);
+        Assert.Equal("1.0", UiKit.Log(lua, "seconds"));
+
+        GameObject button = new GameObject("Button", typeof(RectTransform));
+        ButtonScale bounce = button.AddComponent<ButtonScale>();
+        bounce.OnPointerDown(new PointerEventData(null));
+        PlayerLoop.Run(4);
+        Assert.True(button.transform.localScale.x < 1f);
+        bounce.enabled = false;
+        Assert.Equal(Vector3.one, button.transform.localScale);
     }
 }

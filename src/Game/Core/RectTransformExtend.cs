@@ -150,8 +150,7 @@ public class RectTransformExtend : MonoBehaviour
     public void SetStretchStretch()
     {
         if (!IsHasRectTransform) return;
-        // The stored stretch values are passed as they are. The overload below negates right and
-        // top before passing them.
+        // The stored stretch values are passed as they are, as in the overload below.
         rectTransform.ApplyFullStretch(stretchLeft, stretchBottom, stretchRight, stretchTop);
     }
 
@@ -165,9 +164,8 @@ public class RectTransformExtend : MonoBehaviour
     public void SetStretchStretch(float left, float bottom, float right, float top)
     {
         if (!IsHasRectTransform) return;
-        // The right and top arguments are negated before the call, which negates them again, so
-        // callers pass plain inset distances.
-        rectTransform.ApplyFullStretch(left, bottom, -right, -top);
+        // ApplyFullStretch negates right and top itself, so callers pass plain inset distances.
+        rectTransform.ApplyFullStretch(left, bottom, right, top);
     }
 
     /// <summary>

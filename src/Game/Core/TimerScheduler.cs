@@ -225,7 +225,7 @@ namespace Game.Core
 				}
 
 				// 循环计时
-				while(Time.time >= node.nextFireTime)
+				while(node.isActive && Time.time >= node.nextFireTime)
 				{
 					// 增加计时
 					node.fireCount++;
@@ -236,8 +236,7 @@ namespace Game.Core
 					// 调用脚本
 					if(null != this._timerHandle)
 					{
-						// The callback may cancel this node; the loop still runs until time
-						// catches up or the count stops it.
+						// The callback may cancel this node, which ends the catch-up loop.
 						this._timerHandle(node.timerId);
 					}
 
