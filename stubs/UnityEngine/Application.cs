@@ -39,7 +39,19 @@ namespace UnityEngine
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
         public static string dataPath { get { return Folder("Data"); } }
-        public static string streamingAssetsPath { get { return Folder("StreamingAssets"); } }
+        /// <summary>
+        /// Relative to the working directory when that is the root folder: the game makes its
+        /// streaming-asset URLs by putting a hidden-string prefix (a marker here) before this path,
+        /// and a relative path keeps such a URL inside the root folder.
+        /// </summary>
+        public static string streamingAssetsPath
+        {
+            get
+            {
+                string current = Path.GetFullPath(Directory.GetCurrentDirectory()).TrimEnd('/');
+                return current == PlayerLoop.RootFolder.TrimEnd('/') ? "StreamingAssets" : Folder("StreamingAssets");
+            }
+        }
         public static string persistentDataPath { get { return Folder("Persistent"); } }
         public static string temporaryCachePath { get { return Folder("Cache"); } }
 

@@ -19,11 +19,19 @@ namespace UnityEngine
         private static string s_RootFolder = AppDomain.CurrentDomain.BaseDirectory;
         internal static bool s_QuitRequested;
 
-        /// <summary>The folder that holds the application's data, persistent and cache folders.</summary>
+        /// <summary>
+        /// The folder that holds the application's data, streaming assets, persistent and cache
+        /// folders; setting it makes it the working directory too.
+        /// </summary>
         public static string RootFolder
         {
             get { return s_RootFolder; }
-            set { s_RootFolder = Path.GetFullPath(value); }
+            set
+            {
+                s_RootFolder = Path.GetFullPath(value);
+                Directory.CreateDirectory(s_RootFolder);
+                Directory.SetCurrentDirectory(s_RootFolder);
+            }
         }
 
         /// <summary>Runs one frame: Start, FixedUpdate steps, Update, coroutines, LateUpdate, end of frame.</summary>
