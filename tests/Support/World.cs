@@ -27,9 +27,15 @@ internal static class World
     /// </summary>
     public static GameMain CoroutineHost()
     {
-        typeof(GameMain).GetField("_id", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
-        GameMain host = new GameObject("Game").AddComponent<GameMain>();
+        GameMain host = EntryComponent();
         host.enabled = false;
         return host;
+    }
+
+    /// <summary>The game's entry component as the first scene holds it; its Start runs the game.</summary>
+    public static GameMain EntryComponent()
+    {
+        typeof(GameMain).GetField("_id", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
+        return new GameObject("Game").AddComponent<GameMain>();
     }
 }
