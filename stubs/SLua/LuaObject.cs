@@ -737,6 +737,16 @@ end
         }
 
         /// <summary>
+        /// An engine object (without this overload, its conversion to bool would be picked): nil
+        /// when it is null or destroyed, else its userdata.
+        /// </summary>
+        public static void pushValue(IntPtr l, UnityEngine.Object o)
+        {
+            if (o == null) { LuaDLL.lua_pushnil(l); return; }
+            pushObject(l, o);
+        }
+
+        /// <summary>
         /// null nil; numbers, bools and strings as themselves; enums as numbers; vectors and colours
         /// as tables; byte[] as a string; a LuaVar as its value; any other object as its userdata.
         /// </summary>
