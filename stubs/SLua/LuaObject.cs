@@ -5,7 +5,8 @@
 // instance metatable whose __index/__newindex reach the instance methods and properties, then the
 // parent types' ones. A C# object is a full userdata holding an int handle; a weak registry table
 // maps handles to userdata so one object is one userdata while Lua holds it. Enums are numbers,
-// vectors and colours are tables {x,y,z[,w]} / {r,g,b,a}, byte[] is a Lua string.
+// vectors and colours are tables {x,y,z[,w]} / {r,g,b,a}, byte[] is a Lua string; an array
+// argument may be given as a Lua table (a sequence).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -412,6 +413,8 @@ end
         /// <summary>The C# object the method or property was called on (argument 1).</summary>
         public static object checkSelf(IntPtr l)
         {
+            // A string is a Lua string, not a userdata.
+            if (LuaDLL.lua_type(l, 1) == LuaTypes.LUA_TSTRING) { return LuaDLL.lua_tostring(l, 1); }
             object o;
             if (!tryGetObject(l, 1, out o) || o == null)
             {
@@ -570,9 +573,56 @@ end
                 v = (T)(object)LuaDLL.lua_tobytes(l, p);
                 return true;
             }
+            if (typeof(T).IsArray && LuaDLL.lua_istable(l, p))
+            {
+                v = (T)(object)checkArray(l, p, typeof(T).GetElementType());
+                return true;
+            }
             v = checkVar(l, p) as T;
             if (v == null) { argError(l, p, typeof(T).FullName); }
             return true;
+        }
+
+        /// <summary>An array of t from the sequence 1..#table of the Lua table at p.</summary>
+        static Array checkArray(IntPtr l, int p, Type t)
+        {
+            p = LuaDLL.lua_absindex(l, p);
+            var n = (int)LuaDLL.lua_rawlen(l, p).ToUInt32();
+            var a = Array.CreateInstance(t, n);
+            for (int i = 0; i < n; ++i)
+            {
+                LuaDLL.lua_rawgeti(l, p, i + 1);
+                a.SetValue(checkValue(l, LuaDLL.lua_gettop(l), t), i);
+                LuaDLL.lua_pop(l, 1);
+            }
+            return a;
+        }
+
+        /// <summary>The value at p as a t, by the checkType rules of that type.</summary>
+        static object checkValue(IntPtr l, int p, Type t)
+        {
+            if (t.IsEnum) { return Enum.ToObject(t, checkInteger(l, p)); }
+            switch (Type.GetTypeCode(t))
+            {
+                case TypeCode.Boolean: { bool v; checkType(l, p, out v); return v; }
+                case TypeCode.Char: { char v; checkType(l, p, out v); return v; }
+                case TypeCode.String: { string v; checkType(l, p, out v); return v; }
+                case TypeCode.SByte: return (sbyte)checkInteger(l, p);
+                case TypeCode.Byte: return (byte)checkInteger(l, p);
+                case TypeCode.Int16: return (short)checkInteger(l, p);
+                case TypeCode.UInt16: return (ushort)checkInteger(l, p);
+                case TypeCode.Int32: return (int)checkInteger(l, p);
+                case TypeCode.UInt32: return (uint)checkInteger(l, p);
+                case TypeCode.Int64: return checkInteger(l, p);
+                case TypeCode.UInt64: return (ulong)checkInteger(l, p);
+                case TypeCode.Single: return (float)checkNumber(l, p);
+                case TypeCode.Double: return checkNumber(l, p);
+            }
+            if (LuaDLL.lua_isnoneornil(l, p) && !t.IsValueType) { return null; }
+            if (t.IsArray && LuaDLL.lua_istable(l, p)) { return checkArray(l, p, t.GetElementType()); }
+            var o = checkVar(l, p);
+            if (o == null || !t.IsInstanceOfType(o)) { argError(l, p, t.FullName); }
+            return o;
         }
 
         /// <summary>A struct boxed in a userdata (vectors and colours also from their tables).</summary>
@@ -622,6 +672,22 @@ end
         }
 
         /// <summary>
+        /// The values from p to the top as a T[]; a single table there is the array itself.
+        /// </summary>
+        public static bool checkParams<T>(IntPtr l, int p, out T[] pars)
+        {
+            var top = LuaDLL.lua_gettop(l);
+            if (top == p && LuaDLL.lua_istable(l, p))
+            {
+                pars = (T[])checkArray(l, p, typeof(T));
+                return true;
+            }
+            pars = new T[Math.Max(0, top - p + 1)];
+            for (int i = p; i <= top; ++i) { pars[i - p] = (T)checkValue(l, i, typeof(T)); }
+            return true;
+        }
+
+        /// <summary>
         /// Any Lua value as a C# value: nil null, boolean bool, integer long, float double, string
         /// string, a bound object itself, a table a LuaTable, a function a LuaFunction.
         /// </summary>
@@ -652,8 +718,8 @@ end
 
         /// <summary>
         /// Whether the values from 'from' on fit types, one each (total is the stack top): numbers
-        /// for numeric types and enums, strings for string (or nil), tables for vectors and
-        /// colours, functions for delegates, bound objects of the type (or nil) for classes.
+        /// for numeric types and enums, strings for string (or nil), tables for vectors,
+        /// colours and arrays, functions for delegates, bound objects of the type (or nil) for classes.
         /// A LuaOut place takes anything.
         /// </summary>
         public static bool matchType(IntPtr l, int total, int from, params Type[] t)
@@ -682,7 +748,7 @@ end
                     return t == typeof(bool);
                 case LuaTypes.LUA_TTABLE:
                     return t == typeof(Vector2) || t == typeof(Vector3) || t == typeof(Vector4) || t == typeof(Quaternion)
-                        || t == typeof(Color) || t == typeof(LuaTable);
+                        || t == typeof(Color) || t == typeof(LuaTable) || t.IsArray;
                 case LuaTypes.LUA_TFUNCTION:
                     return typeof(Delegate).IsAssignableFrom(t) || t == typeof(LuaFunction) || t == typeof(LuaDelegate);
                 case LuaTypes.LUA_TUSERDATA:
