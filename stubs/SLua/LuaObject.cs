@@ -718,8 +718,8 @@ end
 
         /// <summary>
         /// Whether the values from 'from' on fit types, one each (total is the stack top): numbers
-        /// for numeric types and enums, strings for string (or nil), tables for vectors,
-        /// colours and arrays, functions for delegates, bound objects of the type (or nil) for classes.
+        /// for numeric types and enums, strings for string (or nil), tables for vectors, colours
+        /// and arrays, functions for delegates, bound objects of the type (or nil) for classes.
         /// A LuaOut place takes anything.
         /// </summary>
         public static bool matchType(IntPtr l, int total, int from, params Type[] t)

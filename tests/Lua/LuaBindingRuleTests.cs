@@ -1,4 +1,3 @@
-using App.Clicks;
 using Game.Core;
 using SLua;
 using UnityEngine;

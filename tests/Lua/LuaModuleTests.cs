@@ -21,7 +21,8 @@ public class LuaModuleTests
             + S.GetString933() + " = function(go) awoke = tostring(go) end }");
         try
         {
-            LuaTableHandle.RequireScript(name);
+            // Required from Lua, as the base script does, through the global the bootstrap installed.
+            Assert.Equal(7L, LuaHost.State.doString("return " + S.hwg() + "('" + name + "').limits.max"));
             UIScript ui = new GameObject("Panel").AddComponent<UIScript>();
 
             Assert.Equal(ui.gameObject.ToString(), LuaHost.State.doString("return awoke"));
