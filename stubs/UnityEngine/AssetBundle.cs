@@ -9,7 +9,8 @@
 // .shader Shader; .mat Material; .wav .mp3 .ogg .aif .aiff AudioClip; .anim AnimationClip; .ttf
 // .otf .fontsettings Font; .asset ScriptableObject; .unity files are scenes, not assets; anything
 // else TextAsset. A bundle hands out the same object for the same entry and type until Unload.
-// Loading is synchronous: the async requests are done when they are returned.
+// Loading is synchronous: the async requests are done when they are returned. An AudioClip entry
+// is sized by the file's WAVE header (AudioClip.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -224,6 +225,10 @@ namespace UnityEngine
                 Component component = (Component)CreateInstance(type);
                 prefab.AttachComponent(component);
                 return component;
+            }
+            if (type == typeof(AudioClip))
+            {
+                return AudioClip.FromWave(assetName, File.ReadAllBytes(path));
             }
             if (type == typeof(Sprite))
             {
