@@ -57,4 +57,24 @@ public class BeamTests
         Assert.True(beam.gameObject.activeSelf);
         Assert.Same(frames[0], line.material.mainTexture);
     }
+
+    [Fact]
+    public void NonLoopingFramesEndOnTheDefaultTextureOrKeepTheLast()
+    {
+        World.Fresh();
+        Texture[] frames = { new Texture2D(1, 1), new Texture2D(1, 1) };
+        Texture plain = new Texture2D(1, 1);
+        F3DBeamEx restoring = Beam(frames, false), keeping = Beam(frames, false);
+        keeping.KeepLastFrameIfNotLoop = true;
+        foreach (F3DBeamEx beam in new[] { restoring, keeping })
+        {
+            beam.GetComponent<LineRenderer>().material.mainTexture = plain;
+            beam.gameObject.SetActive(true);
+        }
+        PlayerLoop.Run(7);
+        Assert.Same(frames[1], restoring.GetComponent<LineRenderer>().material.mainTexture);
+        PlayerLoop.Run(30);
+        Assert.Same(plain, restoring.GetComponent<LineRenderer>().material.mainTexture);
+        Assert.Same(frames[1], keeping.GetComponent<LineRenderer>().material.mainTexture);
+    }
 }

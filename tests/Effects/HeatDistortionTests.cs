@@ -24,13 +24,14 @@ public class HeatDistortionTests
         return effect;
     }
 
-    static PlayHeatDistortionCheap Ripple(Vector3 at, float life)
+    static PlayHeatDistortionCheap Ripple(Vector3 at, float life, float amplitude = 0.2f)
     {
         GameObject go = new GameObject("Blast");
         go.SetActive(false);
         go.transform.position = at;
         PlayHeatDistortionCheap play = go.AddComponent<PlayHeatDistortionCheap>();
         play.m_lifeTime = life;
+        play.m_amplitude = amplitude;
         go.SetActive(true);
         return play;
     }
@@ -75,5 +76,30 @@ public class HeatDistortionTests
         Assert.Null(main.targetTexture);
         Assert.Null(material.GetTexture(S.GetText133()));
         Assert.Equal(0f, material.GetFloat("Time0"));
+    }
+
+    [Fact]
+    public void SixthRippleTakesTheSlotEndingSoonestAndNoCameraMeansNoEffect()
+    {
+        Camera main;
+        YwHeatDistortionCheap effect = Setup(out main);
+        Material material = effect.GetComponent<MeshRenderer>().material;
+        float[] lives = { 2f, 3f, 1f, 4f, 5f };
+        for (int i = 0; i < lives.Length; i++)
+        {
+            Ripple(Vector3.zero, lives[i], i);
+        }
+        Ripple(Vector3.zero, 6f, 9f);
+        Assert.Equal(9f, material.GetFloat("Amplitude2"));
+        Assert.Equal(new[] { 0f, 1f, 3f, 4f }, new[] { material.GetFloat("Amplitude0"), material.GetFloat("Amplitude1"), material.GetFloat("Amplitude3"), material.GetFloat("Amplitude4") });
+
+        // Without a main camera the effect never sets up, and a ripple changes nothing.
+        World.Fresh();
+        YwHeatDistortionCheap lone = new GameObject("Heat").AddComponent<YwHeatDistortionCheap>();
+        lone.tag = GameTags.TagName15;
+        lone.Initialize();
+        Assert.False(lone.IsInitialized());
+        Assert.False(lone.StartHeatDistortion(Vector3.zero, 1, 1, 1, 1, 1, Color.red, 1, 1));
+        Assert.Null(lone.GetComponent<Camera>());
     }
 }

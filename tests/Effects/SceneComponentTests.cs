@@ -7,10 +7,18 @@ using S = Localization.StringTable;
 
 public class SceneComponentTests
 {
-    /// <summary>The creator's counter is process-wide; only the first creator is valid, so it is put back.</summary>
-    internal static GlobalObjectCreator Creator(params GameObject[] prefabs)
+    /// <summary>
+    /// The creator's counter is process-wide and only the first creator is valid, so the tests put
+    /// it back before and after.
+    /// </summary>
+    internal static void ResetCreatorCount()
     {
         typeof(GlobalObjectCreator).GetField("_id", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
+    }
+
+    internal static GlobalObjectCreator Creator(params GameObject[] prefabs)
+    {
+        ResetCreatorCount();
         GlobalObjectCreator creator = new GameObject("Globals").AddComponent<GlobalObjectCreator>();
         typeof(GlobalObjectCreator).GetField("_globalPrefab", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(creator, prefabs);
         return creator;
@@ -103,5 +111,6 @@ public class SceneComponentTests
         Assert.True(GlobalObjectCreator.Instance != null);
         Assert.True(prefab == null);
         Assert.NotNull(GameObject.Find("Hud"));
+        ResetCreatorCount();
     }
 }
