@@ -50,6 +50,10 @@ namespace UnityEngine
             {
                 string id = System.Text.Encoding.ASCII.GetString(data, at, 4);
                 int size = System.BitConverter.ToInt32(data, at + 4);
+                if (size < 0)
+                {
+                    break;
+                }
                 if (id == "fmt " && at + 24 <= data.Length)
                 {
                     clip.m_Channels = System.BitConverter.ToInt16(data, at + 10);
