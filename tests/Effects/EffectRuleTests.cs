@@ -131,7 +131,7 @@ public class EffectRuleTests
             pools.CreatePool("other");
             errors.Clear();
             pools.DestroyAllPools();
-            Assert.Equal(0, pools.Count);
+            Assert.Empty(pools);
             PlayerLoop.RunFrame();
             Assert.Equal(2, errors.Count);
         }

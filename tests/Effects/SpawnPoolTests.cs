@@ -50,6 +50,6 @@ public class SpawnPoolTests
         Assert.False(pools.ContainsKey("extra"));
         pools.RemoveHandler(S.GetString708(), handler);
         pools.DestroyAllPools();
-        Assert.Equal(0, pools.Count);
+        Assert.Empty(pools);
     }
 }
