@@ -36,7 +36,7 @@ namespace UnityEngine
         public static string version { get { return "1.0.0"; } }
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
         public static string dataPath { get { return Folder("Data"); } }
         public static string streamingAssetsPath { get { return Folder("StreamingAssets"); } }

@@ -1,0 +1,95 @@
+// The rules the network jobs rest on: how received bytes are cut into frames, and where each
+// message id is sent and how it is laid out. A bare server stands on the other side.
+using System;
+using System.Linq;
+using Localization;
+using Xunit;
+
+public class NetworkRuleTests
+{
+    private const string Net = "aa.NetworkManager.Instance";
+
+    private static string Received(int id)
+    {
+        return StringTable.ibx() + " " + id;
+    }
+
+    [Fact]
+    public void FrameSplitAcrossReadsIsJoined()
+    {
+        using (NetGame game = new NetGame(false))
+        using (RawServer server = new RawServer())
+        {
+            game.Run(Net + ":ConnectLobbyServer('127.0.0.1', " + server.Port + ")");
+            Assert.True(game.PumpUntil(StringTable.ice()));
+            byte[] frame = NetGame.Frame(20003, new byte[] { 1, 2, 3, 4 });
+            // Half the length field, then part of the header, then the rest.
+            foreach (int[] part in new[] { new[] { 0, 1 }, new[] { 1, 4 } })
+            {
+                server.Send(frame, part[0], part[1]);
+                Assert.False(game.PumpUntil(Received(20003), 1, 200));
+            }
+            server.Send(frame, 5, frame.Length - 5);
+            Assert.True(game.PumpUntil(Received(20003)));
+            Assert.Single(game.Log(), Received(20003));
+        }
+    }
+
+    [Fact]
+    public void ShortFrameIsSkippedAndZeroLengthStallsTheChannelUntilItCloses()
+    {
+        using (NetGame game = new NetGame(false))
+        using (RawServer server = new RawServer())
+        {
+            game.Run(Net + ":ConnectLobbyServer('127.0.0.1', " + server.Port + ")");
+            Assert.True(game.PumpUntil(StringTable.ice()));
+            byte[] shortFrame = { 10, 0, 1, 0, 6, 0, 0, 0, 0x23, 0x4E };
+            byte[] frame = NetGame.Frame(20004, new byte[0]);
+            server.Send(shortFrame.Concat(frame).ToArray(), 0, shortFrame.Length + frame.Length);
+            Assert.True(game.PumpUntil(Received(20004)));
+            Assert.Equal(new[] { StringTable.ice(), Received(20004) }, game.Log());
+
+            byte[] stalled = new byte[] { 0, 0 }.Concat(NetGame.Frame(20005, new byte[0])).ToArray();
+            server.Send(stalled, 0, stalled.Length);
+            Assert.False(game.PumpUntil(Received(20005), 1, 200));
+            server.Send(new byte[65535], 0, 65535);
+            Assert.True(game.PumpUntil(StringTable.icg()));
+            Assert.DoesNotContain(Received(20005), game.Log());
+        }
+    }
+
+    [Fact]
+    public void IdRangePicksTheChannelAndLargeBodiesGoInFragments()
+    {
+        using (NetGame game = new NetGame(false))
+        using (RawServer lobby = new RawServer())
+        using (RawServer room = new RawServer())
+        {
+            game.Run(Net + ":ConnectLobbyServer('127.0.0.1', " + lobby.Port + ")");
+            game.Run(Net + ":ConnectRoomServer('127.0.0.1', " + room.Port + ")");
+            Assert.True(game.PumpUntil(StringTable.ice()));
+            Assert.True(game.PumpUntil(StringTable.ich()));
+            game.Run(@"
+                send = function(id, n) local b = xk8h.ByteBuffer.CreateByteBuffer(16) b:WriteShort(id) for i = 1, n do b:WriteByte(i % 256) end " + Net + @":Send(b) xk8h.ByteBuffer.DeleteByteBuffer(b) end
+                send(10001, 2) send(5, 3) send(20006, 1000)");
+
+            Assert.Equal(NetGame.Frame(10001, new byte[] { 1, 2 }), room.Read(16));
+            // An id outside every range goes to the lobby channel.
+            Assert.Equal(NetGame.Frame(5, new byte[] { 1, 2, 3 }), lobby.Read(17));
+            // 1000 bytes: chunks of 476, 476 and 48, each after a header of total length, chunk
+            // length, index and offset (and 4 zero bytes), in frames of payload type 128.
+            byte[] body = Enumerable.Range(1, 1000).Select(i => (byte)i).ToArray();
+            for (int index = 0; index < 3; index++)
+            {
+                int length = Math.Min(476, 1000 - index * 476);
+                byte[] chunk = new byte[12 + length];
+                BitConverter.GetBytes((ushort)1000).CopyTo(chunk, 0);
+                BitConverter.GetBytes((ushort)length).CopyTo(chunk, 2);
+                BitConverter.GetBytes((ushort)index).CopyTo(chunk, 4);
+                BitConverter.GetBytes((ushort)(index * 476)).CopyTo(chunk, 6);
+                Array.Copy(body, index * 476, chunk, 12, length);
+                Assert.Equal(NetGame.Frame(20006, chunk, 128), lobby.Read(14 + chunk.Length));
+            }
+        }
+    }
+}
