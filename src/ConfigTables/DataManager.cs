@@ -97,8 +97,9 @@ namespace ConfigTables
                 table.AddColumn(names[i], types[i]);
             }
 
-            // Loading a name a second time replaces the earlier table. currentTable may still
-            // point at the old table until another name is looked up.
+            // Loading a name a second time replaces the earlier table, so the cached lookup is
+            // dropped with it.
+            currentTable = null;
             tables[name] = new ConfigTable(table);
             (tables[name]).LoadRows(lines);
         }
