@@ -86,41 +86,89 @@ internal static class ConfigData
         return Table(names, types, rows.ToArray());
     }
 
-    /// <summary>
-    /// Writes the tables (name, text) as assets of one script bundle listed in the manifest, then
-    /// runs the resource loader's bundle and table routines on a coroutine host until they end.
-    /// Call World.Fresh first.
-    /// </summary>
-    public static void Load(params string[] nameAndText)
+    /// <summary>A fresh world with the entry component as coroutine host.</summary>
+    public static void Fresh()
     {
-        string bundle = S.GetString833() + "tables" + S.GetString834();
+        World.Fresh();
+        World.CoroutineHost();
+    }
+
+    /// <summary>
+    /// Writes a bundle (its files: entry path, text) where the bundle loaders look for it, and
+    /// lists it in the manifest.
+    /// </summary>
+    public static void Bundle(string bundle, params string[] entryAndText)
+    {
         string manifest = AssetBundleManager.GetBundlePath(AssetBundleManager.GetBundleVersion(), false);
         Directory.CreateDirectory(manifest);
-        File.WriteAllText(Path.Combine(manifest, S.GetString877()), bundle + " 00000000000000000000000000000001\n");
+        File.AppendAllText(Path.Combine(manifest, S.GetString877()), bundle + " 00000000000000000000000000000001\n");
 
         string folder = AssetBundleManager.GetBundlePath(AssetBundleManager.GetBundleUrl(bundle), false);
         Directory.CreateDirectory(folder);
-        for (int i = 0; i < nameAndText.Length; i += 2)
+        for (int i = 0; i < entryAndText.Length; i += 2)
         {
-            File.WriteAllText(Path.Combine(folder, S.GetString837() + nameAndText[i] + S.GetString832()), nameAndText[i + 1], new UTF8Encoding(false));
+            File.WriteAllText(Path.Combine(folder, entryAndText[i]), entryAndText[i + 1], new UTF8Encoding(false));
         }
+    }
 
+    /// <summary>
+    /// Writes the tables (name, text) as assets of a script bundle, then runs the resource
+    /// loader's bundle and table routines until they end. Call Fresh first.
+    /// </summary>
+    public static void Load(params string[] nameAndText)
+    {
+        string[] entries = (string[])nameAndText.Clone();
+        for (int i = 0; i < entries.Length; i += 2)
+        {
+            entries[i] = S.GetString837() + entries[i] + S.GetString832();
+        }
+        Bundle(S.GetString833() + "tables" + S.GetString834(), entries);
+        Run(LoadRoutine());
+    }
+
+    private static IEnumerator LoadRoutine()
+    {
+        yield return ResourceLoader.Instance.LoadBundlesRoutine();
+        yield return ResourceLoader.Instance.LoadManifestRoutine();
+    }
+
+    /// <summary>
+    /// A new bundle manager (the game keeps one for the process), which reads the manifest now on
+    /// disk. Call after the bundles are written.
+    /// </summary>
+    public static AssetBundleManager BundleManager()
+    {
+        typeof(AssetBundleManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        AssetBundleManager manager = AssetBundleManager.GetInstance();
+        PlayerLoop.RunFrame();
+        return manager;
+    }
+
+    /// <summary>The pools and prefab caches, as GameLifecycle.StartBase sets them up.</summary>
+    public static void Pools()
+    {
+        App.PoolRegistry.Instance.InitializeAll();
+        EffectManager.InitializePools();
+    }
+
+    /// <summary>Runs a routine on the coroutine host until it ends.</summary>
+    public static void Run(IEnumerator routine)
+    {
         bool done = false;
-        World.CoroutineHost().StartCoroutine(LoadRoutine(() => done = true));
+        GameMain.Instance.StartCoroutine(Then(routine, () => done = true));
         for (int frame = 0; frame < 100 && !done; frame++)
         {
             PlayerLoop.RunFrame();
         }
         if (!done)
         {
-            throw new InvalidOperationException("the table loading did not end");
+            throw new InvalidOperationException("the routine did not end");
         }
     }
 
-    private static IEnumerator LoadRoutine(Action done)
+    private static IEnumerator Then(IEnumerator routine, Action done)
     {
-        yield return ResourceLoader.Instance.LoadBundlesRoutine();
-        yield return ResourceLoader.Instance.LoadManifestRoutine();
+        yield return routine;
         done();
     }
 

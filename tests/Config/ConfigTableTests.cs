@@ -9,7 +9,7 @@ public class ConfigTableTests
     [Fact]
     public void LoadsATableThroughTheResourceLoaderAndQueriesIt()
     {
-        World.Fresh();
+        ConfigData.Fresh();
         string name = S.GetText113();
         string text = ConfigData.Stages(7, 0, 8, 2) + S.GetText54() + "9\t0\tshort";
 
@@ -33,9 +33,28 @@ public class ConfigTableTests
     }
 
     [Fact]
+    public void LuaReadsARecordAndACellThroughTheManagerAndTheTableTool()
+    {
+        ConfigData.Fresh();
+        string name = S.GetText113();
+        ConfigData.Load(name, ConfigData.Stages(7, 0));
+        SLua.LuaState lua = ConfigData.StartLua();
+        Lua_DataTableManager.reg(lua.L);
+        Lua_TableTool.reg(lua.L);
+        Lua_SStageData.reg(lua.L);
+
+        object result = lua.doString(
+            "local m = u.bo.DataTableManager.Instance " +
+            "return m:GetRowData('" + name + "', 7).NameId .. ' ' .. m:GetDataInt('" + name + "', '7', 'c7') .. ' ' .. " +
+            S.TableToolTypeName() + ".GetStageData(7).SceneFile");
+
+        Assert.Equal("75 77 scene/7", result);
+    }
+
+    [Fact]
     public void EachColumnTypeParsesItsCellsAndABadCellRejectsTheRow()
     {
-        World.Fresh();
+        ConfigData.Fresh();
         // Both names of each type, in the order of the type map, with a cell of that type.
         string[] cells = { "-5", "1.5", " a\\b ", "2", "-9000000000", "255", "-300", "4000000000", "18000000000000000000", "-100", "65000" };
         List<string> names = new List<string> { ConfigData.Key("id") };
@@ -85,7 +104,7 @@ public class ConfigTableTests
     [Fact]
     public void TheFirstMarkedColumnIsTheKeyAndTheLastRowOfAnIdWins()
     {
-        World.Fresh();
+        ConfigData.Fresh();
         string[] names = { "a", ConfigData.Key("id"), ConfigData.Key("b"), "c" };
         string[] types = { ConfigData.Str, ConfigData.Int, ConfigData.Int, "nosuch" };
         string keyed = ConfigData.Table(names, types, new[] { "x", "5", "1", "0" }, new[] { "y", "6", "2", "0" }, new[] { "z", "5", "3", "0" });
@@ -108,7 +127,7 @@ public class ConfigTableTests
     [Fact]
     public void ARowFillsItsRecordsPropertiesByPosition()
     {
-        World.Fresh();
+        ConfigData.Fresh();
         string name = S.GetText130();
         string i = ConfigData.Int, b = ConfigData.Byte;
         string[] names = { ConfigData.Key("PlanID"), "a", "b", "c", "d", "e", "f", "g", "h", "extra" };
