@@ -151,6 +151,15 @@ internal static class ConfigData
         EffectManager.InitializePools();
     }
 
+    /// <summary>
+    /// Forgets the channel manager (the game initializes it once per process), so the next
+    /// GetInstance makes one that takes Initialize again.
+    /// </summary>
+    public static void FreshChannel()
+    {
+        typeof(ConfigTables.ClientChannelManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
     /// <summary>Runs a routine on the coroutine host until it ends.</summary>
     public static void Run(IEnumerator routine)
     {
