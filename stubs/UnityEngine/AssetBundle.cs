@@ -10,6 +10,8 @@
 // .otf .fontsettings Font; .asset ScriptableObject; .unity files are scenes, not assets; anything
 // else TextAsset. A bundle hands out the same object for the same entry and type until Unload.
 // Loading is synchronous: the async requests are done when they are returned.
+// A GameObject entry's lines are the full type names of the components its prefab root holds
+// (added without Awake, as a prefab's are).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -212,7 +214,16 @@ namespace UnityEngine
             }
             if (type == typeof(GameObject))
             {
-                return new GameObject(assetName, false);
+                GameObject root = new GameObject(assetName, false);
+                foreach (string line in File.ReadAllLines(path))
+                {
+                    Type component = FindComponentType(line.Trim());
+                    if (component != null)
+                    {
+                        root.AttachComponent((Component)CreateInstance(component));
+                    }
+                }
+                return root;
             }
             if (typeof(Component).IsAssignableFrom(type))
             {
@@ -277,6 +288,20 @@ namespace UnityEngine
                 default:
                     return typeof(TextAsset);
             }
+        }
+
+        // A component type by its full name, in any loaded assembly; null for other text.
+        private static Type FindComponentType(string name)
+        {
+            foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type type = name.Length == 0 ? null : assembly.GetType(name, false);
+                if (type != null && typeof(Component).IsAssignableFrom(type) && !typeof(Transform).IsAssignableFrom(type))
+                {
+                    return type;
+                }
+            }
+            return null;
         }
 
         private static string WithoutExtension(string file)

@@ -201,12 +201,18 @@ internal static class ConfigData
     /// <summary>The error and exception messages logged while action runs.</summary>
     public static List<string> Errors(Action action)
     {
-        List<string> errors = new List<string>();
+        return Logs(action, LogType.Error, LogType.Exception);
+    }
+
+    /// <summary>The messages of the given types logged while action runs.</summary>
+    public static List<string> Logs(Action action, params LogType[] types)
+    {
+        List<string> logs = new List<string>();
         Application.LogCallback handler = (text, trace, type) =>
         {
-            if (type == LogType.Error || type == LogType.Exception)
+            if (Array.IndexOf(types, type) >= 0)
             {
-                errors.Add(text);
+                logs.Add(text);
             }
         };
         Application.logMessageReceived += handler;
@@ -218,6 +224,6 @@ internal static class ConfigData
         {
             Application.logMessageReceived -= handler;
         }
-        return errors;
+        return logs;
     }
 }

@@ -252,10 +252,11 @@ namespace Game.Core
 		/// </summary>
 		public void ClearQrCache()
 		{
-			// Clearing only the references does not clear _qrStr, so a later call with the same
-			// text returns the cached field, which is now null.
+			// The cached text goes with the references, so a later call with the same text builds
+			// a new code.
 			this._qrSprite = null;
 			this._qrTexture = null;
+			this._qrStr = string.Empty;
 		}
 
 		/// <summary>
