@@ -71,6 +71,24 @@ namespace SLua
             return op;
         }
 
+        static internal int checkDelegate(IntPtr l, int p, out Callbacks.IntAction ua)
+        {
+            LuaDelegate ld;
+            int op = checkOp(l, p, out ld);
+            if (ld == null) { ua = null; return op; }
+            if (ld.d is Callbacks.IntAction) { ua = (Callbacks.IntAction)ld.d; return op; }
+            l = LuaState.get(l).L;
+            ua = (int v0) =>
+            {
+                int error = pushTry(l);
+                pushValue(l, v0);
+                ld.pcall(1, error);
+                LuaDLL.lua_settop(l, error - 1);
+            };
+            ld.d = ua;
+            return op;
+        }
+
         static internal int checkDelegate(IntPtr l, int p, out System.Action<UnityEngine.GameObject> ua)
         {
             LuaDelegate ld;
