@@ -15,7 +15,6 @@ internal static class ConfigData
 {
     /// <summary>One name of each column type (the first of its two names).</summary>
     public static string Int { get { return S.GetText32(); } }
-    public static string Float { get { return S.GetText34(); } }
     public static string Str { get { return S.GetText36(); } }
     public static string Byte { get { return S.GetText42(); } }
 
