@@ -1,0 +1,71 @@
+using Game.Core;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class AssetBundleTests : ResourceTest
+{
+    [Fact]
+    public void LoadsWithDependenciesCountsAndUnloadsAndLoadsScenes()
+    {
+        string hero = KeyOf("ui/main/hero"), shared = KeyOf("shared/mat"), town = KeyOf("scenes/town");
+        Manifest(hero + " 0123456789abcdef0123456789abcdef " + shared, shared + " 00000000000000000000000000000001");
+        Bundle(hero, "hero.prefab");
+        Bundle(shared, "stone.mat");
+        Bundle(town);
+        AssetBundleManager manager = ReadyManager();
+
+        Object asset = null;
+        manager.LoadAsset2("ui/main/hero", typeof(GameObject), (o, data) => asset = o);
+        RunUntil(() => asset != null);
+        Assert.Equal("hero", asset.name);
+        AssetBundle bundle = manager.GetBundle(hero), dependency = manager.GetBundle(shared);
+        Assert.NotNull(dependency);
+
+        // The load's own reference goes a frame after the callback; the bundles stay for the unload
+        // delay and go at the next cleanup of the frame update's 5 s timer.
+        RunSeconds(0.5f, manager.UpdateCleanupTimer);
+        Assert.NotNull(manager.GetBundle(hero));
+        RunSeconds(6f, manager.UpdateCleanupTimer);
+        Assert.Null(manager.GetBundle(hero));
+        Assert.True(bundle == null && dependency == null);
+
+        // The asset was counted for its group: releasing it frees it, its bundle being gone.
+        Assert.True(asset != null);
+        manager.ReleaseAssets(asset.GetInstanceID());
+        Assert.True(asset == null);
+
+        string loaded = null;
+        manager.LoadSceneAsset("scenes/town", "town", (name, token) => loaded = name);
+        RunUntil(() => loaded != null);
+        Assert.Equal("town", SceneManager.GetActiveScene().name);
+        Assert.Null(manager.GetBundle(town));
+    }
+
+    [Fact]
+    public void ABundleGoesOnlyWhenItsLastHolderReleasesIt()
+    {
+        string a = KeyOf("a"), b = KeyOf("b"), shared = KeyOf("shared");
+        Manifest(a + " 00000000000000000000000000000001 " + shared, b + " 00000000000000000000000000000002 " + shared);
+        Bundle(a);
+        Bundle(b);
+        Bundle(shared);
+        AssetBundleManager manager = ReadyManager();
+
+        GameMain.Instance.StartCoroutine(manager.LoadWithDependencies(a));
+        GameMain.Instance.StartCoroutine(manager.LoadWithDependencies(a));
+        GameMain.Instance.StartCoroutine(manager.LoadWithDependencies(b));
+        RunUntil(() => manager.GetBundle(a) != null && manager.GetBundle(b) != null);
+
+        manager.ReleaseBundle("a");
+        manager.ReleaseBundle("b");
+        RunSeconds(6f, manager.UpdateCleanupTimer);
+        Assert.NotNull(manager.GetBundle(a));
+        Assert.Null(manager.GetBundle(b));
+
+        manager.ReleaseBundle("a");
+        RunSeconds(6f, manager.UpdateCleanupTimer);
+        Assert.Null(manager.GetBundle(a));
+        Assert.Null(manager.GetBundle(shared));
+    }
+}
