@@ -118,9 +118,14 @@ public abstract class ResourceTest : IDisposable
         EffectManager.InitializePools();
     }
 
+    /// <summary>
+    /// Gives up after maxFrames frames, or later while within 10 s of real time, for what waits on
+    /// another thread (a download, a server).
+    /// </summary>
     protected static void RunUntil(Func<bool> done, int maxFrames = 3000)
     {
-        for (int i = 0; i < maxFrames && !done(); i++)
+        System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        for (int i = 0; !done() && (i < maxFrames || clock.ElapsedMilliseconds < 10000); i++)
         {
             PlayerLoop.RunFrame();
         }
