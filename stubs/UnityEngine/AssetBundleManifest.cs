@@ -29,7 +29,7 @@ namespace UnityEngine
                 }
                 m_Hashes[fields[0]] = fields.Length > 1 ? Hash128.Parse(fields[1]) : new Hash128();
                 string[] dependencies = new string[Math.Max(0, fields.Length - 2)];
-                Array.Copy(fields, 2, dependencies, 0, dependencies.Length);
+                Array.Copy(fields, fields.Length - dependencies.Length, dependencies, 0, dependencies.Length);
                 m_Dependencies[fields[0]] = dependencies;
             }
         }

@@ -1,4 +1,7 @@
+using System.IO;
+using System.Text;
 using Game.Core;
+using Localization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -67,5 +70,28 @@ public class AssetBundleTests : ResourceTest
         RunSeconds(6f, manager.UpdateCleanupTimer);
         Assert.Null(manager.GetBundle(a));
         Assert.Null(manager.GetBundle(shared));
+    }
+
+    [Fact]
+    public void TheResourceLoadFillsTheScriptStoreFromScriptBundlesExtraOnesLast()
+    {
+        string scripts = StringTable.GetString833() + "base" + StringTable.GetString834();
+        string extra = StringTable.GetString836() + "patch" + StringTable.GetString834();
+        Manifest(extra, scripts);
+        string folder = StringTable.GetString829() + "game";
+        Directory.CreateDirectory(Path.Combine(Bundle(scripts), folder));
+        Directory.CreateDirectory(Path.Combine(Bundle(extra), folder));
+        File.WriteAllText(Path.Combine(Bundle(scripts), folder, "main"), "return 1");
+        File.WriteAllText(Path.Combine(Bundle(scripts), folder, "util"), "return 2");
+        File.WriteAllText(Path.Combine(Bundle(extra), folder, "main"), "return 3");
+        AssetBundleManager.GetInstance();
+        PlayerLoop.Run(2);
+
+        ResourceLoader.Instance.StartLoad();
+        RunUntil(ResourceLoader.Instance.IsBusy);
+
+        Assert.False(ResourceLoader.Instance.HasError());
+        Assert.Equal("return 3", Encoding.UTF8.GetString(ResourceLoader.Instance.GetBundleBytes("game.main")));
+        Assert.Equal("return 2", Encoding.UTF8.GetString(ResourceLoader.Instance.GetBundleBytes("game.util")));
     }
 }

@@ -25,8 +25,11 @@ public abstract class ResourceTest : IDisposable
         SetStatic(typeof(BundleUpdater), "instance", null);
     }
 
+    /// <summary>The next user of the managers gets fresh ones, bound to its own world.</summary>
     public virtual void Dispose()
     {
+        SetStatic(typeof(AssetBundleManager), "instance", null);
+        SetStatic(typeof(BundleUpdater), "instance", null);
         Directory.SetCurrentDirectory(previousFolder);
     }
 
