@@ -38,6 +38,7 @@ public class SceneSwitchTests : ResourceTest
         Bundle(KeyOf(StringTable.GetString3176() + StringTable.GetString880()));
         PrefabBundle(EffectManager.GetGeneralEffects(), StringTable.GetString3262());
         PrefabBundle(EffectManager.GetGeneralEffects(), StringTable.GetString3263());
+        // As at the first request: no loader, no scene type, not in a scene.
         SceneFlow.Instance.SetCurrentLoader(null);
         SceneFlow.Instance.SetNextLoader(null);
         AndroidEventManager.avo.avw(SceneType.None);
@@ -52,6 +53,8 @@ public class SceneSwitchTests : ResourceTest
         List<long> percent = new List<long>();
         UnityAction<Scene, LoadSceneMode> build = BuildLoadingScene;
         SceneManager.sceneLoaded += build;
+        // Started as GameLifecycle.StartBase does: the loader sends a message and, on the new
+        // scene, drops a channel.
         App.NetworkSession.Instance.Start();
         try
         {
