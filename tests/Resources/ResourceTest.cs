@@ -1,7 +1,6 @@
-// Test helper for the resource tests: a fresh world with fresh resource singletons, the current
-// folder at its root (packaged files are read through URLs without a scheme, relative to it),
-// bundles and the manifest on disk where the game looks for them, panels with their serialized
-// fields, and frames run until a condition holds.
+// Test helper for the resource tests: a fresh world with fresh resource singletons, bundles and
+// the manifest on disk where the game looks for them, panels with their serialized fields, and
+// frames run until a condition holds.
 using System;
 using System.IO;
 using System.Reflection;
@@ -14,12 +13,10 @@ using Xunit;
 public abstract class ResourceTest : IDisposable
 {
     protected readonly string Root;
-    private readonly string previousFolder = Directory.GetCurrentDirectory();
 
     protected ResourceTest()
     {
         Root = World.Fresh();
-        Directory.SetCurrentDirectory(Root);
         World.CoroutineHost();
         SetStatic(typeof(AssetBundleManager), "instance", null);
         SetStatic(typeof(BundleUpdater), "instance", null);
@@ -30,7 +27,6 @@ public abstract class ResourceTest : IDisposable
     {
         SetStatic(typeof(AssetBundleManager), "instance", null);
         SetStatic(typeof(BundleUpdater), "instance", null);
-        Directory.SetCurrentDirectory(previousFolder);
     }
 
     protected static void SetStatic(Type type, string field, object value)
@@ -56,7 +52,10 @@ public abstract class ResourceTest : IDisposable
         return panel;
     }
 
-    /// <summary>A file of the packaged data, where the game reads it (GetStreamingRoot(true)).</summary>
+    /// <summary>
+    /// A file of the packaged data, where the game reads it: GetStreamingRoot(true) is a URL whose
+    /// scheme is a marker, so it is read as a path relative to the working directory (the root).
+    /// </summary>
     protected static string Packaged(string name, string text)
     {
         string path = Path.GetFullPath(Path.Combine(AssetBundleManager.GetStreamingRoot(true), name));
