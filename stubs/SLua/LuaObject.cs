@@ -796,16 +796,6 @@ end
             LuaDLL.lua_pushcfunction(l, f);
         }
 
-        /// <summary>
-        /// An engine object as its userdata, a destroyed one as nil. Without this overload an engine
-        /// object would go to the bool one through its implicit bool conversion.
-        /// </summary>
-        public static void pushValue(IntPtr l, UnityEngine.Object o)
-        {
-            if (o == null) { LuaDLL.lua_pushnil(l); return; }
-            pushVar(l, o);
-        }
-
         /// <summary>Any C# value, by its run-time type (see pushVar).</summary>
         public static void pushValue(IntPtr l, object o)
         {
