@@ -26,6 +26,8 @@ public class StartTests
         string packaged = S.GetString817() + Application.streamingAssetsPath + S.GetString686();
         Write(Path.Combine(packaged, S.GetString846()), "1.0.0" + S.GetText54() + "1.0.0");
         Write(Path.Combine(packaged, S.GetString3147()), S.GetString846());
+        // An older local copy, so the first-run extraction replaces it.
+        Write(Path.Combine(Application.persistentDataPath, S.GetString846()), "0.9.0\n0.9.0");
         string streaming = Application.streamingAssetsPath + S.GetString686();
         string scripts = S.GetString833() + "lua" + S.GetString834();
         Write(Path.Combine(streaming + S.GetString802(), S.GetString877()), scripts + " 00000000000000000000000000000001");
@@ -81,7 +83,7 @@ public class StartTests
         GameMain game = StartToHotUpdate();
         Assert.True(LogEntries() > 0);
         Assert.True(ResourceUpdater.Instance.NeedsExtraction && !ResourceUpdater.Instance.HasFailed);
-        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, S.GetString846())));
+        Assert.Equal("1.0.0" + S.GetText54() + "1.0.0", File.ReadAllText(Path.Combine(Application.persistentDataPath, S.GetString846())));
         Assert.Equal("-- base chunk", Encoding.UTF8.GetString(ResourceLoader.Instance.GetBundleBytes(S.hwp())));
         Assert.NotNull(App.PoolRegistry.Instance.EffectPool);
         Assert.True(BundleUpdater.Instance().IsUpdating);
