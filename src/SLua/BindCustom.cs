@@ -83,7 +83,6 @@ namespace SLua
 			Lua_IsUseHud.reg(l);
 			Lua_MapStage.reg(l);
 			Lua_MapLib.reg(l);
-			Lua_Grid.reg(l);
 			Lua_GuideHighlightMask.reg(l);
 			Lua_RectTransformExtend.reg(l);
 			Lua_RectTransformSetRect.reg(l);
@@ -97,7 +96,6 @@ namespace SLua
 			Lua_UITween.reg(l);
 			Lua_UITweenCurve.reg(l);
 			Lua_Utility.reg(l);
-			Lua_UIInfinityGridLayoutGroup.reg(l);
 			Lua_UITimer.reg(l);
 			Lua_BrTime.Register(l);
 			Lua_CrashReporterInitialize.reg(l);

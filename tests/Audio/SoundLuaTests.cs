@@ -17,12 +17,6 @@ public class SoundLuaTests
         LuaTableHandle.StartLuaServer();
         SLua.LuaState lua = (SLua.LuaState)typeof(LuaTableHandle).GetField("state", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         IntPtr l = lua.L;
-        Lua_AudioBase.Register(l);
-        Lua_EventSound.reg(l);
-        Lua_EventSoundMultiple.reg(l);
-        Lua_PlaySoundEvent.reg(l);
-        Lua_PlayCustomAudio.reg(l);
-        Lua_GameSetting.reg(l);
 
         EventSound es = new GameObject("Es").AddComponent<EventSound>();
         es.soundClassList.Add(new SoundClass { eventType = SoundEventType.Custom, clipPath = "sfx/ui/a.wav", clipName = "a" });

@@ -13,9 +13,6 @@ public class ChannelTests
         ClientChannelManager.GetInstance().Initialize("channel", 1, 2, 3, 4, 5, 6);
         ClientChannelManager.GetInstance().Initialize("later", 9, 9, 9, 9, 9, 9);
         SLua.LuaState lua = ConfigData.StartLua();
-        Lua_ClientChannelManager.reg(lua.L);
-        Lua_FunctionToLua.reg(lua.L);
-        Lua_TimeDate.reg(lua.L);
 
         object channel = lua.doString(
             "local c = ClientChannelManager.Instance " +

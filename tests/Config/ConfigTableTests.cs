@@ -39,9 +39,6 @@ public class ConfigTableTests
         string name = S.GetText113();
         ConfigData.Load(name, ConfigData.Stages(7, 0));
         SLua.LuaState lua = ConfigData.StartLua();
-        Lua_DataTableManager.reg(lua.L);
-        Lua_TableTool.reg(lua.L);
-        Lua_SStageData.reg(lua.L);
 
         object result = lua.doString(
             "local m = u.bo.DataTableManager.Instance " +

@@ -14,8 +14,6 @@ public class XmlTests
         string path = Path.Combine(folder, "a.xml").Replace('\\', '/');
         File.WriteAllText(path, "<root><item name='a'>1</item><item name='b'>2</item></root>");
         SLua.LuaState lua = ConfigData.StartLua();
-        Lua_XMLTool.reg(lua.L);
-        Lua_System_Xml_XmlDocument.RegisterMembers(lua.L);
 
         object result = lua.doString(
             "local X = XML.XMLTool " +

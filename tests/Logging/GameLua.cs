@@ -1,5 +1,4 @@
-// Test helper: the game's Lua server with the two logging bindings registered (BindCustom, which
-// registers them in the game, is not built).
+// Test helper: the game's Lua server, with the game's bindings (the logging ones among them).
 using System.Reflection;
 
 internal static class GameLua
@@ -8,8 +7,6 @@ internal static class GameLua
     {
         App.LuaTableHandle.StartLuaServer();
         var state = (SLua.LuaState)typeof(App.LuaTableHandle).GetField("state", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-        Lua_DebugManager.reg(state.L);
-        Lua_LogManager.reg(state.L);
         return state;
     }
 }

@@ -10,8 +10,6 @@ public class LuaBindingRuleTests
     {
         World.Fresh();
         LuaState state = LuaHost.Start();
-        Lua_ByteBuffer.reg(state.L);
-        Lua_UIEventTrigger.reg(state.L);
         return state;
     }
 
@@ -38,7 +36,6 @@ public class LuaBindingRuleTests
     public void EnumsAreNumbers()
     {
         LuaState state = Start();
-        Lua_ENUM_CLIENT_STATE.reg(state.L);
         Assert.Equal(3L, state.doString("return ENUM_CLIENT_STATE.PLAY"));
 
         GameObject go = new GameObject("Button");
@@ -69,8 +66,6 @@ public class LuaBindingRuleTests
     public void ChildReachesItsParentsMembers()
     {
         LuaState state = Start();
-        Lua_ClickData.reg(state.L);
-        Lua_DragData.reg(state.L);
 
         var drag = (App.Drags.DragData)state.doString("local d = DragData() d.is2D = false d.target = 'card' d.editorCardWithGroup = true return d");
         Assert.False(drag.is2D);

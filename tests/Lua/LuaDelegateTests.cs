@@ -14,7 +14,6 @@ public class LuaDelegateTests
         World.Fresh();
         go = new GameObject("Button");
         LuaState state = LuaHost.Start();
-        Lua_UIEventTrigger.reg(state.L);
         ((LuaFunction)state.doString("return function(go) t = " + Trigger + ".Get(go) end")).call(go);
         return state;
     }

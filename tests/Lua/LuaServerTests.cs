@@ -8,8 +8,6 @@ public class LuaServerTests
     {
         World.Fresh();
         LuaState state = LuaHost.Start();
-        // BindCustom is not in the build yet: register the one binding used here as its Bind would.
-        Lua_ByteBuffer.reg(state.L);
 
         // The bootstrap installed its entry points, Require among them.
         Assert.Equal("function", state.doString("return type(" + Localization.StringTable.hwg() + ")"));

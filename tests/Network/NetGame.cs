@@ -75,17 +75,14 @@ internal sealed class NetGame : IDisposable
     }
 
     /// <summary>
-    /// What BindCustom (not in the build) and the base script would have done: the bindings the
-    /// tests use, and the handler modules, each a table of functions named by markers that append
+    /// What the base script would have done: the handler modules, each a table of functions named
+    /// by markers that append
     /// "name arg..." to the global net_log. Messages go to the global on_message(id, buf) when a
     /// test defines it.
     /// </summary>
     private void RegisterLua()
     {
         Lua = (SLua.LuaState)typeof(LuaTableHandle).GetField("state", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        Lua_NetworkManager.reg(Lua.L);
-        Lua_ByteBuffer.reg(Lua.L);
-        Lua_Client.reg(Lua.L);
         StringBuilder lua = new StringBuilder();
         lua.Append("net_log = {}\n");
         lua.Append("local function record(...) local t = {} for i = 1, select('#', ...) do t[i] = tostring((select(i, ...))) end net_log[#net_log + 1] = table.concat(t, ' ') end\n");

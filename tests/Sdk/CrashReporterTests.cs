@@ -12,7 +12,6 @@ public class CrashReporterTests
         go.AddComponent<CrashReporterInitialize>();
         PlayerLoop.RunFrame();
         SLua.LuaState lua = ConfigData.StartLua();
-        Lua_CrashReporterInitialize.reg(lua.L);
 
         Assert.Equal(new object[] { S.GetString1060(), S.GetString1061(), S.GetString1061(), LogSeverity.LogError, false, true, false },
             new object[] { BuglyAgent.Channel, BuglyAgent.User, BuglyAgent.UserId, BuglyAgent.AutoReportLevel, BuglyAgent.AutoQuitApplication, BuglyAgent.ExceptionHandlerEnabled, BuglyAgent.DebugMode });

@@ -59,7 +59,6 @@ public class ShareTests
         SdkData.SharePrefab();
         ShareManager share = SdkData.FreshShare();
         SLua.LuaState lua = ConfigData.StartLua();
-        Lua_SnsShareManager.reg(lua.L);
         lua.doString(
             "answers = {} " +
             "local m = ScriptMain.SnsShareManager.Instance " +

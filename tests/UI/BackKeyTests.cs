@@ -46,7 +46,6 @@ public class BackKeyTests
         LuaState lua = UiKit.StartLua();
         UiKit.LoadedModule(lua, S.GetString1033() + "shop", UiKit.Recorder("log", S.GetText153()));
         UiKit.LoadedModule(lua, S.GetText151(), UiKit.Recorder("log", S.GetText152()));
-        Lua_AndroidEvent.reg(lua.L);
         AndroidEventManager avo = Manager(SceneType.Main);
         try
         {

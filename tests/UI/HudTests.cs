@@ -38,7 +38,6 @@ public class HudTests
         UiKit.Set(hit.GetComponent<UGUIHUDFloat>(), "showTime", 2f);
         UIHUD hud = Unit(bar, hit);
         SLua.LuaState lua = UiKit.StartLua();
-        Lua_IsUseHud.reg(lua.L);
         try
         {
             hud.SetHp(0.3f);

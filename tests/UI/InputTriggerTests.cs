@@ -31,8 +31,6 @@ public class InputTriggerTests
         World.Fresh();
         World.CoroutineHost();
         LuaState lua = UiKit.StartLua();
-        Lua_UIEventTrigger.reg(lua.L);
-        Lua_UIEventTriggerT.reg(lua.L);
         GameObject button = new GameObject("Button", typeof(RectTransform));
         UiProbe probe = button.AddComponent<UiProbe>();
         UiKit.Global(lua, "button", button);

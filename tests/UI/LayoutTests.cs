@@ -64,8 +64,6 @@ public class LayoutTests
     {
         World.Fresh();
         LuaState lua = UiKit.StartLua();
-        Lua_RectTransformExtend.reg(lua.L);
-        Lua_RectTransformSetRect.reg(lua.L);
         Vector2 middle = new Vector2(0.5f, 0.5f);
         RectTransform full = Laid(AnchorsPreset.None, Vector2.zero, Vector2.one, l => { });
         RectTransform box = Laid(AnchorsPreset.None, middle, middle, l => { });

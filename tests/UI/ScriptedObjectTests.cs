@@ -23,8 +23,6 @@ public class ScriptedObjectTests
     {
         World.Fresh();
         LuaState lua = UiKit.StartLua();
-        Lua_ScriptTrigger.reg(lua.L);
-        Lua_TimerManager.reg(lua.L);
 
         // UIScript: the object's lifecycle reaches its Lua table, each call with the object.
         UiKit.LoadedModule(lua, S.GetString1033() + "bag",

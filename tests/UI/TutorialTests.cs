@@ -43,11 +43,6 @@ public class TutorialTests
         World.Fresh();
         ZoomCam zoom = UiKit.CameraRig();
         LuaState lua = UiKit.StartLua();
-        Lua_GameGuideData.reg(lua.L);
-        Lua_GuideData.reg(lua.L);
-        Lua_ClickData.reg(lua.L);
-        Lua_MoveCameraData.reg(lua.L);
-        Lua_GuideHighlightMask.reg(lua.L);
         RectTransform target;
         EventSystem events;
         GuideHighlightMask mask = Mask(out target, out events);

@@ -156,7 +156,6 @@ public class TweenTests
         World.Fresh();
         World.CoroutineHost();
         LuaState lua = UiKit.StartLua();
-        Lua_UITween.reg(lua.L);
 
         // Text typed at ten characters a second.
         UITween typing = Tween("Typing", UITweenType.SetText, 0f, null, typeof(Text));

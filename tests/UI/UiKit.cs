@@ -43,7 +43,7 @@ internal static class UiKit
         Assert.True(Near(expected, actual, tolerance), "expected " + expected + ", got " + actual);
     }
 
-    /// <summary>Starts the game's Lua server and returns its state (the binders register nothing while BindCustom is out of the build).</summary>
+    /// <summary>Starts the game's Lua server, with the game's bindings, and returns its state.</summary>
     public static LuaState StartLua()
     {
         LuaTableHandle.StartLuaServer();

@@ -18,7 +18,6 @@ public class UtilityTests
         World.CoroutineHost();
         new GameObject("Audio").AddComponent<AudioManager>();
         LuaState lua = UiKit.StartLua();
-        Lua_Utility.reg(lua.L);
         GameObject panel = new GameObject("Panel", typeof(RectTransform));
         GameObject body = new GameObject("Body", typeof(RectTransform));
         body.transform.SetParent(panel.transform);

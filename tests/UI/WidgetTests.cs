@@ -122,7 +122,6 @@ public class WidgetTests
     {
         World.Fresh();
         LuaState lua = UiKit.StartLua();
-        Lua_UITimer.reg(lua.L);
         Text label = new GameObject("Label", typeof(RectTransform)).AddComponent<Text>();
         UITimer timer = label.gameObject.AddComponent<UITimer>();
         UiKit.Global(lua, "timer", timer);
