@@ -139,11 +139,6 @@ namespace UnityEngine
             }
         }
 
-        // Stand-in hook for subclasses that own data outside the managed object.
-        internal virtual void OnObjectDestroyed()
-        {
-        }
-
         public static Object Instantiate(Object original)
         {
             return Instantiate(original, null, false);

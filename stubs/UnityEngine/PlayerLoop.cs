@@ -500,7 +500,6 @@ namespace UnityEngine
             else
             {
                 obj.m_Destroyed = true;
-                obj.OnObjectDestroyed();
             }
         }
 
