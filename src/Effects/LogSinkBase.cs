@@ -4,13 +4,15 @@ using ConfigTables;
 namespace Effects
 {
     /// <summary>
-    /// Base of the appenders: a name, an optional layout, and the once-only close. Reset applies
-    /// the settings made since the sink was created; a closed sink drops every entry.
+    /// Base of the appenders: a name, an optional layout, a filter chain and the once-only close.
+    /// Reset applies the settings made since the sink was created; a closed sink drops every entry.
     /// </summary>
     public abstract class LogSinkBase : IAppender, IActivatable
     {
         string name;
         ILayout layout;
+        ILayoutNode firstFilter;
+        ILayoutNode lastFilter;
         bool closed;
 
         public string GetName() { return name; }
@@ -18,6 +20,23 @@ namespace Effects
         public void SetName(string value) { name = value; }
 
         public void SetLayout(ILayout value) { layout = value; }
+
+        /// <summary>
+        /// Adds the filter at the end of the chain; the configurator calls it for each filter
+        /// element of the appender.
+        /// </summary>
+        public void SetFilter(ILayoutNode value)
+        {
+            if (firstFilter == null)
+            {
+                firstFilter = value;
+            }
+            else
+            {
+                lastFilter.SetNext(value);
+            }
+            lastFilter = value;
+        }
 
         public virtual void Reset()
         {
@@ -29,14 +48,14 @@ namespace Effects
         }
 
         /// <summary>
-        /// Hands the entry to EmitEntry, one call at a time unless SupportsConcurrentWrites says
-        /// the sink can take several at once.
+        /// Hands the entry the filters let through to EmitEntry, one call at a time unless
+        /// SupportsConcurrentWrites says the sink can take several at once.
         /// </summary>
         public void DoAppend(LogEntry entry)
         {
             if (SupportsConcurrentWrites())
             {
-                if (!closed)
+                if (!closed && IsAllowed(entry))
                 {
                     EmitEntry(entry);
                 }
@@ -45,7 +64,7 @@ namespace Effects
             {
                 lock (this)
                 {
-                    if (!closed)
+                    if (!closed && IsAllowed(entry))
                     {
                         EmitEntry(entry);
                     }
@@ -63,6 +82,27 @@ namespace Effects
                     closed = true;
                 }
             }
+        }
+
+        /// <summary>
+        /// Asks the filters in order: Deny drops the entry, Accept takes it at once, Neutral asks
+        /// the next; an entry no filter denies is taken.
+        /// </summary>
+        bool IsAllowed(LogEntry entry)
+        {
+            for (ILayoutNode filter = firstFilter; filter != null; filter = filter.GetNext())
+            {
+                Rotation decision = filter.Decide(entry);
+                if (decision == Rotation.Deny)
+                {
+                    return false;
+                }
+                if (decision == Rotation.Accept)
+                {
+                    return true;
+                }
+            }
+            return true;
         }
 
         protected virtual void OnClose()

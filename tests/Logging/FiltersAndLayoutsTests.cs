@@ -32,6 +32,32 @@ public class FiltersAndLayoutsTests
     }
 
     [Fact]
+    public void XmlFilterOnAFileAppenderKeepsOnlyTheLevelsInItsRange()
+    {
+        string logPath = Path.Combine(World.Fresh(), "filtered.txt");
+        var doc = new XmlDocument();
+        doc.LoadXml(
+            "<log4net>" +
+            "<appender name='file' type='Effects.FileLogSink'>" +
+            "<filePath value='" + logPath + "'/><appendToFile value='false'/>" +
+            "<layout type='Effects.FileLogWriter'><pattern value='%p %m%n'/></layout>" +
+            "<filter type='Effects.LevelRangeFilter'><minLevel value='INFO'/><maxLevel value='ERROR'/></filter>" +
+            "</appender>" +
+            "<root><level value='ALL'/><appender-ref ref='file'/></root>" +
+            "</log4net>");
+        var h = new LoggerHierarchy();
+        ((IXmlConfigurable)h).Configure(doc.DocumentElement);
+        var log = new LoggerFacade(h.GetLogger("game"));
+        log.Debug("below");
+        log.Info("low end");
+        log.Warn("inside");
+        log.Error("high end");
+        log.Fatal("above");
+        h.Shutdown();
+        Assert.Equal(new[] { "INFO low end", "WARN inside", "ERROR high end" }, File.ReadAllLines(logPath));
+    }
+
+    [Fact]
     public void XmlLayoutsWriteAnEventThatParsesBack()
     {
         var h = new LoggerHierarchy();
