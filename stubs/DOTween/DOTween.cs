@@ -9,7 +9,6 @@ namespace DG.Tweening
 {
     public enum Ease
     {
-        Unset = 0,
         Linear = 1,
         InSine = 2,
         OutSine = 3,

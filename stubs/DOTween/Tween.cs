@@ -90,11 +90,6 @@ namespace DG.Tweening
             return m_IsActive && m_IsPlaying && !m_IsComplete;
         }
 
-        public bool IsActive()
-        {
-            return m_IsActive;
-        }
-
         public Tween SetAutoKill(bool autoKillOnCompletion)
         {
             m_AutoKill = autoKillOnCompletion;

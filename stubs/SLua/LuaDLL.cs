@@ -51,8 +51,6 @@ namespace LuaInterface
         public static extern IntPtr luaL_newstate();
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
         public static extern void luaL_openlibs(IntPtr L);
-        [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void lua_close(IntPtr L);
 
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
         public static extern int lua_gettop(IntPtr L);
@@ -109,8 +107,6 @@ namespace LuaInterface
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
         public static extern void lua_pushlightuserdata(IntPtr L, IntPtr p);
 
-        [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl, EntryPoint = "lua_getglobal")]
-        static extern int lua_getglobal_native(IntPtr L, byte[] name);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
         public static extern int lua_gettable(IntPtr L, int idx);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl, EntryPoint = "lua_getfield")]
@@ -128,8 +124,6 @@ namespace LuaInterface
 
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl, EntryPoint = "lua_setglobal")]
         static extern void lua_setglobal_native(IntPtr L, byte[] name);
-        [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void lua_settable(IntPtr L, int idx);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl, EntryPoint = "lua_setfield")]
         static extern void lua_setfield_native(IntPtr L, int idx, byte[] k);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
@@ -143,8 +137,6 @@ namespace LuaInterface
         static extern void lua_callk(IntPtr L, int nargs, int nresults, IntPtr ctx, IntPtr k);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
         static extern int lua_pcallk(IntPtr L, int nargs, int nresults, int errfunc, IntPtr ctx, IntPtr k);
-        [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl, EntryPoint = "lua_error")]
-        static extern int lua_error_native(IntPtr L);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
         public static extern int lua_next(IntPtr L, int idx);
         [DllImport(LUADLL, CallingConvention = CallingConvention.Cdecl)]
@@ -313,11 +305,6 @@ end";
             return lua_type_native(L, idx) == (int)LuaTypes.LUA_TNIL;
         }
 
-        public static bool lua_isnone(IntPtr L, int idx)
-        {
-            return lua_type_native(L, idx) == (int)LuaTypes.LUA_TNONE;
-        }
-
         public static bool lua_isnoneornil(IntPtr L, int idx)
         {
             return lua_type_native(L, idx) <= 0;
@@ -331,17 +318,6 @@ end";
         public static bool lua_isfunction(IntPtr L, int idx)
         {
             return lua_type_native(L, idx) == (int)LuaTypes.LUA_TFUNCTION;
-        }
-
-        public static bool lua_isboolean(IntPtr L, int idx)
-        {
-            return lua_type_native(L, idx) == (int)LuaTypes.LUA_TBOOLEAN;
-        }
-
-        public static bool lua_isuserdata(IntPtr L, int idx)
-        {
-            var t = lua_type_native(L, idx);
-            return t == (int)LuaTypes.LUA_TUSERDATA || t == (int)LuaTypes.LUA_TLIGHTUSERDATA;
         }
 
         /// <summary>True for numbers and for strings that convert to one.</summary>
@@ -451,11 +427,6 @@ end";
         public static void lua_setfield(IntPtr L, int idx, string k)
         {
             lua_setfield_native(L, idx, CString(k));
-        }
-
-        public static int lua_getglobal(IntPtr L, string name)
-        {
-            return lua_getglobal_native(L, CString(name));
         }
 
         public static void lua_setglobal(IntPtr L, string name)

@@ -244,11 +244,6 @@ end
             LuaDLL.lua_setfield(l, -2, name);
         }
 
-        public static void createTypeMetatable(IntPtr l, Type self)
-        {
-            createTypeMetatable(l, null, self, null);
-        }
-
         public static void createTypeMetatable(IntPtr l, LuaCSFunction con, Type self)
         {
             createTypeMetatable(l, con, self, null);
@@ -447,9 +442,7 @@ end
         public static bool checkType(IntPtr l, int p, out short v) { v = (short)checkInteger(l, p); return true; }
         public static bool checkType(IntPtr l, int p, out ushort v) { v = (ushort)checkInteger(l, p); return true; }
         public static bool checkType(IntPtr l, int p, out byte v) { v = (byte)checkInteger(l, p); return true; }
-        public static bool checkType(IntPtr l, int p, out sbyte v) { v = (sbyte)checkInteger(l, p); return true; }
         public static bool checkType(IntPtr l, int p, out long v) { v = checkInteger(l, p); return true; }
-        public static bool checkType(IntPtr l, int p, out ulong v) { v = (ulong)checkInteger(l, p); return true; }
         public static bool checkType(IntPtr l, int p, out float v) { v = (float)checkNumber(l, p); return true; }
         public static bool checkType(IntPtr l, int p, out double v) { v = checkNumber(l, p); return true; }
 
@@ -542,15 +535,6 @@ end
                 f = new LuaDelegate(l, LuaDLL.luaL_ref(l, LuaIndexes.LUA_REGISTRYINDEX));
                 state.delegates[key] = f;
             }
-            return true;
-        }
-
-        public static bool checkType(IntPtr l, int p, out LuaFunction f)
-        {
-            if (LuaDLL.lua_isnoneornil(l, p)) { f = null; return true; }
-            if (LuaDLL.lua_type(l, p) != LuaTypes.LUA_TFUNCTION) { argError(l, p, "function"); }
-            LuaDLL.lua_pushvalue(l, p);
-            f = new LuaFunction(l, LuaDLL.luaL_ref(l, LuaIndexes.LUA_REGISTRYINDEX));
             return true;
         }
 
@@ -789,12 +773,6 @@ end
         public static void pushValue(IntPtr l, Vector4 v) { pushFields(l, xyzw, v.x, v.y, v.z, v.w); }
         public static void pushValue(IntPtr l, Quaternion v) { pushFields(l, xyzw, v.x, v.y, v.z, v.w); }
         public static void pushValue(IntPtr l, Color v) { pushFields(l, rgba, v.r, v.g, v.b, v.a); }
-
-        public static void pushValue(IntPtr l, LuaCSFunction f)
-        {
-            if (f == null) { LuaDLL.lua_pushnil(l); return; }
-            LuaDLL.lua_pushcfunction(l, f);
-        }
 
         /// <summary>Any C# value, by its run-time type (see pushVar).</summary>
         public static void pushValue(IntPtr l, object o)

@@ -13,10 +13,7 @@ namespace UnityEngine
     {
         public AndroidJavaClass(string className)
         {
-            ClassName = className;
         }
-
-        public string ClassName { get; private set; }
 
         public FieldType GetStatic<FieldType>(string fieldName)
         {

@@ -27,11 +27,6 @@ namespace UnityEngine
             m_Playing = true;
             return true;
         }
-
-        public void Stop()
-        {
-            m_Playing = false;
-        }
     }
 
     /// <summary>
@@ -92,8 +87,6 @@ namespace UnityEngine
                 return m_State == State.Playing;
             }
         }
-
-        public bool isPaused { get { return m_State == State.Paused; } }
 
         /// <summary>Playback time within the cycle.</summary>
         public float time
@@ -156,11 +149,6 @@ namespace UnityEngine
             }
         }
 
-        public void Pause()
-        {
-            Pause(true);
-        }
-
         public void Pause(bool withChildren)
         {
             foreach (ParticleSystem ps in Systems(withChildren))
@@ -183,11 +171,6 @@ namespace UnityEngine
                 ps.Sync();
                 ps.m_Life = 0f;
             }
-        }
-
-        public bool IsAlive()
-        {
-            return IsAlive(true);
         }
 
         /// <summary>True while emitting or while particles live.</summary>

@@ -77,25 +77,6 @@ namespace UnityEngine
             get { return m_Keys[index]; }
         }
 
-        /// <summary>Adds a key with flat tangents; returns its index.</summary>
-        public int AddKey(float time, float value)
-        {
-            return AddKey(new Keyframe(time, value));
-        }
-
-        public int AddKey(Keyframe key)
-        {
-            List<Keyframe> list = new List<Keyframe>(m_Keys);
-            int index = list.FindIndex(k => k.time > key.time);
-            if (index < 0)
-            {
-                index = list.Count;
-            }
-            list.Insert(index, key);
-            m_Keys = list.ToArray();
-            return index;
-        }
-
         public float Evaluate(float time)
         {
             int count = m_Keys.Length;

@@ -6,10 +6,7 @@ namespace UnityEngine
     public enum CameraClearFlags
     {
         Skybox = 1,
-        Color = 2,
-        SolidColor = 2,
         Depth = 3,
-        Nothing = 4,
     }
 
     public class Camera : Behaviour
@@ -37,8 +34,6 @@ namespace UnityEngine
         [field: SerializeField]
         public float nearClipPlane { get; set; } = 0.3f;
         [field: SerializeField]
-        public float farClipPlane { get; set; } = 1000f;
-        [field: SerializeField]
         public bool orthographic { get; set; }
         [field: SerializeField]
         public float orthographicSize { get; set; } = 5f;
@@ -48,8 +43,6 @@ namespace UnityEngine
         public int cullingMask { get; set; } = -1;
         [field: SerializeField]
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        [field: SerializeField]
-        public Color backgroundColor { get; set; }
         public RenderTexture targetTexture { get; set; }
 
         public int pixelWidth { get { return Screen.width; } }
@@ -60,11 +53,6 @@ namespace UnityEngine
         {
             get { return m_Aspect > 0f ? m_Aspect : (float)pixelWidth / pixelHeight; }
             set { m_Aspect = value; }
-        }
-
-        public void ResetAspect()
-        {
-            m_Aspect = -1f;
         }
 
         /// <summary>x, y in pixels; z is the distance in front of the camera.</summary>

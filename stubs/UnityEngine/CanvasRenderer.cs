@@ -28,10 +28,5 @@ namespace UnityEngine
         {
             get { return m_Vertices.Count; }
         }
-
-        public void Clear()
-        {
-            m_Vertices.Clear();
-        }
     }
 }

@@ -6,14 +6,6 @@ namespace UnityEngine
     {
         private static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
 
-        private int m_Mask;
-
-        public int value { get { return m_Mask; } set { m_Mask = value; } }
-
-        public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
-
-        public static implicit operator LayerMask(int intVal) { LayerMask mask = new LayerMask(); mask.m_Mask = intVal; return mask; }
-
         public static int NameToLayer(string layerName)
         {
             for (int i = 0; i < s_Names.Length; i++)
@@ -24,11 +16,6 @@ namespace UnityEngine
                 }
             }
             return -1;
-        }
-
-        public static string LayerToName(int layer)
-        {
-            return layer >= 0 && layer < s_Names.Length && s_Names[layer] != null ? s_Names[layer] : string.Empty;
         }
 
         public static int GetMask(params string[] layerNames)

@@ -5,7 +5,5 @@ namespace UnityEngine
     public static class LightmapSettings
     {
         public static LightmapData[] lightmaps { get; set; }
-
-        public static LightmapsMode lightmapsMode { get; set; }
     }
 }

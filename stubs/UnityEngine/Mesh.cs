@@ -41,8 +41,6 @@ namespace UnityEngine
     {
         private readonly List<Vector2[]> m_Paths = new List<Vector2[]>();
 
-        public int pathCount { get { return m_Paths.Count; } }
-
         public void SetPath(int index, Vector2[] points)
         {
             while (m_Paths.Count <= index)

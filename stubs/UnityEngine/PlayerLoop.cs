@@ -1,7 +1,7 @@
 // Engine stand-in (Unity is not rebuilt): the frame loop that plays the engine's part. It keeps
 // the live objects, calls the script messages in Unity's order, runs coroutines and destroys
 // objects at the end of the frame. The player (and the tests) drive it: RunFrame, Run,
-// RunUntilQuit, SendPause, SendFocus, Quit.
+// RunUntilQuit, SendPause, Quit.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -96,11 +96,6 @@ namespace UnityEngine
         public static void SendPause(bool paused)
         {
             ForEachBehaviour("OnApplicationPause", paused);
-        }
-
-        public static void SendFocus(bool focused)
-        {
-            ForEachBehaviour("OnApplicationFocus", focused);
         }
 
         /// <summary>Forgets every object, coroutine and the clock: a fresh world (for tests).</summary>
@@ -289,16 +284,6 @@ namespace UnityEngine
                 Debug.LogException(e.InnerException);
                 return null;
             }
-        }
-
-        internal static object Invoke(Component target, string methodName)
-        {
-            MethodInfo method = FindMessage(target.GetType(), methodName);
-            if (method == null)
-            {
-                throw new MissingMethodException(target.GetType().FullName, methodName);
-            }
-            return method.Invoke(target, null);
         }
 
         private static MethodInfo FindMessage(Type type, string message)

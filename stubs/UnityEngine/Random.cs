@@ -16,12 +16,5 @@ namespace UnityEngine
         {
             return max <= min ? min : s_Random.Next(min, max);
         }
-
-        public static float value { get { return (float)s_Random.NextDouble(); } }
-
-        public static void InitState(int seed)
-        {
-            s_Random = new System.Random(seed);
-        }
     }
 }

@@ -123,16 +123,6 @@ namespace UnityEngine
             sizeDelta = delta;
         }
 
-        /// <summary>The four corners in world space, clockwise from the lower left.</summary>
-        public void GetWorldCorners(Vector3[] fourCornersArray)
-        {
-            Rect r = rect;
-            fourCornersArray[0] = TransformPoint(new Vector3(r.xMin, r.yMin, 0f));
-            fourCornersArray[1] = TransformPoint(new Vector3(r.xMin, r.yMax, 0f));
-            fourCornersArray[2] = TransformPoint(new Vector3(r.xMax, r.yMax, 0f));
-            fourCornersArray[3] = TransformPoint(new Vector3(r.xMax, r.yMin, 0f));
-        }
-
         private Vector2 Size()
         {
             Vector2 parentSize = ParentSize();
@@ -189,7 +179,6 @@ namespace UnityEngine
     public enum RenderMode
     {
         ScreenSpaceOverlay = 0,
-        ScreenSpaceCamera = 1,
         WorldSpace = 2,
     }
 
@@ -205,19 +194,6 @@ namespace UnityEngine
         public RenderMode renderMode { get; set; }
         [field: SerializeField]
         public Camera worldCamera { get; set; }
-        [field: SerializeField]
-        public int sortingOrder { get; set; }
-        [field: SerializeField]
-        public bool overrideSorting { get; set; }
-        [field: SerializeField]
-        public float planeDistance { get; set; } = 100f;
-        [field: SerializeField]
-        public float scaleFactor { get; set; } = 1f;
-
-        public bool isRootCanvas
-        {
-            get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; }
-        }
 
         private void OnEnable()
         {
@@ -245,16 +221,9 @@ namespace UnityEngine
     {
         [field: SerializeField]
         public float alpha { get; set; } = 1f;
-        [field: SerializeField]
-        public bool interactable { get; set; } = true;
-        [field: SerializeField]
-        public bool blocksRaycasts { get; set; } = true;
-        [field: SerializeField]
-        public bool ignoreParentGroups { get; set; }
-
         public bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera)
         {
-            return blocksRaycasts;
+            return true;
         }
     }
 

@@ -7,18 +7,10 @@ namespace UnityEngine
     public class Renderer : Component
     {
         [SerializeField] private Material m_Material;
-
-        public bool enabled = true;
         public int sortingOrder;
 
         /// <summary>The renderer's material (the stand-in makes no per-renderer copy).</summary>
         public Material material
-        {
-            get { return m_Material; }
-            set { m_Material = value; }
-        }
-
-        public Material sharedMaterial
         {
             get { return m_Material; }
             set { m_Material = value; }
@@ -81,12 +73,6 @@ namespace UnityEngine
             get { return m_Mesh; }
             set { m_Mesh = value; }
         }
-
-        public Mesh sharedMesh
-        {
-            get { return m_Mesh; }
-            set { m_Mesh = value; }
-        }
     }
 
     /// <summary>
@@ -114,18 +100,6 @@ namespace UnityEngine
             this.shader = shader;
         }
 
-        public Material(Material source)
-        {
-            shader = source.shader;
-            name = source.name;
-            foreach (KeyValuePair<int, float> p in source.m_Floats) { m_Floats[p.Key] = p.Value; }
-            foreach (KeyValuePair<int, Vector4> p in source.m_Vectors) { m_Vectors[p.Key] = p.Value; }
-            foreach (KeyValuePair<int, Texture> p in source.m_Textures) { m_Textures[p.Key] = p.Value; }
-            foreach (KeyValuePair<int, Vector2> p in source.m_TextureScales) { m_TextureScales[p.Key] = p.Value; }
-            foreach (KeyValuePair<int, Vector2> p in source.m_TextureOffsets) { m_TextureOffsets[p.Key] = p.Value; }
-            m_Keywords.UnionWith(source.m_Keywords);
-        }
-
         private static readonly int s_MainTex = Shader.PropertyToID("_MainTex");
 
         public Texture mainTexture
@@ -134,35 +108,22 @@ namespace UnityEngine
             set { SetTexture(s_MainTex, value); }
         }
 
-        public bool HasProperty(string name) { return HasProperty(Shader.PropertyToID(name)); }
-
         public bool HasProperty(int nameID)
         {
             return m_Floats.ContainsKey(nameID) || m_Vectors.ContainsKey(nameID) || m_Textures.ContainsKey(nameID);
         }
-
-        public void SetFloat(string name, float value) { SetFloat(Shader.PropertyToID(name), value); }
         public void SetFloat(int nameID, float value) { m_Floats[nameID] = value; }
         public float GetFloat(string name) { return GetFloat(Shader.PropertyToID(name)); }
         public float GetFloat(int nameID) { float v; return m_Floats.TryGetValue(nameID, out v) ? v : 0f; }
-
-        public void SetVector(string name, Vector4 value) { SetVector(Shader.PropertyToID(name), value); }
         public void SetVector(int nameID, Vector4 value) { m_Vectors[nameID] = value; }
         public Vector4 GetVector(string name) { return GetVector(Shader.PropertyToID(name)); }
         public Vector4 GetVector(int nameID) { Vector4 v; return m_Vectors.TryGetValue(nameID, out v) ? v : Vector4.zero; }
-
-        public void SetColor(string name, Color value) { SetColor(Shader.PropertyToID(name), value); }
         public void SetColor(int nameID, Color value) { m_Vectors[nameID] = new Vector4(value.r, value.g, value.b, value.a); }
-        public Color GetColor(string name) { return GetColor(Shader.PropertyToID(name)); }
-        public Color GetColor(int nameID) { Vector4 v = GetVector(nameID); return new Color(v.x, v.y, v.z, v.w); }
-
-        public void SetTexture(string name, Texture value) { SetTexture(Shader.PropertyToID(name), value); }
         public void SetTexture(int nameID, Texture value) { m_Textures[nameID] = value; }
         public Texture GetTexture(string name) { return GetTexture(Shader.PropertyToID(name)); }
         public Texture GetTexture(int nameID) { Texture t; return m_Textures.TryGetValue(nameID, out t) ? t : null; }
 
         public void SetTextureScale(string name, Vector2 value) { m_TextureScales[Shader.PropertyToID(name)] = value; }
-        public Vector2 GetTextureScale(string name) { Vector2 v; return m_TextureScales.TryGetValue(Shader.PropertyToID(name), out v) ? v : Vector2.one; }
         public void SetTextureOffset(string name, Vector2 value) { m_TextureOffsets[Shader.PropertyToID(name)] = value; }
         public Vector2 GetTextureOffset(string name) { Vector2 v; return m_TextureOffsets.TryGetValue(Shader.PropertyToID(name), out v) ? v : Vector2.zero; }
 
@@ -231,27 +192,20 @@ namespace UnityEngine
     public enum RenderTextureFormat
     {
         ARGB32 = 0,
-        Depth = 1,
-        Default = 7,
     }
 
     public enum RenderTextureReadWrite
     {
         Default = 0,
-        Linear = 1,
-        sRGB = 2,
     }
 
     public enum LightmapsMode
     {
-        NonDirectional = 0,
-        CombinedDirectional = 1,
     }
 
     public enum FogMode
     {
         Linear = 1,
-        Exponential = 2,
         ExponentialSquared = 3,
     }
 }

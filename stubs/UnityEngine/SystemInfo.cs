@@ -1,14 +1,14 @@
-// Engine stand-in (Unity is not rebuilt): facts about the device, read from this machine where
-// it has them.
+// Engine stand-in (Unity is not rebuilt): facts about the device. The machine name, user name,
+// operating system, processor count and process width are read from this machine; the rest is
+// fixed: a desktop "PC" with no graphics device ("Null Device", vendor "None", version "NULL",
+// no graphics memory, shader level 0), system memory 0, render textures and image effects
+// supported.
 using System;
 
 namespace UnityEngine
 {
     public enum DeviceType
     {
-        Unknown = 0,
-        Handheld = 1,
-        Console = 2,
         Desktop = 3,
     }
 

@@ -19,15 +19,11 @@ namespace UnityEngine
 
     public struct UICharInfo
     {
-        public Vector2 cursorPos;
-        public float charWidth;
     }
 
     public struct UILineInfo
     {
-        public int startCharIdx;
         public int height;
-        public float topY;
     }
 
     public sealed class TextGenerator
@@ -102,16 +98,16 @@ namespace UnityEngine
             float x = origin.x;
             float top = origin.y;
             float widest = 0f;
-            m_Lines.Add(new UILineInfo { startCharIdx = 0, height = (int)lineHeight, topY = top });
+            m_Lines.Add(new UILineInfo { height = (int)lineHeight });
             for (int i = 0; i < str.Length; i++)
             {
                 char c = str[i];
-                m_Characters.Add(new UICharInfo { cursorPos = new Vector2(x, top), charWidth = c == '\n' ? 0f : advance });
+                m_Characters.Add(new UICharInfo());
                 if (c == '\n')
                 {
                     top -= lineHeight;
                     x = origin.x;
-                    m_Lines.Add(new UILineInfo { startCharIdx = i + 1, height = (int)lineHeight, topY = top });
+                    m_Lines.Add(new UILineInfo { height = (int)lineHeight });
                     continue;
                 }
                 AddQuad(new Rect(x, top - lineHeight, advance, lineHeight), settings.color);

@@ -5,10 +5,8 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Vector3 normal;
-        public Vector4 tangent;
         public Color32 color;
         public Vector2 uv0;
-        public Vector2 uv1;
 
         /// <summary>A white vertex at the origin facing the viewer.</summary>
         public static UIVertex simpleVert
@@ -17,7 +15,6 @@ namespace UnityEngine
             {
                 UIVertex vert = new UIVertex();
                 vert.normal = Vector3.back;
-                vert.tangent = new Vector4(1f, 0f, 0f, -1f);
                 vert.color = new Color32(255, 255, 255, 255);
                 return vert;
             }

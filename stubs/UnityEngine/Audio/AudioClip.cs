@@ -6,8 +6,6 @@ namespace UnityEngine
     public enum AudioRolloffMode
     {
         Logarithmic = 0,
-        Linear = 1,
-        Custom = 2,
     }
 
     public sealed class AudioClip : Object
@@ -18,12 +16,6 @@ namespace UnityEngine
 
         /// <summary>Seconds: samples / frequency.</summary>
         public float length { get { return m_Frequency > 0 ? (float)m_Samples / m_Frequency : 0f; } }
-
-        public int samples { get { return m_Samples; } }
-
-        public int channels { get { return m_Channels; } }
-
-        public int frequency { get { return m_Frequency; } }
 
         /// <summary>Makes a clip of lengthSamples samples per channel at frequency Hz (silent).</summary>
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)

@@ -1,5 +1,5 @@
-// Engine stand-in (Unity is not rebuilt): the UI event system. It keeps the selected object and
-// raycasts a pointer position through every active raycaster; with no input device, no pointer
+// Engine stand-in (Unity is not rebuilt): the UI event system. It raycasts a pointer position
+// through every active raycaster; nothing selects an object and, with no input device, no pointer
 // is ever over anything.
 using System.Collections.Generic;
 
@@ -7,25 +7,11 @@ namespace UnityEngine.EventSystems
 {
     public class EventSystem : UIBehaviour
     {
-        private GameObject m_Selected;
-
         public static EventSystem current { get; set; }
-
-        public int pixelDragThreshold { get; set; } = 5;
 
         public GameObject currentSelectedGameObject
         {
-            get { return m_Selected; }
-        }
-
-        public void SetSelectedGameObject(GameObject selected)
-        {
-            m_Selected = selected;
-        }
-
-        public bool IsPointerOverGameObject()
-        {
-            return false;
+            get { return null; }
         }
 
         public bool IsPointerOverGameObject(int pointerId)

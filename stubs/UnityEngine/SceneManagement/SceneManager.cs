@@ -1,8 +1,8 @@
 // Engine stand-in (Unity is not rebuilt): scene switching by name. Loading a scene destroys the
 // root objects that are not kept with DontDestroyOnLoad, makes the name the active scene, restarts
-// Time.timeSinceLevelLoad and raises sceneUnloaded, activeSceneChanged and sceneLoaded, in that
-// order. A scene brings no objects of its own: whoever builds its content listens to sceneLoaded.
-// Loads happen at the call; the async operation is done when it is returned.
+// Time.timeSinceLevelLoad and raises sceneLoaded. A scene brings no objects of its own: whoever
+// builds its content listens to sceneLoaded. Loads happen at the call; the async operation is
+// done when it is returned.
 using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
@@ -11,8 +11,6 @@ namespace UnityEngine.SceneManagement
     {
         private static Scene s_ActiveScene = new Scene(string.Empty);
 
-        public static event UnityAction<Scene> sceneUnloaded;
-        public static event UnityAction<Scene, Scene> activeSceneChanged;
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene()
@@ -33,18 +31,9 @@ namespace UnityEngine.SceneManagement
 
         private static void Load(string sceneName)
         {
-            Scene previous = s_ActiveScene;
             PlayerLoop.DestroySceneObjects();
             s_ActiveScene = new Scene(sceneName);
             Time.s_LevelLoadTime = Time.time;
-            if (sceneUnloaded != null)
-            {
-                sceneUnloaded(previous);
-            }
-            if (activeSceneChanged != null)
-            {
-                activeSceneChanged(previous, s_ActiveScene);
-            }
             if (sceneLoaded != null)
             {
                 sceneLoaded(s_ActiveScene, LoadSceneMode.Single);

@@ -6,18 +6,12 @@ namespace UnityEngine.UI
     {
         public enum Type
         {
-            Simple = 0,
-            Sliced = 1,
-            Tiled = 2,
             Filled = 3,
         }
 
         public enum FillMethod
         {
             Horizontal = 0,
-            Vertical = 1,
-            Radial90 = 2,
-            Radial180 = 3,
             Radial360 = 4,
         }
 
@@ -29,20 +23,12 @@ namespace UnityEngine.UI
         private FillMethod m_FillMethod = FillMethod.Radial360;
         [SerializeField]
         private float m_FillAmount = 1f;
-        [SerializeField]
-        private bool m_FillClockwise = true;
-        [SerializeField]
-        private int m_FillOrigin;
-        [SerializeField]
-        private bool m_PreserveAspect;
 
         public Sprite sprite
         {
             get { return m_Sprite; }
             set { if (m_Sprite != value) { m_Sprite = value; SetAllDirty(); } }
         }
-
-        public Sprite overrideSprite { get; set; }
 
         public Type type
         {
@@ -60,24 +46,6 @@ namespace UnityEngine.UI
         {
             get { return m_FillAmount; }
             set { float clamped = Mathf.Clamp01(value); if (m_FillAmount != clamped) { m_FillAmount = clamped; SetVerticesDirty(); } }
-        }
-
-        public bool fillClockwise
-        {
-            get { return m_FillClockwise; }
-            set { m_FillClockwise = value; SetVerticesDirty(); }
-        }
-
-        public int fillOrigin
-        {
-            get { return m_FillOrigin; }
-            set { m_FillOrigin = value; SetVerticesDirty(); }
-        }
-
-        public bool preserveAspect
-        {
-            get { return m_PreserveAspect; }
-            set { m_PreserveAspect = value; SetVerticesDirty(); }
         }
     }
 }

@@ -12,40 +12,21 @@ namespace UnityEngine.UI
     {
         public enum ContentType
         {
-            Standard = 0,
-            Autocorrected = 1,
-            IntegerNumber = 2,
-            DecimalNumber = 3,
-            Alphanumeric = 4,
-            Name = 5,
-            EmailAddress = 6,
             Password = 7,
-            Pin = 8,
-            Custom = 9,
         }
 
         public enum InputType
         {
-            Standard = 0,
-            AutoCorrect = 1,
             Password = 2,
         }
 
         public enum CharacterValidation
         {
-            None = 0,
-            Integer = 1,
-            Decimal = 2,
-            Alphanumeric = 3,
-            Name = 4,
-            EmailAddress = 5,
         }
 
         public enum LineType
         {
             SingleLine = 0,
-            MultiLineSubmit = 1,
-            MultiLineNewline = 2,
         }
 
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);

@@ -31,30 +31,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public Font font
-        {
-            get { return m_Font; }
-            set { m_Font = value; SetAllDirty(); }
-        }
-
-        public int fontSize
-        {
-            get { return m_FontSize; }
-            set { m_FontSize = value; SetVerticesDirty(); }
-        }
-
-        public float lineSpacing
-        {
-            get { return m_LineSpacing; }
-            set { m_LineSpacing = value; SetVerticesDirty(); }
-        }
-
-        public bool supportRichText
-        {
-            get { return m_RichText; }
-            set { m_RichText = value; SetVerticesDirty(); }
-        }
-
         public TextGenerationSettings GetGenerationSettings(Vector2 extents)
         {
             TextGenerationSettings settings = new TextGenerationSettings();

@@ -9,16 +9,6 @@ namespace UnityEngine.UI
         private readonly List<UIVertex> m_Vertices = new List<UIVertex>();
         private readonly List<int> m_Indices = new List<int>();
 
-        public int currentVertCount
-        {
-            get { return m_Vertices.Count; }
-        }
-
-        public int currentIndexCount
-        {
-            get { return m_Indices.Count; }
-        }
-
         public void Clear()
         {
             m_Vertices.Clear();
@@ -56,16 +46,6 @@ namespace UnityEngine.UI
             }
             AddTriangle(start, start + 1, start + 2);
             AddTriangle(start + 2, start + 3, start);
-        }
-
-        public void PopulateUIVertex(ref UIVertex vertex, int i)
-        {
-            vertex = m_Vertices[i];
-        }
-
-        public void SetUIVertex(UIVertex vertex, int i)
-        {
-            m_Vertices[i] = vertex;
         }
 
         /// <summary>The triangles as a vertex list, three per triangle.</summary>
