@@ -17,15 +17,23 @@ public class CoreTests
     }
 
     [Fact]
-    public void VersionWithPrereleaseComparesOnItsNumbersOnly()
+    public void VersionParsesComparesAndFormatsAPrereleaseOnItsNumbersOnly()
     {
+        Version v = new Version("1.2.3");
+        Assert.True(v.IsValid());
+        Assert.Equal(new[] { 1, 2, 3 }, new[] { v.Major(), v.Minor(), v.Patch() });
+        Assert.True(new Version("1.10.0") > v);
+        // The separators are hidden strings, so the text carries their markers.
+        string dot = Localization.StringTable.GetString804();
+        Assert.Equal("1" + dot + "2" + dot + "3", v.ToString());
+
         Version pre = new Version(2, 0, 1, "beta");
         Assert.True(pre == new Version("2.0.1"));
         Assert.False(pre.Equals(new Version("2.0.1")));
         Assert.EndsWith(Localization.StringTable.GetString1056() + "beta", pre.ToString());
         Assert.False(new Version("2.0").IsValid());
-        // The prerelease separator is a hidden string, so a dash is not recognised and the
-        // unparsable patch part throws as the code says it does.
+        // A dash is not the (hidden) prerelease separator, so the unparsable patch part throws as
+        // the code says it does.
         Assert.Throws<FormatException>(() => new Version("2.0.1-beta"));
     }
 
