@@ -53,14 +53,15 @@ namespace SLua
             return op;
         }
 
-        static internal int checkDelegate(IntPtr l, int p, out System.Action<int> ua)
+        /// <summary>A one-argument action; the argument is pushed by its run-time type.</summary>
+        static internal int checkDelegate<T>(IntPtr l, int p, out System.Action<T> ua)
         {
             LuaDelegate ld;
             int op = checkOp(l, p, out ld);
             if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Action<int>) { ua = (System.Action<int>)ld.d; return op; }
+            if (ld.d is System.Action<T>) { ua = (System.Action<T>)ld.d; return op; }
             l = LuaState.get(l).L;
-            ua = (int v0) =>
+            ua = (T v0) =>
             {
                 int error = pushTry(l);
                 pushValue(l, v0);
@@ -291,144 +292,15 @@ namespace SLua
             return op;
         }
 
-        static internal int checkDelegate(IntPtr l, int p, out System.Action<float> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Action<float>) { ua = (System.Action<float>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (float v0) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                ld.pcall(1, error);
-                LuaDLL.lua_settop(l, error - 1);
-            };
-            ld.d = ua;
-            return op;
-        }
-
-        static internal int checkDelegate(IntPtr l, int p, out System.Action<string> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Action<string>) { ua = (System.Action<string>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (string v0) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                ld.pcall(1, error);
-                LuaDLL.lua_settop(l, error - 1);
-            };
-            ld.d = ua;
-            return op;
-        }
-
-        static internal int checkDelegate(IntPtr l, int p, out System.Action<MapStage> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Action<MapStage>) { ua = (System.Action<MapStage>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (MapStage v0) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                ld.pcall(1, error);
-                LuaDLL.lua_settop(l, error - 1);
-            };
-            ld.d = ua;
-            return op;
-        }
-
-        static internal int checkDelegate(IntPtr l, int p, out System.Action<SBaseCardData> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Action<SBaseCardData>) { ua = (System.Action<SBaseCardData>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (SBaseCardData v0) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                ld.pcall(1, error);
-                LuaDLL.lua_settop(l, error - 1);
-            };
-            ld.d = ua;
-            return op;
-        }
-
         /// <summary>The function's result: true when it returns a true value (an error gives false).</summary>
-        static internal int checkDelegate(IntPtr l, int p, out System.Predicate<int> ua)
+        static internal int checkDelegate<T>(IntPtr l, int p, out System.Predicate<T> ua)
         {
             LuaDelegate ld;
             int op = checkOp(l, p, out ld);
             if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Predicate<int>) { ua = (System.Predicate<int>)ld.d; return op; }
+            if (ld.d is System.Predicate<T>) { ua = (System.Predicate<T>)ld.d; return op; }
             l = LuaState.get(l).L;
-            ua = (int v0) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                bool ret = ld.pcall(1, error) && LuaDLL.lua_toboolean(l, error + 1);
-                LuaDLL.lua_settop(l, error - 1);
-                return ret;
-            };
-            ld.d = ua;
-            return op;
-        }
-
-        static internal int checkDelegate(IntPtr l, int p, out System.Predicate<string> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Predicate<string>) { ua = (System.Predicate<string>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (string v0) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                bool ret = ld.pcall(1, error) && LuaDLL.lua_toboolean(l, error + 1);
-                LuaDLL.lua_settop(l, error - 1);
-                return ret;
-            };
-            ld.d = ua;
-            return op;
-        }
-
-        static internal int checkDelegate(IntPtr l, int p, out System.Predicate<MapStage> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Predicate<MapStage>) { ua = (System.Predicate<MapStage>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (MapStage v0) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                bool ret = ld.pcall(1, error) && LuaDLL.lua_toboolean(l, error + 1);
-                LuaDLL.lua_settop(l, error - 1);
-                return ret;
-            };
-            ld.d = ua;
-            return op;
-        }
-
-        static internal int checkDelegate(IntPtr l, int p, out System.Predicate<SBaseCardData> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Predicate<SBaseCardData>) { ua = (System.Predicate<SBaseCardData>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (SBaseCardData v0) =>
+            ua = (T v0) =>
             {
                 int error = pushTry(l);
                 pushValue(l, v0);
@@ -441,74 +313,14 @@ namespace SLua
         }
 
         /// <summary>The function's result: the number it returns, as an int (an error gives 0).</summary>
-        static internal int checkDelegate(IntPtr l, int p, out System.Comparison<int> ua)
+        static internal int checkDelegate<T>(IntPtr l, int p, out System.Comparison<T> ua)
         {
             LuaDelegate ld;
             int op = checkOp(l, p, out ld);
             if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Comparison<int>) { ua = (System.Comparison<int>)ld.d; return op; }
+            if (ld.d is System.Comparison<T>) { ua = (System.Comparison<T>)ld.d; return op; }
             l = LuaState.get(l).L;
-            ua = (int v0, int v1) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                pushValue(l, v1);
-                int ret = ld.pcall(2, error) ? LuaDLL.lua_tointeger(l, error + 1) : 0;
-                LuaDLL.lua_settop(l, error - 1);
-                return ret;
-            };
-            ld.d = ua;
-            return op;
-        }
-
-        static internal int checkDelegate(IntPtr l, int p, out System.Comparison<string> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Comparison<string>) { ua = (System.Comparison<string>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (string v0, string v1) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                pushValue(l, v1);
-                int ret = ld.pcall(2, error) ? LuaDLL.lua_tointeger(l, error + 1) : 0;
-                LuaDLL.lua_settop(l, error - 1);
-                return ret;
-            };
-            ld.d = ua;
-            return op;
-        }
-
-        static internal int checkDelegate(IntPtr l, int p, out System.Comparison<MapStage> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Comparison<MapStage>) { ua = (System.Comparison<MapStage>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (MapStage v0, MapStage v1) =>
-            {
-                int error = pushTry(l);
-                pushValue(l, v0);
-                pushValue(l, v1);
-                int ret = ld.pcall(2, error) ? LuaDLL.lua_tointeger(l, error + 1) : 0;
-                LuaDLL.lua_settop(l, error - 1);
-                return ret;
-            };
-            ld.d = ua;
-            return op;
-        }
-
-        static internal int checkDelegate(IntPtr l, int p, out System.Comparison<SBaseCardData> ua)
-        {
-            LuaDelegate ld;
-            int op = checkOp(l, p, out ld);
-            if (ld == null) { ua = null; return op; }
-            if (ld.d is System.Comparison<SBaseCardData>) { ua = (System.Comparison<SBaseCardData>)ld.d; return op; }
-            l = LuaState.get(l).L;
-            ua = (SBaseCardData v0, SBaseCardData v1) =>
+            ua = (T v0, T v1) =>
             {
                 int error = pushTry(l);
                 pushValue(l, v0);
