@@ -11,16 +11,12 @@ sealed class ResourceUpdatePanel : MonoBehaviour
 {
     [SerializeField]
     private Slider _progressSlider;
-    [SerializeField]
-    private Text _progressText;
 
     /// <summary>
-    /// The last value handed to SetProgress, so the smoothing is only retargeted on a change.
+    /// The last progress given to the smoothing, so it is only retargeted on a change.
     /// </summary>
     float progressValue = -1.0f;
 
-    [System.NonSerialized]
-    public bool smoothMode = true;
     SmoothProgress loadingProgress = new SmoothProgress();
 
     internal static ResourceUpdatePanel Instance
@@ -48,11 +44,11 @@ sealed class ResourceUpdatePanel : MonoBehaviour
             if (progress != progressValue)
             {
                 progressValue = progress;
-                SetProgress(progress);
+                loadingProgress.SetTargetValue(progress);
             }
         }
 
-        if (smoothMode && loadingProgress.MoveNext())
+        if (loadingProgress.MoveNext())
         {
             _progressSlider.value = loadingProgress.Current;
         }
@@ -62,7 +58,6 @@ sealed class ResourceUpdatePanel : MonoBehaviour
     {
         BundleUpdater.Instance().RemoveCompletedListener(OnUpdaterCompleted);
         _progressSlider = null;
-        _progressText = null;
         loadingProgress = null;
         // Clears Instance even if another panel has since replaced it.
         Instance = null;
@@ -76,42 +71,9 @@ sealed class ResourceUpdatePanel : MonoBehaviour
         BundleUpdater.Instance().IsUpdating = true;
     }
 
-    internal void SetProgress(float progress)
-    {
-        if (_progressSlider != null)
-        {
-            if (smoothMode)
-            {
-                loadingProgress.SetTargetValue(progress);
-            }
-            else
-            {
-                _progressSlider.value = progress;
-            }
-        }
-    }
-
-    internal float GetProgress()
-    {
-        if (_progressSlider != null)
-        {
-            return _progressSlider.value;
-        }
-        return 0.0f;
-    }
-
-    internal void SetProgressTip(string tip)
-    {
-        if (_progressText != null)
-        {
-            _progressText.text = tip;
-        }
-    }
-
     public bool ProgressReached()
     {
-        // Without smoothing the bar is set directly, so it always counts as reached.
-        return smoothMode ? loadingProgress.IsComplete() : true;
+        return loadingProgress.IsComplete();
     }
 
     internal void Show(bool show)
