@@ -53,7 +53,7 @@ namespace App.Clicks
       this.ResetResources();
       yield return this.ReportProgressOverTime(0.15f);
 
-      bool waitEventLoader = false;
+      bool waitEventLoader = true;
       while (true)
       {
         if (waitEventLoader)
