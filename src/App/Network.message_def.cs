@@ -80,8 +80,8 @@ namespace App
         }
         public void SetSequence(int value)
         {
-            // Keeps six bits, though GetSequence reads twelve.
-            int sequenceBits = value & 0x3F;
+            // Keeps twelve bits, as GetSequence reads.
+            int sequenceBits = value & 0x0FFF;
             int highBits = (Flags >> 12) << 12;
             Flags = (ushort)(highBits | sequenceBits);
         }
