@@ -330,7 +330,7 @@ namespace App
                     }
                 }
                 // Skipped while a fragmented message is still incomplete.
-                if (pendingFragment == null)
+                if (!(envelope.dau.Payload.dbd >= 128 && envelope.dau.Payload.dbd <= 154) || pendingFragment == null)
                 {
                     PooledByteBuffer message = PooledByteBuffer.FromBytes((byte[])body, 0, body.GetLength());
                     DispatchMessage(envelope.dau.MessageId, message);

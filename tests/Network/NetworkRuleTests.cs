@@ -59,6 +59,35 @@ public class NetworkRuleTests
     }
 
     [Fact]
+    public void PlainFrameBetweenTwoFragmentsIsDispatched()
+    {
+        using (NetGame game = new NetGame(false))
+        using (RawServer server = new RawServer())
+        {
+            game.Run(Net + ":ConnectLobbyServer('127.0.0.1', " + server.Port + ")");
+            Assert.True(game.PumpUntil(StringTable.ice()));
+            // A 10-byte body in chunks of 6 and 4, with a plain frame sent between them.
+            foreach (byte[] frame in new[] { Chunk(10, 6, 0, 0), NetGame.Frame(20003, new byte[] { 1 }), Chunk(10, 4, 1, 6) })
+            {
+                server.Send(frame, 0, frame.Length);
+            }
+            Assert.True(game.PumpUntil(Received(20007)));
+            Assert.Equal(new[] { StringTable.ice(), Received(20003), Received(20007) }, game.Log());
+        }
+    }
+
+    private static byte[] Chunk(int total, int length, int index, int offset)
+    {
+        byte[] chunk = new byte[12 + length];
+        int[] fields = { total, length, index, offset };
+        for (int i = 0; i < fields.Length; i++)
+        {
+            BitConverter.GetBytes((ushort)fields[i]).CopyTo(chunk, i * 2);
+        }
+        return NetGame.Frame(20007, chunk, 128);
+    }
+
+    [Fact]
     public void IdRangePicksTheChannelAndLargeBodiesGoInFragments()
     {
         using (NetGame game = new NetGame(false))
