@@ -118,7 +118,7 @@ namespace App
             Game.Core.PooledByteBuffer headerBuffer = Game.Core.PooledByteBuffer.Rent(headerSize);
             global::System.Array.Copy(data, 0, (byte[])headerBuffer, 0, headerSize);
 
-            PacketHeader header = (PacketHeader)DeserializeBinary((byte[])headerBuffer, headerSize);
+            PacketHeader header = (PacketHeader)BytesToStruct((byte[])headerBuffer, typeof(PacketHeader));
             Game.Core.PooledByteBuffer.Return(ref headerBuffer);
             int offset = headerSize;
             // Each chunk's length dbc is read from its leading 4-byte payload header.
@@ -129,13 +129,13 @@ namespace App
                 Game.Core.PooledByteBuffer payloadHeaderBuffer = Game.Core.PooledByteBuffer.Rent(payloadHeaderSize);
                 global::System.Array.Copy(data, offset, (byte[])payloadHeaderBuffer, 0, payloadHeaderSize);
 
-                PayloadHeader payloadHeader = (PayloadHeader)DeserializeBinary((byte[])payloadHeaderBuffer, payloadHeaderSize);
+                PayloadHeader payloadHeader = (PayloadHeader)BytesToStruct((byte[])payloadHeaderBuffer, typeof(PayloadHeader));
                 Game.Core.PooledByteBuffer.Return(ref payloadHeaderBuffer);
 
                 int chunkLength = payloadHeader.dbc;
                 Game.Core.PooledByteBuffer chunk = Game.Core.PooledByteBuffer.Rent(chunkLength);
                 global::System.Array.Copy(data, offset, (byte[])chunk, 0, chunkLength);
-                global::System.Array.Copy(data, offset + MessageHeader.HeaderSize, (byte[])chunk, 0, chunkLength);
+                global::System.Array.Copy(data, offset + MessageHeader.HeaderSize, (byte[])chunk, 0, chunkLength - MessageHeader.HeaderSize);
                 offset += chunkLength;
                 Game.Core.PooledByteBuffer.Return(ref chunk);
             }
