@@ -321,7 +321,7 @@ namespace App
 			{
 				return;
 			}
-			this.CopyTo(0, array, 0, count);
+			this.Write(array, 0, count);
 		}
 
 		/// <summary>

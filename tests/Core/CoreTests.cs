@@ -53,6 +53,7 @@ public class CoreTests
         buffer.Write(-2.25);
         buffer.WriteShortString("短");
         buffer.WriteString("long");
+        buffer.Write(new byte[] { 9, 8, 6 }, 2);
         Assert.Equal(7, buffer.ReadByte());
         Assert.True(buffer.ReadBool());
         Assert.Equal(-2, buffer.ReadShort());
@@ -65,6 +66,7 @@ public class CoreTests
         Assert.Equal(-2.25, buffer.ReadDouble());
         Assert.Equal("短", buffer.ReadShortString());
         Assert.Equal("long", buffer.ReadString(buffer.ReadInt()));
+        Assert.Equal(new byte[] { 9, 8 }, buffer.ReadBytes(2));
         Assert.False(buffer.HasRemaining());
         App.PooledByteBuffer.Release(buffer);
     }
