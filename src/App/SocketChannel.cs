@@ -316,8 +316,10 @@ namespace App
             }
             catch (Exception ex)
             {
+                this.currentSend = null;
                 this.Close2(ex);
                 this.RaisePacketSent(new PacketStatus(cursor, SendOutcome.Failed));
+                Game.Core.ObjectPool<Effects.PacketCursor>.Release(cursor);
             }
 			// SendAsync returning false means it finished synchronously and raises no Completed
 			// event, so the handler is called directly. flag stays true after an exception, so no
@@ -336,25 +338,29 @@ namespace App
 			}
 			if (args.SocketError != SocketError.Success)
 			{
+				this.currentSend = null;
 				this.Close2(new SocketException((int)args.SocketError));
 				this.RaisePacketSent(new PacketStatus(cursor, SendOutcome.Failed));
+				Game.Core.ObjectPool<Effects.PacketCursor>.Release(cursor);
 				return;
 			}
 			cursor.SetPosition(cursor.GetPosition() + args.BytesTransferred);
 			// Handles a partial send: the unsent tail of this chunk is resent before more is
 			// copied from the cursor.
-			if (args.Offset + args.BytesTransferred < args.Count)
+			if (args.BytesTransferred < args.Count)
 			{
 				bool flag = true;
                 try
                 {
-                    args.SetBuffer(args.Offset + args.BytesTransferred, args.Count - args.BytesTransferred - args.Offset);
+                    args.SetBuffer(args.Offset + args.BytesTransferred, args.Count - args.BytesTransferred);
                     flag = this.socket.SendAsync(args);
                 }
                 catch (Exception ex)
                 {
+                    this.currentSend = null;
                     this.Close2(ex);
                     this.RaisePacketSent(new PacketStatus(cursor, SendOutcome.Failed));
+                    Game.Core.ObjectPool<Effects.PacketCursor>.Release(cursor);
                 }
 				if (!flag)
 				{
