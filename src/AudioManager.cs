@@ -122,6 +122,7 @@ public class AudioManager : MonoBehaviour {
 
     public void ChangeVolume(float value)
     {
+        volume = value;
         AudioListener.volume = volume;
     }
 
@@ -305,11 +306,11 @@ public class AudioManager : MonoBehaviour {
                 // stopped playing.
                 if ((kVP.Key.destoryTime <= Time.realtimeSinceStartup && !kVP.Key.isLoop) || !kVP.Value.isPlaying)
                 {
-                    if (kVP.Key.isBG && !kVP.Value.isPlaying)
+                    if (!kVP.Value.isPlaying)
                     {
-                        // Music paused by the mute setting stays listed so it can resume when
-                        // unmuted.
-                        if (pauseMusic)
+                        // Music or a looping effect paused by the mute setting stays listed so it
+                        // can resume when unmuted.
+                        if (kVP.Key.isBG ? pauseMusic : (pauseSound && kVP.Key.isLoop))
                         {
                             continue;
                         }

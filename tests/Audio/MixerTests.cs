@@ -60,13 +60,20 @@ public class MixerTests
         Assert.True(radio.isPlaying);
         Assert.Equal(at, radio.time, 3);
 
-        // The sound pause flag drops the playing sounds and lets none start until it is lifted.
+        // The sound pause flag drops the playing sounds but a looping one, which goes on once the
+        // flag is lifted, and lets none start until then.
+        SoundClass engine = AvWorld.Sound(SoundEventType.Custom, AvWorld.Clip("engine", 10f));
+        engine.is2D = true;
+        engine.isLoop = true;
+        AudioPlayback.PlayClip(engine, null, null, 6, null);
         GameSettings.Instance.SetPauseSound(true);
         PlayerLoop.Run(1);
         Assert.False(Pooled(4).isPlaying);
+        Assert.False(Pooled(6).isPlaying);
         AudioPlayback.PlayClip(hum, null, null, 5, null);
         Assert.Null(AudioSourceManager.Instance.transform.Find("5"));
         GameSettings.Instance.SetPauseSound(false);
+        Assert.True(Pooled(6).isPlaying);
         AudioPlayback.PlayClip(hum, null, null, 5, null);
         Assert.True(Pooled(5).isPlaying);
 
