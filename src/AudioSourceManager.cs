@@ -99,6 +99,7 @@ public class AudioSourceManager : MonoBehaviour
             audioSource.Pause();
             Destroy(audioSource.gameObject);
         }
+        usePoolDic.Remove(instanceID);
 
         audioSource = itemGo.GetComponent<AudioSource>();
         if (audioSource == null)
@@ -166,9 +167,16 @@ public class AudioSourceManager : MonoBehaviour
         {
             //以上为空閒可用，使用原來的Object
             unUsePoolDic.Remove(instanceID);
-            usePoolDic.Add(instanceID, audioSourceTemp);
-            audioSourceTemp.Pause();
-            return audioSourceTemp;
+            if (audioSourceTemp)
+            {
+                usePoolDic.Add(instanceID, audioSourceTemp);
+                audioSourceTemp.Pause();
+                return audioSourceTemp;
+            }
+            if (unUsePoolDic.Count <= 0)
+            {
+                return null;
+            }
         }
 
         //以下為空閒可用，但是原來Object都已被刪除或不在管理中，以第一個代替
@@ -178,6 +186,13 @@ public class AudioSourceManager : MonoBehaviour
         KeyValuePair<int, AudioSource> current = ( KeyValuePair<int, AudioSource> )iterator.Current;
 
         audioSourceTemp = current.Value;
+        AudioSource oldSource;
+        if (usePoolDic.TryGetValue(instanceID, out oldSource) && oldSource)
+        {
+            oldSource.Pause();
+            Destroy(oldSource.gameObject);
+        }
+        usePoolDic.Remove(instanceID);
         unUsePoolDic.Remove(current.Key);
         usePoolDic.Add(instanceID, current.Value);
 
