@@ -20,7 +20,7 @@ public class CParamNode
 		Fourth,
 	}
 	
-	static public string[] m_aLogicTypeNameCache = new string[3];
+	static public string[] m_aLogicTypeNameCache = new string[Enum.GetNames(typeof(LogicType)).Length];
 	static public readonly string BRACKET_LEFT = StringTable.GetText134();
 	static public readonly string BRACKET_RIGHT = StringTable.GetText135();
 	static public readonly string UNDERLINE = StringTable.GetText136();
