@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Globalization;
 namespace ConfigTables
 {
 	/// <summary>
@@ -158,7 +159,7 @@ namespace ConfigTables
 						this.values[i] = ulong.Parse(array[i]);
 						break;
 					case DataTable.ColumnType.Float:
-						this.values[i] = float.Parse(array[i]);
+						this.values[i] = float.Parse(array[i], CultureInfo.InvariantCulture);
 						break;
 					case DataTable.ColumnType.String:
 						// Text cells are trimmed and passed through path normalization, so every
@@ -259,7 +260,7 @@ namespace ConfigTables
 						array2[i].SetValue(this.target, ulong.Parse(array[i]), null);
 						break;
 					case DataTable.ColumnType.Float:
-						array2[i].SetValue(this.target, float.Parse(array[i]), null);
+						array2[i].SetValue(this.target, float.Parse(array[i], CultureInfo.InvariantCulture), null);
 						break;
 					case DataTable.ColumnType.String:
 						array2[i].SetValue(this.target, Game.Util.PathUtility.FormatPath(array[i].Trim(), true), null);

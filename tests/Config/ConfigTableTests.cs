@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using ConfigTables;
 using Xunit;
 using S = Localization.StringTable;
@@ -70,7 +71,18 @@ public class ConfigTableTests
         textBool[0] = "3";
         textBool[7] = "true";
 
-        List<string> errors = ConfigData.Errors(() => ConfigData.Load("types", ConfigData.Table(names.ToArray(), types.ToArray(), good.ToArray(), badInt, textBool)));
+        // Loaded on a device whose locale writes decimals with a comma.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        List<string> errors;
+        try
+        {
+            errors = ConfigData.Errors(() => ConfigData.Load("types", ConfigData.Table(names.ToArray(), types.ToArray(), good.ToArray(), badInt, textBool)));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
 
         Tables t = Tables.Instance;
         for (int i = 0; i < 2; i++)
