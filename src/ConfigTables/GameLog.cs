@@ -49,7 +49,7 @@ namespace ConfigTables
         {
             if (EnableWarning)
             {
-                UnityEngine.Debug.LogWarningFormat(format);
+                UnityEngine.Debug.LogWarning(format);
             }
         }
 
