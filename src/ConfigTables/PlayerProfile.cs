@@ -293,6 +293,12 @@ namespace ConfigTables
 
         public void Flush()
         {
+            if (deferredList.Count > 0)
+            {
+                sendList.InsertRange(0, deferredList);
+                deferredList.Clear();
+            }
+
             isSending = true;
 
             for (Int32 i = 0; i < sendList.Count; i++)
