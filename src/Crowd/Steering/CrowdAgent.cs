@@ -166,7 +166,7 @@ namespace Crowd.Steering
               penalty = cutoffDistance * weightFactor;
               return new Vector2(0f - cutoffDir.y, cutoffDir.x) * penalty;
             }
-            penalty = distance1;
+            penalty = distance1 * weightFactor;
             return new Vector2(0f - dir1.y, dir1.x) * penalty;
           }
           if (cutoffDistance < radius)
