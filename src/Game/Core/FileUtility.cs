@@ -24,9 +24,9 @@ namespace Game.Core
 			// platform.
 			path = path.Replace('/', directorySeparatorChar);
 			path = path.Replace('\\', directorySeparatorChar);
-			// The walk starts from a separator, so segments after the first build an absolute
-			// path.
-			string str = directorySeparatorChar.ToString();
+			// The walk starts from a separator only when the path itself does, so relative paths
+			// stay relative to the working directory.
+			string str = path.StartsWith(directorySeparatorChar.ToString()) ? directorySeparatorChar.ToString() : string.Empty;
 			string[] array = path.Split(new char[]
 			{
 				directorySeparatorChar
