@@ -106,8 +106,7 @@ namespace Game.Core
 			Queue<T> obj = ObjectPool<T>.pool;
 			lock (obj)
 			{
-				// Counts are not reduced when objects are dropped, so repeated trims remove more
-				// from the pool each time.
+				// The created count is reduced by the number of objects dropped.
 				int num = ObjectPool<T>.GetCreatedCount() - ObjectPool<T>.GetRetainCount();
 				if (num > 0)
 				{
@@ -116,6 +115,7 @@ namespace Game.Core
 					{
 						ObjectPool<T>.pool.Dequeue();
 					}
+					ObjectPool<T>.createdCount -= num;
 				}
 			}
 		}
