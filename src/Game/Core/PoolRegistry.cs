@@ -130,7 +130,7 @@ namespace Game.Core
                 return;
             }
             pools.Add(pool.poolName, pool);
-            if (Handlers.ContainsKey(pool.poolName))
+            if (Handlers.ContainsKey(pool.poolName) && Handlers[pool.poolName] != null)
             {
                 Handlers[pool.poolName](pool);
             }
