@@ -402,6 +402,7 @@ namespace Game.Core
                     else
                     {
                         Debug.LogErrorFormat(StringTable.GetString737(), entry.Key);
+                        entry.ActiveCount--;
                     }
                 }
                 if (instance != null)
