@@ -152,9 +152,8 @@ namespace Game.Core
 
         static void LoadImageOkCallback(UnityEngine.Object obj, object userData)
         {
-            // On a null asset, the loading mark is never removed, so waiters for this path keep
-            // polling and the first callback is never called.
-            if (userData == null || null == obj)
+            // On a null asset, the loading mark is still removed and callbacks receive null.
+            if (userData == null)
                 return;
 
             object[] paramArr = userData as object[];
@@ -168,7 +167,7 @@ namespace Game.Core
             {
                 sprite = (UnityEngine.Sprite)obj;
             }
-            else if (type == 1)//单张
+            else if (type == 1 && null != obj)//单张
             {
                 UnityEngine.Texture2D tex = (UnityEngine.Texture2D)obj;
                 // Sprite covers the whole texture with a centered pivot; for example a 256x128
@@ -179,7 +178,7 @@ namespace Game.Core
 
             mLoadingImage.Remove(imagePath);
             if (null != sprite)
-                mLoadedImage.Add(imagePath, sprite);
+                mLoadedImage[imagePath] = sprite;
 
             System.Action<UnityEngine.Sprite> action = (System.Action<UnityEngine.Sprite>)paramArr[0];
             if (action != null)
