@@ -32,9 +32,9 @@ public class CoreTests
         Assert.False(pre.Equals(new Version("2.0.1")));
         Assert.EndsWith(Localization.StringTable.GetString1056() + "beta", pre.ToString());
         Assert.False(new Version("2.0").IsValid());
-        // A dash is not the (hidden) prerelease separator, so the unparsable patch part throws as
-        // the code says it does.
-        Assert.Throws<FormatException>(() => new Version("2.0.1-beta"));
+        // A dash is not the (hidden) prerelease separator, so the unparsable patch part gives an
+        // invalid version.
+        Assert.False(new Version("2.0.1-beta").IsValid());
     }
 
     [Fact]

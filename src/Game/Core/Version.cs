@@ -387,11 +387,11 @@ namespace Game.Core
 			array4[0].Trim();
 			array4[1].Trim();
 			array4[2].Trim();
-			// Non-numeric parts make Convert.ToInt32 throw, so the constructor can throw instead
-			// of producing an invalid Version.
-			num = Convert.ToInt32(array4[0]);
-			num2 = Convert.ToInt32(array4[1]);
-			num3 = Convert.ToInt32(array4[2]);
+			// Non-numeric or out-of-range parts fail the parse, producing an invalid Version.
+			if (!int.TryParse(array4[0], out num) || !int.TryParse(array4[1], out num2) || !int.TryParse(array4[2], out num3))
+			{
+				return false;
+			}
 			if (num < 0 || num2 < 0 || num3 < 0)
 			{
 				return false;
