@@ -78,6 +78,7 @@ namespace Game.Util {
 				// Read only after the worker wakes, so a waiting worker leaves its loop on its
 				// next wake without running that task.
 				terminate = true;
+				Wake.Set();
 			}
 
 			/// <summary>
