@@ -156,10 +156,10 @@ namespace Game.Util
                     processedCount += 3;
                 }
 
-                // Caps the loop at about a hundred passes; on larger or fragmented meshes it can
-                // stop with triangles left out of every group.
+                // Every pass adds at least one triangle to a group, so the loop never needs more
+                // passes than there are indices; this cap only bounds it by that count.
                 count++;
-                if (count > 100) break;
+                if (count > indexCount) break;
             }
 
             var groupCount = vertexHashGroup.Count; ;
