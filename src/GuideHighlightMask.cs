@@ -36,6 +36,8 @@ public class GuideHighlightMask: MaskableGraphic, ICanvasRaycastFilter
 		// Returning false inside the target's rect lets clicks pass through to the target, while
 		// everywhere else this graphic blocks them. This tests the target's full rect, not the 90%
 		// hole.
+		if (!arrow)
+			return true;
 		return !RectTransformUtility.RectangleContainsScreenPoint(arrow, sp, eventCamera);
 	}
 	//画出阴影
