@@ -47,8 +47,9 @@ public class MaterialModifier : MonoBehaviour
 		if(null != m_parameters)
 			m_parameters.Clear();
 		m_cAgentMatModifierSet.Clear();
-		// The name registry is static, so destroying the instance clears it for every user.
-		MaterialRegistry.MaterialsByName.Clear();
+		// The name registry is static, so destroying the singleton clears it for every user.
+		if(m_cInstance == this)
+			MaterialRegistry.MaterialsByName.Clear();
 	}
 
 	private CParamNode QueryParam(CParamNode.LogicType eLogicType, int nID)
