@@ -51,8 +51,8 @@ public class Raycaster : MonoBehaviour
         _castTime = t;
         var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit;
-        // No layer mask is passed, so LayerName does not filter hits.
-        if (Physics.Raycast(ray, out hit, Distance))
+        // Only objects on the LayerName layer are hit.
+        if (Physics.Raycast(ray, out hit, Distance, LayerMask.GetMask(LayerName)))
         {
             _sphere.transform.position = hit.point;
         }
