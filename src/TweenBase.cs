@@ -523,9 +523,8 @@ public class TweenBase : MonoBehaviour
                 text.text = uiTweenClass.fromString;
             }
 
-            // Unlike the other builders this tween is not paused and starts playing as soon as it
-            // is created.
-            tween = text.DOText(uiTweenClass.toString, uiTweenClass.duration, true).SetAutoKill(false);
+            // Like the other builders this tween is paused until it is played.
+            tween = text.DOText(uiTweenClass.toString, uiTweenClass.duration, true).SetAutoKill(false).Pause();
         }
         return tween;
     }
@@ -629,9 +628,12 @@ public class TweenBase : MonoBehaviour
     /// <returns></returns>
     private IEnumerator DelayReStart(float delayTime, UITweenClass uiTweenClass)
     {
-        // WaitForSeconds uses scaled time, so the gap does not pass while timeScale is 0, even for
-        // tweens that ignore it.
-        yield return new WaitForSeconds(delayTime);
+        // Tweens that ignore the time scale wait in real time, so the gap also passes while
+        // timeScale is 0.
+        if (uiTweenClass.ignoreTimeScale)
+            yield return new WaitForSecondsRealtime(delayTime);
+        else
+            yield return new WaitForSeconds(delayTime);
         if (tween != null)
         {
             tween.Restart();

@@ -36,6 +36,28 @@ namespace UnityEngine
         }
     }
 
+    // Waits in unscaled time: a nested routine that keeps the coroutine waiting until then.
+    public sealed class WaitForSecondsRealtime : IEnumerator
+    {
+        private readonly float m_WaitUntil;
+
+        public WaitForSecondsRealtime(float time)
+        {
+            m_WaitUntil = Time.realtimeSinceStartup + time;
+        }
+
+        public object Current { get { return null; } }
+
+        public bool MoveNext()
+        {
+            return Time.realtimeSinceStartup < m_WaitUntil;
+        }
+
+        public void Reset()
+        {
+        }
+    }
+
     public sealed class WaitForEndOfFrame : YieldInstruction
     {
     }
