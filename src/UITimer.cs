@@ -391,6 +391,7 @@ public class UITimer : MonoBehaviour
 		{
 			if (_image.type != Image.Type.Filled)
 			{
+				_image.type = Image.Type.Filled;
 				_image.fillMethod = Image.FillMethod.Horizontal;
 			}
 			// The same current/total fraction as the slider.
