@@ -39,6 +39,7 @@ public class UITweenQuence : TweenBase
         if (uiTweenClassList.Count <= 0)
             return;
         //初始化
+        if (sequence != null && sequence.IsActive()) sequence.Kill();
         sequence = DOTween.Sequence();
         //加入队列
         for (int i = 0; i < uiTweenClassList.Count; i++)

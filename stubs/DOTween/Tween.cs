@@ -85,6 +85,11 @@ namespace DG.Tweening
             DOTween.Remove(this);
         }
 
+        public bool IsActive()
+        {
+            return m_IsActive;
+        }
+
         public bool IsPlaying()
         {
             return m_IsActive && m_IsPlaying && !m_IsComplete;
