@@ -31,8 +31,9 @@ public class YwHeatDistortionCheap : MonoBehaviour
 	protected static RenderTextureReadWrite m_cRtReadWrite = RenderTextureReadWrite.Default;
 	
 	protected Material m_cMaterial = null;
-	protected int m_nRtWidth = Screen.width;
-	protected int m_nRtHeight = Screen.height;
+	protected int m_nRtWidth = 0;
+	protected int m_nRtHeight = 0;
+	private int m_nRemovedMainCameraLayerMask = 0;
 	
 	protected static int m_nRtDepthBuffer = 24;
 	protected static int m_nAntiAliasing = 1;
@@ -77,6 +78,13 @@ public class YwHeatDistortionCheap : MonoBehaviour
 
 	private void OnDestroy()
 	{
+		if(null != m_cMainCamera)
+		{
+			if(m_bStart)
+				m_cMainCamera.targetTexture = null;
+			m_cMainCamera.cullingMask |= m_nRemovedMainCameraLayerMask;
+		}
+		m_bStart = false;
 		// A temporary texture is handed back with ReleaseTemporary; a texture made with new is
 		// released directly.
 		if(m_useTemporaryRenderTexture)
@@ -146,6 +154,7 @@ public class YwHeatDistortionCheap : MonoBehaviour
 		
 		//remove the layer settings for source camera
 		int layerMask = m_cMainCamera.cullingMask;
+		m_nRemovedMainCameraLayerMask = layerMask & LayerMask.GetMask(LAYER_NAME);
 		// The main camera stops drawing the effect layer, so the distortion quad is not captured
 		// in its own screenshot.
 		layerMask &= ~LayerMask.GetMask(LAYER_NAME);
@@ -224,6 +233,9 @@ public class YwHeatDistortionCheap : MonoBehaviour
 		// At least 2 vertices per axis are needed to avoid dividing by zero in the grid spacing.
 		m_meshVertexPerWidth = m_meshVertexPerWidth < 2 ? 2 : m_meshVertexPerWidth;
 		m_meshVertexPerHeight = m_meshVertexPerHeight < 2 ? 2 : m_meshVertexPerHeight;
+
+		m_nRtWidth = Screen.width;
+		m_nRtHeight = Screen.height;
 
 		if(m_limitRenderTextureSize)
 		{
