@@ -13,18 +13,18 @@ namespace App {
         public const int HeaderSize = 12;
         /// <summary>
         /// With the 12-byte header, a full packet is at most 12 + 476 = 488 bytes, and Length as a
-        /// ushort can hold 476. dbs is the whole body's length, dbt this chunk's, dbu its index and dbv its offset.
+        /// ushort can hold 476.
         /// </summary>
         public const int MaxPayloadSize = 476;
-        public ushort dbs;
-        public ushort dbt;
-        public ushort dbu;
-        public ushort dbv;
+        public ushort TotalLength;
+        public ushort Length;
+        public ushort Index;
+        public ushort Offset;
         /// <summary>
         /// Field order and types fix the wire layout, and changing either moves every byte offset
         /// after it.
         /// </summary>
-        public uint dbw;
+        public uint Reserved;
     }
 
     internal enum ByteMarker {

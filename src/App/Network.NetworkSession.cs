@@ -254,10 +254,10 @@ namespace App
                 // layout.
                 envelope = (PacketEnvelope)serializer.BytesToStruct((byte[])receivedPackets[index].GetData(), envelope.GetType());
 
-                int bodyLength = envelope.dat.TotalLength - headerLength;
+                int bodyLength = envelope.Packet.TotalLength - headerLength;
                 // Skips a frame whose declared length is shorter than its headers or longer than
                 // the bytes received.
-                if (bodyLength < 0 || envelope.dat.TotalLength > dataLength)
+                if (bodyLength < 0 || envelope.Packet.TotalLength > dataLength)
                 {
                     continue;
                 }
@@ -267,7 +267,7 @@ namespace App
                 global::System.Array.Copy((byte[])receivedPackets[index].GetData(), headerLength, (byte[])body, 0, body.GetLength());
 
                 // 如果是算法分片的包
-                if (envelope.dau.Payload.dbd >= 128 && envelope.dau.Payload.dbd <= 154)
+                if (envelope.Message.Payload.Type >= 128 && envelope.Message.Payload.Type <= 154)
                 {
                     if (body.GetLength() < 12)
                     {
@@ -279,23 +279,23 @@ namespace App
                     fragment = new FragmentHeader();
                     fragment = (FragmentHeader)serializer.BytesToStruct((byte[])body, fragment.GetType());
 
-                    // dbt is this chunk's length; it must fit in the body after the 12-byte
+                    // Length is this chunk's length; it must fit in the body after the 12-byte
                     // header.
-                    if (fragment.dbt > body.GetLength() - 12)
+                    if (fragment.Length > body.GetLength() - 12)
                     {
                         Game.Core.PooledByteBuffer.Return(ref body);
                         continue;
                     }
 
-                    int length = fragment.dbt;
+                    int length = fragment.Length;
                     if (pendingFragment != null)
                     {
                         length += pendingFragment.GetLength();
                     }
 
-                    // When the joined length passes the declared total dbs, the partial message
+                    // When the joined length passes the declared TotalLength, the partial message
                     // and this chunk are both dropped.
-                    if (length > fragment.dbs)
+                    if (length > fragment.TotalLength)
                     {
                         Game.Core.PooledByteBuffer.Return(ref body);
                         if (pendingFragment != null)
@@ -309,19 +309,19 @@ namespace App
                     if (pendingFragment != null)
                     {
                         global::System.Array.Copy((byte[])pendingFragment, 0, (byte[])merged, 0, pendingFragment.GetLength());
-                        global::System.Array.Copy((byte[])body, 12, (byte[])merged, pendingFragment.GetLength(), fragment.dbt);
+                        global::System.Array.Copy((byte[])body, 12, (byte[])merged, pendingFragment.GetLength(), fragment.Length);
                         Game.Core.PooledByteBuffer.Return(ref pendingFragment);
                     }
                     else
                     {
-                        global::System.Array.Copy((byte[])body, 12, (byte[])merged, 0, fragment.dbt);
+                        global::System.Array.Copy((byte[])body, 12, (byte[])merged, 0, fragment.Length);
                     }
 
                     Game.Core.PooledByteBuffer.Return(ref body);
                     pendingFragment = merged;
 
                     // 分片包接受完毕
-                    if (fragment.dbs == fragment.dbt + fragment.dbv)
+                    if (fragment.TotalLength == fragment.Length + fragment.Offset)
                     {
                         pendingFragment = null;
                         // Sets body to the joined buffer so the dispatch below sends the whole
@@ -330,10 +330,10 @@ namespace App
                     }
                 }
                 // Skipped while a fragmented message is still incomplete.
-                if (!(envelope.dau.Payload.dbd >= 128 && envelope.dau.Payload.dbd <= 154) || pendingFragment == null)
+                if (!(envelope.Message.Payload.Type >= 128 && envelope.Message.Payload.Type <= 154) || pendingFragment == null)
                 {
                     PooledByteBuffer message = PooledByteBuffer.FromBytes((byte[])body, 0, body.GetLength());
-                    DispatchMessage(envelope.dau.MessageId, message);
+                    DispatchMessage(envelope.Message.MessageId, message);
                     PooledByteBuffer.Release(message);
                     message = null;
                 }

@@ -39,27 +39,27 @@ namespace App
                     FragmentHeader fragment;
                     fragment = new FragmentHeader();
                     // Lengths are stored as ushort, so bodies over 65535 bytes wrap around.
-                    fragment.dbs = (ushort)length;
+                    fragment.TotalLength = (ushort)length;
                     if (index == count - 1)
                     {
-                        fragment.dbt = (ushort)(length - index * 476);
+                        fragment.Length = (ushort)(length - index * 476);
                     }
                     else
                     {
-                        fragment.dbt = (ushort)476;
+                        fragment.Length = (ushort)476;
                     }
-                    fragment.dbu = (ushort)index;
-                    // dbv is the chunk's byte offset in the body; the receiver uses it to tell
+                    fragment.Index = (ushort)index;
+                    // Offset is the chunk's byte offset in the body; the receiver uses it to tell
                     // when the message is complete.
-                    fragment.dbv = (ushort)(index * 476);
-                    fragment.dbw = 0;
+                    fragment.Offset = (ushort)(index * 476);
+                    fragment.Reserved = 0;
                     Game.Core.PooledByteBuffer header = ObjectToPooledBuffer(fragment);
                     int headerLength = header.GetLength();
-                    int chunkLength = headerLength + fragment.dbt;
+                    int chunkLength = headerLength + fragment.Length;
 
                     Game.Core.PooledByteBuffer chunk = Game.Core.PooledByteBuffer.Rent(chunkLength);
                     global::System.Array.Copy((byte[])header, 0, (byte[])chunk, 0, headerLength);
-                    global::System.Array.Copy((byte[])body, fragment.dbv, (byte[])chunk, headerLength, fragment.dbt);
+                    global::System.Array.Copy((byte[])body, fragment.Offset, (byte[])chunk, headerLength, fragment.Length);
 
                     // Payload type 128 is what the receiver takes as a fragment.
                     Game.Core.PooledByteBuffer packet = BuildPacket(messageId, 128, (byte[])chunk, chunkLength, packets);
@@ -92,8 +92,8 @@ namespace App
 
             MessageHeader messageHeader;
             messageHeader = new MessageHeader();
-            // dbc covers the message header and the body, so 498 gives 508.
-            messageHeader.Payload = new PayloadHeader() { dbd = payloadType, dbc = (ushort)(MessageHeader.HeaderSize + length) };
+            // Length covers the message header and the body, so 498 gives 508.
+            messageHeader.Payload = new PayloadHeader() { Type = payloadType, Length = (ushort)(MessageHeader.HeaderSize + length) };
             messageHeader.MessageId = (ushort)messageId;
             messageHeader.Reserved = 0;
             messageHeader.Flags = 0;
@@ -121,7 +121,7 @@ namespace App
             PacketHeader header = (PacketHeader)BytesToStruct((byte[])headerBuffer, typeof(PacketHeader));
             Game.Core.PooledByteBuffer.Return(ref headerBuffer);
             int offset = headerSize;
-            // Each chunk's length dbc is read from its leading 4-byte payload header.
+            // Each chunk's Length is read from its leading 4-byte payload header.
             for (int index = 0; index < header.ChunkCount; index++)
             {
                 int payloadHeaderSize = 4;
@@ -132,7 +132,7 @@ namespace App
                 PayloadHeader payloadHeader = (PayloadHeader)BytesToStruct((byte[])payloadHeaderBuffer, typeof(PayloadHeader));
                 Game.Core.PooledByteBuffer.Return(ref payloadHeaderBuffer);
 
-                int chunkLength = payloadHeader.dbc;
+                int chunkLength = payloadHeader.Length;
                 Game.Core.PooledByteBuffer chunk = Game.Core.PooledByteBuffer.Rent(chunkLength);
                 global::System.Array.Copy(data, offset, (byte[])chunk, 0, chunkLength);
                 global::System.Array.Copy(data, offset + MessageHeader.HeaderSize, (byte[])chunk, 0, chunkLength - MessageHeader.HeaderSize);

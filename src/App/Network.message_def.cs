@@ -87,7 +87,7 @@ namespace App
         }
         public int GetPayloadLength()
         {
-            return (int)(Payload.dbc - HeaderSize);
+            return (int)(Payload.Length - HeaderSize);
         }
     }
 }

@@ -11,12 +11,12 @@ namespace App {
     }
 
     /// <summary>
-    /// Pack = 1 puts dau (the message header) right after dat (the packet header) with no padding between them.
+    /// Pack = 1 puts Message (the message header) right after Packet (the packet header) with no padding between them.
     /// </summary>
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct PacketEnvelope {
-        public PacketHeader dat;
-        public MessageHeader dau;
+        public PacketHeader Packet;
+        public MessageHeader Message;
     }
 }

@@ -7,15 +7,15 @@ namespace App
 	}
 
 	/// <summary>
-	/// Sequential with Pack = 1, the struct is exactly 4 bytes: dbc (length), then dbd (type), with no
+	/// Sequential with Pack = 1, the struct is exactly 4 bytes: Length, then Type, with no
 	/// padding. Reordering the fields changes the byte layout.
 	/// </summary>
 	[System.Serializable]
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
 	public struct PayloadHeader
 	{
-		public ushort dbc;
-		public ushort dbd;
+		public ushort Length;
+		public ushort Type;
 	}
 }
 
