@@ -121,7 +121,7 @@ public class AudioSourceManager : MonoBehaviour
 
         GameObject pGo = null;
         // Template child is cloned, so each pooled source starts with its settings.
-        pGo = Object.Instantiate(EmptyChild.gameObject) as GameObject;
+        pGo = Object.Instantiate(EmptyChild.gameObject);
         pGo.name = name;
 
 

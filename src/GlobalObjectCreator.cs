@@ -75,7 +75,7 @@ internal sealed class GlobalObjectCreator : MonoBehaviour
                 continue;
             }
 
-            var go = Instantiate(obj) as GameObject;
+            var go = Instantiate(obj);
             if (go == null)
             {
                 continue;

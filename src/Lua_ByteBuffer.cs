@@ -425,7 +425,7 @@ public class Lua_ByteBuffer : SLua.LuaObject
 				var ret = self.ReadRemainingBytes();
 				// The array is pushed as an object, so the script receives a userdata wrapping a
 				// byte[], not a Lua string.
-				SLua.LuaObject.pushValue(l, (object)ret);
+				SLua.LuaObject.pushValue(l, ret);
 				return 1;
 			}
 			else if (argc == 2)
@@ -435,7 +435,7 @@ public class Lua_ByteBuffer : SLua.LuaObject
 				SLua.LuaObject.checkType(l, 2, out arg0);
 				// Reads the given count of bytes from the current position.
 				var ret = self.ReadBytes(arg0);
-				SLua.LuaObject.pushValue(l, (object)ret);
+				SLua.LuaObject.pushValue(l, ret);
 				return 1;
 			}
 			LuaInterface.LuaDLL.luaL_error(l, "No matched override function ReadBytes to call");
@@ -659,7 +659,7 @@ public class Lua_ByteBuffer : SLua.LuaObject
 				byte[] arg0;
 				SLua.LuaObject.checkType<System.Byte[]>(l, 1, out arg0);
 				var ret = App.PooledByteBuffer.FromBytes(arg0);
-				SLua.LuaObject.pushValue(l, (object)ret);
+				SLua.LuaObject.pushValue(l, ret);
 				return 1;
 			}
 			else if (SLua.LuaObject.matchType(l, argc, 1, typeof(App.PooledByteBuffer)))
@@ -667,7 +667,7 @@ public class Lua_ByteBuffer : SLua.LuaObject
 				App.PooledByteBuffer arg0;
 				SLua.LuaObject.checkType<App.PooledByteBuffer>(l, 1, out arg0);
 				var ret = App.PooledByteBuffer.Clone(arg0);
-				SLua.LuaObject.pushValue(l, (object)ret);
+				SLua.LuaObject.pushValue(l, ret);
 				return 1;
 			}
 			else if (SLua.LuaObject.matchType(l, argc, 1, typeof(int)))
@@ -675,7 +675,7 @@ public class Lua_ByteBuffer : SLua.LuaObject
 				int arg0;
 				SLua.LuaObject.checkType(l, 1, out arg0);
 				var ret = App.PooledByteBuffer.Acquire(arg0);
-				SLua.LuaObject.pushValue(l, (object)ret);
+				SLua.LuaObject.pushValue(l, ret);
 				return 1;
 			}
 			else if (argc == 3)
@@ -687,7 +687,7 @@ public class Lua_ByteBuffer : SLua.LuaObject
 				int arg2;
 				SLua.LuaObject.checkType(l, 3, out arg2);
 				var ret = App.PooledByteBuffer.FromBytes(arg0, arg1, arg2);
-				SLua.LuaObject.pushValue(l, (object)ret);
+				SLua.LuaObject.pushValue(l, ret);
 				return 1;
 			}
 			// This covers other argument counts, and single arguments of any type not listed
@@ -709,7 +709,7 @@ public class Lua_ByteBuffer : SLua.LuaObject
 		{
 			// Both of these use preset pool sizes and take no arguments.
 			var ret = App.PooledByteBuffer.AcquireSmall();
-			SLua.LuaObject.pushValue(l, (object)ret);
+			SLua.LuaObject.pushValue(l, ret);
 			return 1;
 		}
 		catch (System.Exception e)
@@ -725,7 +725,7 @@ public class Lua_ByteBuffer : SLua.LuaObject
 		try
 		{
 			var ret = App.PooledByteBuffer.AcquireLarge();
-			SLua.LuaObject.pushValue(l, (object)ret);
+			SLua.LuaObject.pushValue(l, ret);
 			return 1;
 		}
 		catch (System.Exception e)
@@ -796,7 +796,7 @@ public class Lua_ByteBuffer : SLua.LuaObject
 		{
 			App.PooledByteBuffer self = (App.PooledByteBuffer)SLua.LuaObject.checkSelf(l);
 			// Pushed as an object, so the script gets the byte array from GetData as userdata.
-			SLua.LuaObject.pushValue(l, (object)self.GetData());
+			SLua.LuaObject.pushValue(l, self.GetData());
 			return 1;
 		}
 		catch (System.Exception e)

@@ -61,7 +61,7 @@ public class Lua_SceneManager : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static public int get_Instance(IntPtr l) {
 		try {
-			pushValue(l,(object)SceneFlow.Instance);
+			pushValue(l,SceneFlow.Instance);
 			return 1;
 		}
 		catch(Exception e) {

@@ -22,7 +22,7 @@ public class Lua_ScriptTrigger : LuaObject {
 		try {
 			ScriptTrigger self=(ScriptTrigger)checkSelf(l);
 			// Pushed as object so scripts get the manager itself as a userdata handle.
-			pushValue(l,(object)self.TimerManager);
+			pushValue(l,self.TimerManager);
 			return 1;
 		}
 		catch(Exception e) {

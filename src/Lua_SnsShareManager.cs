@@ -320,7 +320,7 @@ public class Lua_SnsShareManager : LuaObject {
 		try {
 			// Instance() is a method call, so each read may create or fetch the singleton through
 			// it.
-			pushValue(l,(object)ShareManager.Instance());
+			pushValue(l,ShareManager.Instance());
 			return 1;
 		}
 		catch(Exception e) {

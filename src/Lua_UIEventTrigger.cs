@@ -145,7 +145,7 @@ public class Lua_UIEventTrigger : LuaObject
 			UIEventTrigger trigger = UIEventTrigger.Get(go);
 			// The cast to UnityEngine.Object selects the Unity object overload of pushValue, so
 			// Lua receives the component as a wrapped object.
-			pushValue(l, (UnityEngine.Object)trigger);
+			pushValue(l, trigger);
 			return 1;
 		}
 		catch (Exception e)
@@ -300,7 +300,7 @@ public class Lua_UIEventTrigger : LuaObject
 			UIEventTrigger trigger = (UIEventTrigger)checkSelf(l);
 			// Pushed as a plain object, so Lua holds a reference to the list rather than a Lua
 			// table copy.
-			pushValue(l, (object)trigger.triggerEventList);
+			pushValue(l, trigger.triggerEventList);
 			return 1;
 		}
 		catch (Exception e)

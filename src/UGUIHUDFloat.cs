@@ -103,7 +103,7 @@ public class UGUIHUDFloat : MonoBehaviour
 
         // The clone is parented under this object with its scale reset; the counter only names
         // clones.
-        GameObject go = GameObject.Instantiate(hitText) as GameObject;
+        GameObject go = GameObject.Instantiate(hitText);
         go.transform.SetParent(tr);
         go.transform.localScale = Vector3.one;
         go.name = counter.ToString();

@@ -299,7 +299,7 @@ public class UITimer : MonoBehaviour
 		// Fires only for text display, with whole seconds.
 		if (ChangeHandler != null)
 		{
-			this.ChangeHandler((float)displayTime);
+			this.ChangeHandler(displayTime);
 		}
 
 		// 3725 splits into 1 h, 2 min, 5 s. MinuteSecond drops the hour and Second keeps only the

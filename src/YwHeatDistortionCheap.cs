@@ -243,7 +243,7 @@ public class YwHeatDistortionCheap : MonoBehaviour
 			// becomes 512x288.
 			if(m_nRtWidth > 512 || m_nRtHeight > 512)
 			{
-				float scale = (float)m_nRtWidth/(float)m_nRtHeight;
+				float scale = m_nRtWidth/(float)m_nRtHeight;
 				if(m_nRtWidth > m_nRtHeight)
 				{
 					m_nRtWidth = 512;
@@ -609,7 +609,7 @@ public class YwHeatDistortionCheap : MonoBehaviour
 				vertices[a] = new Vector3(-x + j * halfWidthUnit, -y + i * halfHeightUnit, m_fMeshVertexZ);
 				// UVs go from 0 to 1 over the grid, so the captured screen is mapped once over the
 				// whole quad.
-				uv[a] = new Vector2((float)j/(float)(nWidth-1), (float)i/(float)(nHeight-1));
+				uv[a] = new Vector2(j/(float)(nWidth-1), i/(float)(nHeight-1));
 				a++;
 			}
 		}

@@ -64,7 +64,7 @@ namespace App {
 			uint len1 = 0;
 			uint len2 = 0;
 			uint len3 = 0;
-			int length = (int)(data.Length - header.Length);
+			int length = data.Length - header.Length;
 			try {
 				p1 = Marshal.AllocHGlobal(length);
 				Marshal.Copy(data,header.Length,p1,length);

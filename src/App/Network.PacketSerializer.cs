@@ -46,7 +46,7 @@ namespace App
                     }
                     else
                     {
-                        fragment.Length = (ushort)476;
+                        fragment.Length = 476;
                     }
                     fragment.Index = (ushort)index;
                     // Offset is the chunk's byte offset in the body; the receiver uses it to tell

@@ -64,7 +64,7 @@ namespace App
         }
         public int GetPriority()
         {
-            return (int)((Flags >> 12) & 0x3);
+            return (Flags >> 12) & 0x3;
         }
         public void SetPriority(int value)
         {
@@ -76,7 +76,7 @@ namespace App
         }
         public int GetSequence()
         {
-            return (int)(Flags & 0x0FFF);
+            return Flags & 0x0FFF;
         }
         public void SetSequence(int value)
         {
@@ -87,7 +87,7 @@ namespace App
         }
         public int GetPayloadLength()
         {
-            return (int)(Payload.Length - HeaderSize);
+            return Payload.Length - HeaderSize;
         }
     }
 }

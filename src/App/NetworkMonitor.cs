@@ -100,7 +100,7 @@ namespace App
                 pendingPings.Add(pingSequence, lastPingTime);
                 // 6 bytes holds the 2-byte short message id plus the 4-byte uint sequence.
                 PooledByteBuffer buffer = PooledByteBuffer.Acquire(6);
-                buffer.Write((short)20050);
+                buffer.Write(20050);
                 buffer.Write(pingSequence);
                 NetworkSession.Instance.SendMessage(buffer);
                 // Released right after sending, so SendMessage must finish with the buffer before

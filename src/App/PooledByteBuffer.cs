@@ -726,16 +726,16 @@ namespace App
 			{
 				return string.Empty;
 			}
-			if ((int)num > this.Size() - this.GetReadPosition())
+			if (num > this.Size() - this.GetReadPosition())
 			{
 				throw new ArgumentOutOfRangeException(Localization.StringTable.GetLengthParamName());
 			}
 			byte[] array = new byte[num];
-			for (int i = 0; i < (int)num; i++)
+			for (int i = 0; i < num; i++)
 			{
 				array[i] = this.data[i + this.GetReadPosition()];
 			}
-			this.SetReadPosition(this.GetReadPosition() + (int)num);
+			this.SetReadPosition(this.GetReadPosition() + num);
 			string @string = System.Text.Encoding.UTF8.GetString(array);
 			return @string;
 		}

@@ -461,7 +461,7 @@ namespace App
 			{
 				this.receiveStream.Position = 0L;
 				this.receiveStream.Write(received.Array, offset, remaining);
-				this.receiveStream.SetLength((long)remaining);
+				this.receiveStream.SetLength(remaining);
 			}
 			this.BeginReceive();
 			// 65535 or more unparsed bytes means no packet can complete, so the channel is closed.

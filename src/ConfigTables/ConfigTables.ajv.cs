@@ -3,7 +3,7 @@ namespace ConfigTables {
     /// Undefined is -1, below Level0, and a default LogLevel is Level0, not Undefined.
     /// </summary>
     public enum LogLevel {
-        Undefined = unchecked((int)-1),
+        Undefined = unchecked(-1),
         Level0 = 0,
         Level1 = 1,
         Level2 = 2,

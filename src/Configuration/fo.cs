@@ -150,7 +150,7 @@ namespace Effects
 			
 			// This runs after the using block, so the messages from the whole configuration run
 			// are handed over together.
-			targetRepository.Appenders = (ICollection)configurationMessages;
+			targetRepository.Appenders = configurationMessages;
 		}
 		
 		/// <summary>
@@ -833,17 +833,17 @@ namespace Effects
 			// same rule.
 			if (loggingEvent.LookupProperty(StringTable.GetString3301()) == null && loggingEvent.GetDomain() != null && loggingEvent.GetDomain().Length > 0)
 			{
-				loggingEvent.GetProperties().Set(StringTable.GetString3301(), (object)loggingEvent.GetDomain());
+				loggingEvent.GetProperties().Set(StringTable.GetString3301(), loggingEvent.GetDomain());
 			}
 			
 			if (loggingEvent.GetIdentity() != null && loggingEvent.GetIdentity().Length > 0 && loggingEvent.LookupProperty(StringTable.GetText290()) == null)
 			{
-				loggingEvent.GetProperties().Set(StringTable.GetText290(), (object)loggingEvent.GetIdentity());
+				loggingEvent.GetProperties().Set(StringTable.GetText290(), loggingEvent.GetIdentity());
 			}
 			
 			if (loggingEvent.GetUserName() != null && loggingEvent.GetUserName().Length > 0 && loggingEvent.LookupProperty(StringTable.GetText289()) == null)
 			{
-				loggingEvent.GetProperties().Set(StringTable.GetText289(), (object)loggingEvent.GetUserName());
+				loggingEvent.GetProperties().Set(StringTable.GetText289(), loggingEvent.GetUserName());
 			}
 			
 			writer.WriteStartElement(StringTable.GetString3302());

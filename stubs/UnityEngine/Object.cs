@@ -138,8 +138,8 @@ namespace UnityEngine
             }
             Transform source = go.transform;
             return Clone(original, parent,
-                instantiateInWorldSpace ? (Vector3?)source.position : null,
-                instantiateInWorldSpace ? (Quaternion?)source.rotation : null);
+                instantiateInWorldSpace ? source.position : null,
+                instantiateInWorldSpace ? source.rotation : null);
         }
 
         public static T Instantiate<T>(T original) where T : Object

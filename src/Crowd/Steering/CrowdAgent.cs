@@ -484,9 +484,9 @@ namespace Crowd.Steering
       {
       }
       Vector3 previous = new Vector3(Mathf.Cos(startAngle) * radius, 0f, Mathf.Sin(startAngle) * radius);
-      for (int i = 0; (float)i <= 40f; i++)
+      for (int i = 0; i <= 40f; i++)
       {
-        Vector3 current = new Vector3(Mathf.Cos(Mathf.Lerp(startAngle, endAngle, (float)i / 40f)) * radius, 0f, Mathf.Sin(Mathf.Lerp(startAngle, endAngle, (float)i / 40f)) * radius);
+        Vector3 current = new Vector3(Mathf.Cos(Mathf.Lerp(startAngle, endAngle, i / 40f)) * radius, 0f, Mathf.Sin(Mathf.Lerp(startAngle, endAngle, i / 40f)) * radius);
         Debug.DrawLine(center3D + previous, center3D + current, color);
         previous = current;
       }
@@ -634,7 +634,7 @@ namespace Crowd.Steering
             for (int y = 0; y < 40; y++)
             {
               // Debug grid of 40 by 40 points over 15 units, spaced 0.375 apart.
-              Vector2 samplePoint = new Vector2((float)x * 15f / 40f, (float)y * 15f / 40f);
+              Vector2 samplePoint = new Vector2(x * 15f / 40f, y * 15f / 40f);
               Vector2 push = Vector2.zero;
               float maxPenalty = 0f;
               for (int k = 0; k < count; k++)
@@ -710,22 +710,22 @@ namespace Crowd.Steering
         Vector2 sideways = new Vector2(forward.y, 0f - forward.x);
         for (int n = 0; n < 8; n++)
         {
-          samples[sampleCount] = sideways * Mathf.Sin((float)n * (float)Math.PI * 2f / 8f) + forward * (1f + Mathf.Cos((float)n * (float)Math.PI * 2f / 8f));
+          samples[sampleCount] = sideways * Mathf.Sin(n * (float)Math.PI * 2f / 8f) + forward * (1f + Mathf.Cos(n * (float)Math.PI * 2f / 8f));
           // Size grows from half at n = 0 (the current velocity) to full at n = 4 (zero velocity).
-          sampleSizes[sampleCount] = (1f - Mathf.Abs((float)n - 4f) / 8f) * sampleScale * 0.5f;
+          sampleSizes[sampleCount] = (1f - Mathf.Abs(n - 4f) / 8f) * sampleScale * 0.5f;
           sampleCount++;
         }
         forward *= 0.6f;
         sideways *= 0.6f;
         for (int n = 0; n < 6; n++)
         {
-          samples[sampleCount] = sideways * Mathf.Cos(((float)n + 0.5f) * (float)Math.PI * 2f / 6f) + forward * (5f / 3f + Mathf.Sin(((float)n + 0.5f) * (float)Math.PI * 2f / 6f));
+          samples[sampleCount] = sideways * Mathf.Cos((n + 0.5f) * (float)Math.PI * 2f / 6f) + forward * (5f / 3f + Mathf.Sin((n + 0.5f) * (float)Math.PI * 2f / 6f));
           sampleSizes[sampleCount] = sampleScale * 0.3f;
           sampleCount++;
         }
         for (int n = 0; n < 6; n++)
         {
-          samples[sampleCount] = velocity2D + new Vector2(sampleScale * 0.2f * Mathf.Cos(((float)n + 0.5f) * (float)Math.PI * 2f / 6f), sampleScale * 0.2f * Mathf.Sin(((float)n + 0.5f) * (float)Math.PI * 2f / 6f));
+          samples[sampleCount] = velocity2D + new Vector2(sampleScale * 0.2f * Mathf.Cos((n + 0.5f) * (float)Math.PI * 2f / 6f), sampleScale * 0.2f * Mathf.Sin((n + 0.5f) * (float)Math.PI * 2f / 6f));
           sampleSizes[sampleCount] = sampleScale * 0.2f * 2f;
           sampleCount++;
         }
@@ -851,7 +851,7 @@ namespace Crowd.Steering
       Vector2 result = start;
       for (int i = 0; i < 50; i++)
       {
-        float step = 1f - (float)i / 50f;
+        float step = 1f - i / 50f;
         step *= maxStep;
         Vector2 direction = Vector2.zero;
         float maxPenalty = 0f;

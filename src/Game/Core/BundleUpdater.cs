@@ -1677,7 +1677,7 @@ namespace Game.Core
             // the main thread.
             currentIndex = c;
             // A nonzero result code is treated as a failed file and recorded with its name.
-            if ((int)e != 0) // 记录解压失败的文件
+            if (e != 0) // 记录解压失败的文件
             {
                 decodeErrors.Add(new KeyValuePair<string, int>(a, (int)e));
             }

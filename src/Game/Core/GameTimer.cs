@@ -71,7 +71,7 @@ namespace Game.Core
 		internal static void Tick()
 		{
 			// Example: smoothDeltaTime 0.016 with scale 5 gives 0.016 * 5 * 0.1 = 0.008 seconds.
-			GameTimer.deltaTime = (Time.smoothDeltaTime * (float)GameTimer.timeScale) * 0.1f;
+			GameTimer.deltaTime = (Time.smoothDeltaTime * timeScale) * 0.1f;
 			GameTimer.elapsedTime += GameTimer.deltaTime;
 		}
 	}

@@ -390,12 +390,12 @@ namespace Game.Core
 			if (type == SceneType.GameScene)
 			{
 				App.PooledByteBuffer buffer = App.PooledByteBuffer.Acquire(2);
-				buffer.Write((short)20041);
+				buffer.Write(20041);
 				NetworkSession.Instance.SendMessage(buffer);
 				App.PooledByteBuffer.Release(buffer);
 			}
 
-			if (type == SceneType.InitScene || (int)type == 0)
+			if (type == SceneType.InitScene || type == 0)
 			{
 				NetworkMonitor.SetEnabled(false);
 			}

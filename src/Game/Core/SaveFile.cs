@@ -122,7 +122,7 @@ namespace Game.Core
 			bool result;
 			try
 			{
-				this.stream.Seek((long)this.position, SeekOrigin.Begin);
+				this.stream.Seek(position, SeekOrigin.Begin);
 				int num = buffer.Size();
 				byte[] bytes = BitConverter.GetBytes(num);
 				this.stream.Write(bytes, 0, bytes.Length);
@@ -132,7 +132,7 @@ namespace Game.Core
 					result = true;
 					return result;
 				}
-				this.stream.Seek((long)this.position, SeekOrigin.Begin);
+				this.stream.Seek(position, SeekOrigin.Begin);
 				this.stream.Write(buffer.Bytes, 0, num);
 				this.position += num;
 				result = true;
@@ -158,7 +158,7 @@ namespace Game.Core
 			int result;
 			try
 			{
-				this.stream.Seek((long)this.position, SeekOrigin.Begin);
+				this.stream.Seek(position, SeekOrigin.Begin);
 				buffer.Clear();
 				// The four prefix bytes are copied into the buffer so ReadInt decodes them, which
 				// must match the byte order used by Write.
@@ -174,7 +174,7 @@ namespace Game.Core
 					result = 0;
 					return result;
 				}
-				this.stream.Seek((long)this.position, SeekOrigin.Begin);
+				this.stream.Seek(position, SeekOrigin.Begin);
 				byte[] array = new byte[num];
 				// Returns the record size even if fewer bytes were read at end of file.
 				this.stream.Read(array, 0, num);

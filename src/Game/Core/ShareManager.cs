@@ -387,7 +387,7 @@ namespace Game.Core
 						// Samples the icon with normalised UVs from 0 to 1 across the logo box; an
 						// icon 1 pixel wide or high would divide by zero, which is why it only
 						// runs when the logo is enabled.
-						this._qrTexture.SetPixel(xWidth, yHeight, this._qrIcon.GetPixelBilinear((float)(xWidth - leftXWidth) / (float)(iconWidth - 1), (float)(yHeight - leftYHeight) / (float)(iconHeight - 1)));
+						this._qrTexture.SetPixel(xWidth, yHeight, this._qrIcon.GetPixelBilinear((xWidth - leftXWidth) / (float)(iconWidth - 1), (yHeight - leftYHeight) / (float)(iconHeight - 1)));
 					}
 				}
 			}

@@ -50,7 +50,7 @@ namespace Game.Util
 			int red = GetBit(bits, 1) + GetBit(bits, 3) * 2 + 1;
 			int green = GetBit(bits, 2) + GetBit(bits, 4) * 2 + 1;
 			int blue = GetBit(bits, 0) + GetBit(bits, 5) * 2 + 1;
-			return new UnityEngine.Color((float)red * 0.25f, (float)green * 0.25f, (float)blue * 0.25f, alpha);
+			return new UnityEngine.Color(red * 0.25f, green * 0.25f, blue * 0.25f, alpha);
 		}
 
 		/// <summary>
@@ -341,7 +341,7 @@ namespace Game.Util
 				bool currentInside = distances[current] >= 0;
 				if (previousInside != currentInside)
 				{
-					double t = (double)distances[previous] / (double)(distances[previous] - distances[current]);
+					double t = distances[previous] / (double)(distances[previous] - distances[current]);
 					result[count] = vertices[previous] + (vertices[current] - vertices[previous]) * t;
 					count++;
 				}

@@ -278,7 +278,7 @@ namespace Game.Util {
 			}
 			// Kept apart from the next test only to report re-adding to this simulation separately
 			// from belonging to another.
-			if (rvoAgent.Simulation != null && (object)rvoAgent.Simulation == (object)this) {
+			if (rvoAgent.Simulation != null && rvoAgent.Simulation == this) {
 				throw new System.ArgumentException(Localization.StringTable.ivx());
 			}
 			if (rvoAgent.Simulation != null) {
@@ -325,7 +325,7 @@ namespace Game.Util {
 			if (rvoAgent == null) {
 				throw new System.ArgumentException(Localization.StringTable.ivw() + o.GetType());
 			}
-			if ((object)rvoAgent.Simulation != (object)this) {
+			if (rvoAgent.Simulation != this) {
 				throw new System.ArgumentException(Localization.StringTable.ivz());
 			}
 

@@ -229,7 +229,7 @@ namespace Game.Util
 
                 // The center is the mean of the part's unique vertices, with each duplicated
                 // vertex counted once.
-                meshSectionInfo.center = curPosition / (float)unitPointCount;
+                meshSectionInfo.center = curPosition / unitPointCount;
                 result.Add(meshSectionInfo);
             }
 

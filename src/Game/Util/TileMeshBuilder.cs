@@ -715,7 +715,7 @@ namespace Game.Util {
 
 				Span ns = Voxels.Spans[ni];
 
-				height = System.Math.Max(height, (int)ns.Y);
+				height = System.Math.Max(height, ns.Y);
 				regs[1] = (uint)(ns.Region | (Voxels.Areas[ni] << 16));
 
 				if (ns.GetConnection(dirp) != NoConnection) {
@@ -725,7 +725,7 @@ namespace Game.Util {
 
 					Span ns2 = Voxels.Spans[ni2];
 
-					height = System.Math.Max(height, (int)ns2.Y);
+					height = System.Math.Max(height, ns2.Y);
 					regs[2] = (uint)(ns2.Region | (Voxels.Areas[ni2] << 16));
 				}
 			}
@@ -737,7 +737,7 @@ namespace Game.Util {
 
 				Span ns = Voxels.Spans[ni];
 
-				height = System.Math.Max(height, (int)ns.Y);
+				height = System.Math.Max(height, ns.Y);
 				regs[3] = (uint)(ns.Region | (Voxels.Areas[ni] << 16));
 
 				if (ns.GetConnection(dir) != NoConnection) {
@@ -747,7 +747,7 @@ namespace Game.Util {
 
 					Span ns2 = Voxels.Spans[ni2];
 
-					height = System.Math.Max(height, (int)ns2.Y);
+					height = System.Math.Max(height, ns2.Y);
 					// The diagonal can be reached both ways; when it is, this path overwrites
 					// regs[2].
 					regs[2] = (uint)(ns2.Region | (Voxels.Areas[ni2] << 16));
@@ -1129,7 +1129,7 @@ namespace Game.Util {
 		#region Debug
 
 		public void DrawDebugLabel () {
-			UnityEngine.GUI.Label(new UnityEngine.Rect(5f, 5f, 200f, (float)UnityEngine.Screen.height), DebugText);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(5f, 5f, 200f, UnityEngine.Screen.height), DebugText);
 		}
 
 		#endregion
@@ -1349,7 +1349,7 @@ namespace Game.Util {
 
 						if (top > nextBottom) {
 							UnityEngine.Debug.Log(top + Localization.StringTable.GetText291() + nextBottom);
-							UnityEngine.Debug.DrawLine(new UnityEngine.Vector3(x*CellWidth, (float)top*CellHeight, row*CellWidth) + min, new UnityEngine.Vector3(x*CellWidth, (float)nextBottom*CellHeight, row*CellWidth) + min, UnityEngine.Color.yellow, 1f);
+							UnityEngine.Debug.DrawLine(new UnityEngine.Vector3(x*CellWidth, top*CellHeight, row*CellWidth) + min, new UnityEngine.Vector3(x*CellWidth, nextBottom*CellHeight, row*CellWidth) + min, UnityEngine.Color.yellow, 1f);
 						}
 					}
 				}
@@ -1374,7 +1374,7 @@ namespace Game.Util {
 
 			while (z < cellCount) {
 				for (int x = 0; x < Voxels.Width; x++) {
-					UnityEngine.Vector3 pos = new UnityEngine.Vector3((float)x, 0f, (float)row)*CellWidth + min;
+					UnityEngine.Vector3 pos = new UnityEngine.Vector3(x, 0f, row)*CellWidth + min;
 					HeightfieldColumn column = Voxels.Columns[x+z];
 
 					for (int i = (int)column.Index, end = (int)(column.Index + column.Count); i < end; i++) {
@@ -1545,7 +1545,7 @@ namespace Game.Util {
 			}
 
 			// ComputeDistances expects every entry to be filled with 0xFFFF.
-			ArrayUtility.Fill<ushort>(distances, (ushort)0xFFFF, 2);
+			ArrayUtility.Fill<ushort>(distances, 0xFFFF, 2);
 
 			ComputeDistances(distances);
 
@@ -1566,7 +1566,7 @@ namespace Game.Util {
 				distances = Voxels.TempDistances = new ushort[Voxels.SpanCount];
 			}
 
-			ArrayUtility.Fill<ushort>(distances, (ushort)0xFFFF, 2);
+			ArrayUtility.Fill<ushort>(distances, 0xFFFF, 2);
 
 			// MaxDistance is taken from the field before blurring.
 			Voxels.MaxDistance = ComputeDistances(distances);
@@ -2341,7 +2341,7 @@ namespace Game.Util {
 			}
 
 			ArrayUtility.Fill<int>(counter, -1, 4);
-			ArrayUtility.Fill<ushort>(bits, (ushort)0, maxRegions, 2);
+			ArrayUtility.Fill<ushort>(bits, 0, maxRegions, 2);
 
 			int nReg = counter.Length;
 			int cellCount = Voxels.Width*Voxels.Depth;
