@@ -269,7 +269,7 @@ namespace App
                 // 如果是算法分片的包
                 if (envelope.Message.Payload.Type >= 128 && envelope.Message.Payload.Type <= 154)
                 {
-                    if (body.GetLength() < 12)
+                    if (body.GetLength() < FragmentHeader.HeaderSize)
                     {
                         Game.Core.PooledByteBuffer.Return(ref body);
                         continue;
@@ -281,7 +281,7 @@ namespace App
 
                     // Length is this chunk's length; it must fit in the body after the 12-byte
                     // header.
-                    if (fragment.Length > body.GetLength() - 12)
+                    if (fragment.Length > body.GetLength() - FragmentHeader.HeaderSize)
                     {
                         Game.Core.PooledByteBuffer.Return(ref body);
                         continue;
@@ -309,12 +309,12 @@ namespace App
                     if (pendingFragment != null)
                     {
                         global::System.Array.Copy((byte[])pendingFragment, 0, (byte[])merged, 0, pendingFragment.GetLength());
-                        global::System.Array.Copy((byte[])body, 12, (byte[])merged, pendingFragment.GetLength(), fragment.Length);
+                        global::System.Array.Copy((byte[])body, FragmentHeader.HeaderSize, (byte[])merged, pendingFragment.GetLength(), fragment.Length);
                         Game.Core.PooledByteBuffer.Return(ref pendingFragment);
                     }
                     else
                     {
-                        global::System.Array.Copy((byte[])body, 12, (byte[])merged, 0, fragment.Length);
+                        global::System.Array.Copy((byte[])body, FragmentHeader.HeaderSize, (byte[])merged, 0, fragment.Length);
                     }
 
                     Game.Core.PooledByteBuffer.Return(ref body);

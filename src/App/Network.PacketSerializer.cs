@@ -29,8 +29,8 @@ namespace App
             else
             {
                 // Rounds up, so 1000 bytes make 3 chunks: 476, 476 and 48.
-                int count = length / 476;
-                if (length % 476 != 0)
+                int count = length / FragmentHeader.MaxPayloadSize;
+                if (length % FragmentHeader.MaxPayloadSize != 0)
                 {
                     count++;
                 }
@@ -42,16 +42,16 @@ namespace App
                     fragment.TotalLength = (ushort)length;
                     if (index == count - 1)
                     {
-                        fragment.Length = (ushort)(length - index * 476);
+                        fragment.Length = (ushort)(length - index * FragmentHeader.MaxPayloadSize);
                     }
                     else
                     {
-                        fragment.Length = 476;
+                        fragment.Length = FragmentHeader.MaxPayloadSize;
                     }
                     fragment.Index = (ushort)index;
                     // Offset is the chunk's byte offset in the body; the receiver uses it to tell
                     // when the message is complete.
-                    fragment.Offset = (ushort)(index * 476);
+                    fragment.Offset = (ushort)(index * FragmentHeader.MaxPayloadSize);
                     fragment.Reserved = 0;
                     Game.Core.PooledByteBuffer header = ObjectToPooledBuffer(fragment);
                     int headerLength = header.GetLength();
