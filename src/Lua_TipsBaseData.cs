@@ -1,12 +1,12 @@
 using Localization;
 /// <summary>
-/// Lua binding for ai.TipsBaseInfo, exposing its show position and height.
+/// Lua binding for App.Tips.TipsBaseInfo, exposing its show position and height.
 /// </summary>
 public class Lua_TipsBaseData : SLua.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int constructor(System.IntPtr l) {
         try {
-            ai.TipsBaseInfo o = new ai.TipsBaseInfo();
+            App.Tips.TipsBaseInfo o = new App.Tips.TipsBaseInfo();
             pushValue(l, o);
             return 1;
         }
@@ -19,7 +19,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_showPos(System.IntPtr l) {
         try {
-            ai.TipsBaseInfo self = (ai.TipsBaseInfo)checkSelf(l);
+            App.Tips.TipsBaseInfo self = (App.Tips.TipsBaseInfo)checkSelf(l);
             pushValue(l, self.ShowPos);
             return 1;
         }
@@ -32,7 +32,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_showPos(System.IntPtr l) {
         try {
-            ai.TipsBaseInfo self = (ai.TipsBaseInfo)checkSelf(l);
+            App.Tips.TipsBaseInfo self = (App.Tips.TipsBaseInfo)checkSelf(l);
             UnityEngine.Vector3 v;
             // The position is read as a Vector3 from slot 2 and assigned whole.
             checkType(l, 2, out v);
@@ -48,7 +48,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_heitht(System.IntPtr l) {
         try {
-            ai.TipsBaseInfo self = (ai.TipsBaseInfo)checkSelf(l);
+            App.Tips.TipsBaseInfo self = (App.Tips.TipsBaseInfo)checkSelf(l);
             pushValue(l, self.Height);
             return 1;
         }
@@ -61,7 +61,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_heitht(System.IntPtr l) {
         try {
-            ai.TipsBaseInfo self = (ai.TipsBaseInfo)checkSelf(l);
+            App.Tips.TipsBaseInfo self = (App.Tips.TipsBaseInfo)checkSelf(l);
             System.Single v;
             checkType(l, 2, out v);
             self.Height = v;
@@ -78,6 +78,6 @@ public class Lua_TipsBaseData : SLua.LuaObject {
         addMember(l, StringTable.ShowPosFieldName(), get_showPos, set_showPos, true);
         addMember(l, StringTable.HeightFieldName(), get_heitht, set_heitht, true);
         // ClickData is given as the base type, so members registered for it are looked up as well.
-        createTypeMetatable(l, constructor, typeof(ai.TipsBaseInfo), typeof(App.Clicks.ClickData));
+        createTypeMetatable(l, constructor, typeof(App.Tips.TipsBaseInfo), typeof(App.Clicks.ClickData));
     }
 }

@@ -1,13 +1,13 @@
 using Localization;
 /// <summary>
-/// Lua binding for ai.TipsInfo; only the show position is exposed here.
+/// Lua binding for App.Tips.TipsInfo; only the show position is exposed here.
 /// </summary>
 public class Lua_TipsData : SLua.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int constructor(System.IntPtr l) {
         try {
             // Each constructor call gives the script a new, separate TipsInfo.
-            ai.TipsInfo o = new ai.TipsInfo();
+            App.Tips.TipsInfo o = new App.Tips.TipsInfo();
             pushValue(l, o);
             return 1;
         }
@@ -20,7 +20,7 @@ public class Lua_TipsData : SLua.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_showPos(System.IntPtr l) {
         try {
-            ai.TipsInfo self = (ai.TipsInfo)checkSelf(l);
+            App.Tips.TipsInfo self = (App.Tips.TipsInfo)checkSelf(l);
             pushValue(l, self.ShowPos);
             return 1;
         }
@@ -33,7 +33,7 @@ public class Lua_TipsData : SLua.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_showPos(System.IntPtr l) {
         try {
-            ai.TipsInfo self = (ai.TipsInfo)checkSelf(l);
+            App.Tips.TipsInfo self = (App.Tips.TipsInfo)checkSelf(l);
             UnityEngine.Vector3 v;
             checkType(l, 2, out v);
             self.ShowPos = v;
@@ -50,6 +50,6 @@ public class Lua_TipsData : SLua.LuaObject {
         addMember(l, StringTable.ShowPosFieldName(), get_showPos, set_showPos, true);
         // As with the base tips type, ClickData is given as the base type, so its registered
         // members are also reachable.
-        createTypeMetatable(l, constructor, typeof(ai.TipsInfo), typeof(App.Clicks.ClickData));
+        createTypeMetatable(l, constructor, typeof(App.Tips.TipsInfo), typeof(App.Clicks.ClickData));
     }
 }

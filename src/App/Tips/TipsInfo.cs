@@ -1,7 +1,7 @@
 using SLua;
 using UnityEngine;
 
-namespace ai
+namespace App.Tips
 {
     /// <summary>
     /// ClickData plus a ShowPos vector that defaults to zero.

@@ -1,7 +1,7 @@
 using SLua;
 using UnityEngine;
 
-namespace ai
+namespace App.Tips
 {
     /// <summary>
     /// ClickData plus a ShowPos point and a Height, both zero by default.
