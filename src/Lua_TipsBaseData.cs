@@ -46,7 +46,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
     }
 
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
-    public static int get_heitht(System.IntPtr l) {
+    public static int get_height(System.IntPtr l) {
         try {
             App.Tips.TipsBaseInfo self = (App.Tips.TipsBaseInfo)checkSelf(l);
             pushValue(l, self.Height);
@@ -59,7 +59,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
     }
 
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
-    public static int set_heitht(System.IntPtr l) {
+    public static int set_height(System.IntPtr l) {
         try {
             App.Tips.TipsBaseInfo self = (App.Tips.TipsBaseInfo)checkSelf(l);
             System.Single v;
@@ -76,7 +76,7 @@ public class Lua_TipsBaseData : SLua.LuaObject {
     public static void reg(System.IntPtr l) {
         getTypeTable(l, StringTable.TipsBaseDataTypeName());
         addMember(l, StringTable.ShowPosFieldName(), get_showPos, set_showPos, true);
-        addMember(l, StringTable.HeightFieldName(), get_heitht, set_heitht, true);
+        addMember(l, StringTable.HeightFieldName(), get_height, set_height, true);
         // ClickData is given as the base type, so members registered for it are looked up as well.
         createTypeMetatable(l, constructor, typeof(App.Tips.TipsBaseInfo), typeof(App.Clicks.ClickData));
     }
