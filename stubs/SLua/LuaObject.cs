@@ -583,7 +583,7 @@ end
         }
 
         /// <summary>The value at p as a t, by the checkType rules of that type.</summary>
-        static object checkValue(IntPtr l, int p, Type t)
+        public static object checkValue(IntPtr l, int p, Type t)
         {
             if (t.IsEnum) { return Enum.ToObject(t, checkInteger(l, p)); }
             switch (Type.GetTypeCode(t))
