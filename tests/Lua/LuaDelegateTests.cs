@@ -54,4 +54,17 @@ public class LuaDelegateTests
         state.doString(member + " = nil");
         Assert.Null(trigger.onPointerDown);
     }
+
+    [Fact]
+    public void ABoundListSortsAndFiltersWithLuaFunctions()
+    {
+        World.Fresh();
+        LuaState state = LuaHost.Start();
+        // A list type is registered at its generic name, cut at each dot.
+        state.doString(@"local t = _G for k in ('System.Collections.Generic.List<System.Int32>'):gmatch('[^.]+') do t = t[k] end
+            l = t() l:Add(5) l:Add(3) l:Insert(0, 9) l:Sort(function(x, y) return x - y end)");
+
+        Assert.Equal(3L, state.doString("return l:getItem(0)"));
+        Assert.Equal(2L, state.doString("return l:FindAll(function(x) return x < 9 end).Count"));
+    }
 }
