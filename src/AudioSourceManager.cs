@@ -82,7 +82,17 @@ public class AudioSourceManager : MonoBehaviour
 
     public AudioSource AddChild(int instanceID)
     {
-        AudioSource audioSource = GetObj(instanceID);
+        AudioSource audioSource;
+        // Any source already in use under this id is destroyed first, because the Add calls below
+        // and in GetObj throw on a duplicate key.
+        if (usePoolDic.TryGetValue(instanceID, out audioSource) && audioSource)
+        {
+            audioSource.Pause();
+            Destroy(audioSource.gameObject);
+        }
+        usePoolDic.Remove(instanceID);
+
+        audioSource = GetObj(instanceID);
 
         if (audioSource != null)
         {
@@ -91,15 +101,6 @@ public class AudioSourceManager : MonoBehaviour
         }
 
         GameObject itemGo = CreateChild(instanceID.ToString());
-
-        // Any source already in use under this id is destroyed first, because Add below throws on
-        // a duplicate key.
-        if (usePoolDic.TryGetValue(instanceID, out audioSource) && audioSource)
-        {
-            audioSource.Pause();
-            Destroy(audioSource.gameObject);
-        }
-        usePoolDic.Remove(instanceID);
 
         audioSource = itemGo.GetComponent<AudioSource>();
         if (audioSource == null)
@@ -186,13 +187,6 @@ public class AudioSourceManager : MonoBehaviour
         KeyValuePair<int, AudioSource> current = ( KeyValuePair<int, AudioSource> )iterator.Current;
 
         audioSourceTemp = current.Value;
-        AudioSource oldSource;
-        if (usePoolDic.TryGetValue(instanceID, out oldSource) && oldSource)
-        {
-            oldSource.Pause();
-            Destroy(oldSource.gameObject);
-        }
-        usePoolDic.Remove(instanceID);
         unUsePoolDic.Remove(current.Key);
         usePoolDic.Add(instanceID, current.Value);
 
