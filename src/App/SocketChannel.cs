@@ -233,6 +233,17 @@ namespace App
 			this.BeginClose(error);
 		}
 		/// <summary>
+		/// A send that failed closes the channel and reports its cursor once: currentSend is cleared
+		/// first, so the close path does not report it again; then the cursor goes back to the pool.
+		/// </summary>
+		private void FailSend(Effects.PacketCursor cursor, Exception error)
+		{
+			this.currentSend = null;
+			this.Close2(error);
+			this.RaisePacketSent(new PacketStatus(cursor, SendOutcome.Failed));
+			Game.Core.ObjectPool<Effects.PacketCursor>.Release(cursor);
+		}
+		/// <summary>
 		/// A failed packet is rewound to position 0, so a handler that resends it transmits it from
 		/// the start.
 		/// </summary>
@@ -316,10 +327,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                this.currentSend = null;
-                this.Close2(ex);
-                this.RaisePacketSent(new PacketStatus(cursor, SendOutcome.Failed));
-                Game.Core.ObjectPool<Effects.PacketCursor>.Release(cursor);
+                this.FailSend(cursor, ex);
             }
 			// SendAsync returning false means it finished synchronously and raises no Completed
 			// event, so the handler is called directly. flag stays true after an exception, so no
@@ -338,10 +346,7 @@ namespace App
 			}
 			if (args.SocketError != SocketError.Success)
 			{
-				this.currentSend = null;
-				this.Close2(new SocketException((int)args.SocketError));
-				this.RaisePacketSent(new PacketStatus(cursor, SendOutcome.Failed));
-				Game.Core.ObjectPool<Effects.PacketCursor>.Release(cursor);
+				this.FailSend(cursor, new SocketException((int)args.SocketError));
 				return;
 			}
 			cursor.SetPosition(cursor.GetPosition() + args.BytesTransferred);
@@ -357,10 +362,7 @@ namespace App
                 }
                 catch (Exception ex)
                 {
-                    this.currentSend = null;
-                    this.Close2(ex);
-                    this.RaisePacketSent(new PacketStatus(cursor, SendOutcome.Failed));
-                    Game.Core.ObjectPool<Effects.PacketCursor>.Release(cursor);
+                    this.FailSend(cursor, ex);
                 }
 				if (!flag)
 				{
