@@ -67,7 +67,8 @@ public class NetworkRuleTests
             game.Run(Net + ":ConnectLobbyServer('127.0.0.1', " + server.Port + ")");
             Assert.True(game.PumpUntil(StringTable.ice()));
             // A 10-byte body in chunks of 6 and 4, with a plain frame sent between them.
-            foreach (byte[] frame in new[] { Chunk(10, 6, 0, 0), NetGame.Frame(20003, new byte[] { 1 }), Chunk(10, 4, 1, 6) })
+            byte[] body = new byte[10];
+            foreach (byte[] frame in new[] { Chunk(20007, body, 0, 0, 6), NetGame.Frame(20003, new byte[] { 1 }), Chunk(20007, body, 1, 6, 4) })
             {
                 server.Send(frame, 0, frame.Length);
             }
@@ -76,15 +77,20 @@ public class NetworkRuleTests
         }
     }
 
-    private static byte[] Chunk(int total, int length, int index, int offset)
+    /// <summary>
+    /// The frame of one chunk of body: a header of total length, chunk length, index and offset
+    /// (and 4 zero bytes), then the chunk, in a frame of payload type 128.
+    /// </summary>
+    private static byte[] Chunk(int id, byte[] body, int index, int offset, int length)
     {
         byte[] chunk = new byte[12 + length];
-        int[] fields = { total, length, index, offset };
+        int[] fields = { body.Length, length, index, offset };
         for (int i = 0; i < fields.Length; i++)
         {
             BitConverter.GetBytes((ushort)fields[i]).CopyTo(chunk, i * 2);
         }
-        return NetGame.Frame(20007, chunk, 128);
+        Array.Copy(body, offset, chunk, 12, length);
+        return NetGame.Frame(id, chunk, 128);
     }
 
     [Fact]
@@ -105,19 +111,12 @@ public class NetworkRuleTests
             Assert.Equal(NetGame.Frame(10001, new byte[] { 1, 2 }), room.Read(16));
             // An id outside every range goes to the lobby channel.
             Assert.Equal(NetGame.Frame(5, new byte[] { 1, 2, 3 }), lobby.Read(17));
-            // 1000 bytes: chunks of 476, 476 and 48, each after a header of total length, chunk
-            // length, index and offset (and 4 zero bytes), in frames of payload type 128.
+            // 1000 bytes: chunks of 476, 476 and 48.
             byte[] body = Enumerable.Range(1, 1000).Select(i => (byte)i).ToArray();
             for (int index = 0; index < 3; index++)
             {
                 int length = Math.Min(476, 1000 - index * 476);
-                byte[] chunk = new byte[12 + length];
-                BitConverter.GetBytes((ushort)1000).CopyTo(chunk, 0);
-                BitConverter.GetBytes((ushort)length).CopyTo(chunk, 2);
-                BitConverter.GetBytes((ushort)index).CopyTo(chunk, 4);
-                BitConverter.GetBytes((ushort)(index * 476)).CopyTo(chunk, 6);
-                Array.Copy(body, index * 476, chunk, 12, length);
-                Assert.Equal(NetGame.Frame(20006, chunk, 128), lobby.Read(14 + chunk.Length));
+                Assert.Equal(Chunk(20006, body, index, index * 476, length), lobby.Read(14 + 12 + length));
             }
         }
     }
