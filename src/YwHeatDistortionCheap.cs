@@ -78,13 +78,10 @@ public class YwHeatDistortionCheap : MonoBehaviour
 
 	private void OnDestroy()
 	{
+		if(m_bStart)
+			StopHeatDistortion();
 		if(null != m_cMainCamera)
-		{
-			if(m_bStart)
-				m_cMainCamera.targetTexture = null;
 			m_cMainCamera.cullingMask |= m_nRemovedMainCameraLayerMask;
-		}
-		m_bStart = false;
 		// A temporary texture is handed back with ReleaseTemporary; a texture made with new is
 		// released directly.
 		if(m_useTemporaryRenderTexture)
