@@ -61,6 +61,11 @@ public class HotUpdateTests : ResourceTest
             File.ReadAllLines(Path.Combine(local, StringTable.GetString846())));
         Assert.Equal(rows, File.ReadAllText(Path.Combine(local, StringTable.GetString828())));
         RunUntil(() => slider.value == 1f);
+
+        // A table of entries is written out whole (its row format is a hidden string).
+        string written = Path.Combine(local, "entries");
+        Assert.True(updater.SaveEntryList(written, new List<BundleUpdater.BundleEntry> { new BundleUpdater.BundleEntry("a", "0", 3, 1, 1) }));
+        Assert.Equal(StringTable.GetString851() + System.Environment.NewLine, File.ReadAllText(written));
     }
 
     [Fact]

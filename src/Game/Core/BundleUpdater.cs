@@ -863,8 +863,8 @@ namespace Game.Core
             }
 
             sw.Flush();
-            sw.Close();
             fs.Flush();
+            sw.Close();
             fs.Close();
 
             return true;
@@ -1569,11 +1569,8 @@ namespace Game.Core
         [System.Diagnostics.DebuggerHiddenAttribute()]
         private IEnumerator DownloadBundlesRoutine()
         {
-            // The bundle folder in the sandbox is emptied before copying. Every bundle listed for
-            // update is then written fresh, and bundles not listed are removed with it.
-            string kFolderPath = Path.Combine(persistentPath, rootFolder);
-            // 清空资源文件夹
-            FileUtility.ClearDirectory(kFolderPath);
+            // Every bundle listed for update is written over its old copy in the sandbox; bundles
+            // not listed are unchanged and stay as they are.
             processedCount = 0;
             // totalCount covers all bundles, while processedCount only counts plain copies.
             // Compressed ones are tracked by currentIndex and pendingCount instead.
@@ -1729,6 +1726,12 @@ namespace Game.Core
             // Every bundle is verified before the version record is saved. A failed hash leaves
             // the old record in place, so the next run compares again.
             yield return VerifyBundlesRoutine2(failedList);
+
+            // A manifest that could not be reloaded has already failed the update.
+            if (UpdateState.Failed == state)
+            {
+                yield break;
+            }
 
             if (failedList.Count > 0)
             {
