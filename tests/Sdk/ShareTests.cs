@@ -18,6 +18,8 @@ public class ShareTests
         ConfigData.Fresh();
         ShareManager share = SdkData.FreshShare();
         share.Initialize();
+        // A second Initialize starts over with the same options.
+        share.Initialize();
         PlayerLoop.Run(2);
 
         Texture2D texture = share.CreateQrTexture("some text");

@@ -189,6 +189,7 @@ namespace Game.Core
 			this._qrIcon.name = StringTable.GetString908();
 
 			// 编码选项
+			this._qrOptions.Clear();
 			this._qrOptions.Add(EncodeHintType.WIDTH, this._qrWidth);
 			this._qrOptions.Add(EncodeHintType.HEIGHT, this._qrHeight);
 			// Margin 0 leaves the quiet zone to this class: CreateQrTexture trims the matrix to
