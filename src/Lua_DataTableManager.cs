@@ -49,6 +49,19 @@ public class Lua_DataTableManager : SLua.LuaObject {
 		}
 	}
 	/// <summary>
+	/// Whether the cell that GetData's three keys name (table, id, column) has one of the given
+	/// column types (Unknown for a missing table or column): the cell's type picks the overload.
+	/// </summary>
+	static bool isColumn(IntPtr l, params ConfigTables.DataTable.ColumnType[] types) {
+		string name;
+		SLua.LuaObject.checkType(l, 2, out name);
+		string column;
+		SLua.LuaObject.checkType(l, 4, out column);
+		ConfigTables.ConfigTable table = ((ConfigTables.DataManager)SLua.LuaObject.checkSelf(l)).GetTable(name);
+		ConfigTables.DataTable.ColumnType type = table == null ? ConfigTables.DataTable.ColumnType.Unknown : table.GetSchema().GetColumnTypeAt(table.GetSchema().GetColumnIndex(column));
+		return Array.IndexOf(types, type) >= 0;
+	}
+	/// <summary>
 	/// Overload dispatch on the stack size, which includes self. Two values (self and a table name)
 	/// returns every record of the table as a dictionary keyed by int. Otherwise the call must pass
 	/// self, three strings and an out placeholder (five values), and gets back two results: the
@@ -67,7 +80,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 1;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.Long, ConfigTables.DataTable.ColumnType.Unknown)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -83,7 +96,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.SByte)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -97,7 +110,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.ULong)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -111,7 +124,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.String)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -125,7 +138,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.Float)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -139,7 +152,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.Byte)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -153,7 +166,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.Int)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -167,7 +180,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.Bool)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -181,7 +194,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.UInt)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -195,7 +208,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.UShort)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);
@@ -209,7 +222,7 @@ public class Lua_DataTableManager : SLua.LuaObject {
 				SLua.LuaObject.pushValue(l, o);
 				return 2;
 			}
-			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut))) {
+			else if (SLua.LuaObject.matchType(l, n, 2, typeof(string), typeof(string), typeof(string), typeof(SLua.LuaOut)) && isColumn(l, ConfigTables.DataTable.ColumnType.Short)) {
 				ConfigTables.DataManager self = (ConfigTables.DataManager)SLua.LuaObject.checkSelf(l);
 				string a1;
 				SLua.LuaObject.checkType(l, 2, out a1);

@@ -47,6 +47,12 @@ public class ConfigTableTests
             S.TableToolTypeName() + ".GetStageData(7).SceneFile");
 
         Assert.Equal("75 77 scene/7", result);
+        // The three-key GetData gives the value of the cell's own type.
+        Assert.Equal("true 77 true scene/7 false -1", lua.doString(
+            "local m = u.bo.DataTableManager.Instance " +
+            "local a, b = m:GetData('" + name + "', '7', 'c7', nil) local c, d = m:GetData('" + name + "', '7', 'c2', nil) " +
+            "local e, f = m:GetData('" + name + "', '7', 'nosuch', nil) " +
+            "return table.concat({ tostring(a), b, tostring(c), d, tostring(e), f }, ' ')"));
     }
 
     [Fact]
