@@ -1604,11 +1604,15 @@ namespace Game.Core
                 System.Type type = asset.GetType();
                 int id = asset.GetInstanceID();
 
-                // The group holds ids as a set. If an id appeared twice within one group it would
-                // be retained twice but released once, so that is avoided.
+                // The group holds ids as a set and releases each once, so an id already in it (a
+                // texture listed as an asset too, after a sprite of it) is not retained again.
                 if (!group.GetInstanceIds().Contains(id))
                 {
                     group.GetInstanceIds().Add(id);
+                }
+                else
+                {
+                    continue;
                 }
 
                 LoadedAsset assetWrap = null;
@@ -1630,9 +1634,14 @@ namespace Game.Core
                     Texture2D texture = sprite.texture;
                     int textureId = texture.GetInstanceID();
 
+                    // Sprites that share a texture retain it once for the group.
                     if (!group.GetInstanceIds().Contains(textureId))
                     {
                         group.GetInstanceIds().Add(textureId);
+                    }
+                    else
+                    {
+                        continue;
                     }
 
                     assetWrap = null;
