@@ -185,13 +185,12 @@ public class ResourceUpdateDialogBox : MonoBehaviour
     /// </summary>
     private void OkCallback()
     {
+        // The box is hidden before the callback runs, so a dialog the callback opens stays shown.
+        gameObject.SetActive(false);
         if (null != m_cOkCallback)
         {
-            // The callback runs before the box is hidden, so it can open a new dialog. That new
-            // dialog is then hidden straight away by the next line.
             m_cOkCallback();
         }
-        gameObject.SetActive(false);
     }
 
     /// <summary>
@@ -199,11 +198,11 @@ public class ResourceUpdateDialogBox : MonoBehaviour
     /// </summary>
     private void CancelCallback()
     {
+        gameObject.SetActive(false);
         if (null != m_cCancelCallback)
         {
             m_cCancelCallback();
         }
-        gameObject.SetActive(false);
     }
 
 }

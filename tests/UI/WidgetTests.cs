@@ -118,6 +118,29 @@ public class WidgetTests
     }
 
     [Fact]
+    public void AnUpdateDialogsButtonHidesItBeforeItsCallbackMayShowTheNext()
+    {
+        World.Fresh();
+        GameObject root = new GameObject("dialog");
+        root.SetActive(false);
+        ResourceUpdateDialogBox box = root.AddComponent<ResourceUpdateDialogBox>();
+        foreach (System.Reflection.FieldInfo field in typeof(ResourceUpdateDialogBox).GetFields())
+        {
+            GameObject part = new GameObject(field.Name);
+            part.transform.SetParent(root.transform);
+            field.SetValue(box, field.FieldType == typeof(GameObject) ? part : (object)part.AddComponent(field.FieldType));
+        }
+        root.SetActive(true);
+
+        box.ShowDialogBoxPanel("update?", "no", "yes", null, () => box.ShowDialogBoxPanel("done", "ok", null));
+        box.m_dialogBoxGroup1OkBtn.onClick.Invoke();
+        Assert.True(root.activeSelf);
+        Assert.Equal("done", box.m_dialogBoxMessage.text);
+        box.m_dialogBoxGroup2OkBtn.onClick.Invoke();
+        Assert.False(root.activeSelf);
+    }
+
+    [Fact]
     public void PausedTimersHoldAndButtonsLeftMidPressRegainTheirSize()
     {
         World.Fresh();
