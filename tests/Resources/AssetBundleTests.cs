@@ -48,11 +48,13 @@ public class AssetBundleTests : ResourceTest
     [Fact]
     public void ABundleGoesOnlyWhenItsLastHolderReleasesIt()
     {
-        string a = KeyOf("a"), b = KeyOf("b"), shared = KeyOf("shared");
-        Manifest(a + " 00000000000000000000000000000001 " + shared, b + " 00000000000000000000000000000002 " + shared);
+        string a = KeyOf("a"), b = KeyOf("b"), shared = KeyOf("shared"), scene = KeyOf("scenes/s");
+        Manifest(a + " 00000000000000000000000000000001 " + shared, b + " 00000000000000000000000000000002 " + shared,
+            scene + " 00000000000000000000000000000003 " + shared + " " + a);
         Bundle(a);
         Bundle(b);
         Bundle(shared);
+        Bundle(scene);
         AssetBundleManager manager = ReadyManager();
 
         GameMain.Instance.StartCoroutine(manager.LoadWithDependencies(a));
@@ -70,6 +72,26 @@ public class AssetBundleTests : ResourceTest
         RunSeconds(6f, manager.UpdateCleanupTimer);
         Assert.Null(manager.GetBundle(a));
         Assert.Null(manager.GetBundle(shared));
+
+        // The scene routine lets its bundles go at once, in the manifest's order (shared before
+        // a, which needs it): a goes too, so a later hold on a is the only one.
+        string loaded = null;
+        manager.LoadSceneAsset("scenes/s", "s", (name, token) => loaded = name);
+        RunUntil(() => loaded != null);
+        GameMain.Instance.StartCoroutine(manager.LoadWithDependencies(a));
+        RunUntil(() => manager.GetBundle(a) != null);
+        AssetBundle held = manager.GetBundle(a);
+        manager.ReleaseBundle("a");
+        RunSeconds(6f, manager.UpdateCleanupTimer);
+        Assert.True(held == null);
+
+        // Clearing the scene bundles after the routine has let them go takes nothing from b's share.
+        GameMain.Instance.StartCoroutine(manager.LoadWithDependencies(b));
+        loaded = null;
+        manager.LoadSceneAsset("scenes/s", "s", (name, token) => loaded = name);
+        RunUntil(() => loaded != null && manager.GetBundle(b) != null);
+        manager.ClearSceneBundles();
+        Assert.NotNull(manager.GetBundle(b));
     }
 
     [Fact]

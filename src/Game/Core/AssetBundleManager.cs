@@ -1392,7 +1392,7 @@ namespace Game.Core
 
         /// <summary>
         /// Returns null unless the bundle and every dependency are loaded. A partly loaded set
-        /// therefore looks absent to both loaders and unloaders.
+        /// therefore looks absent to loaders.
         /// </summary>
         protected LoadedBundle FindLoadedBundle(string assetBundleName)
         {
@@ -1439,27 +1439,31 @@ namespace Game.Core
         {
             path = PathUtility.FormatPath(path, true);
 
-            this.UnloadSingleBundle(path, unloadAll, IsUnloadUnused);
-            this.UnloadDependencyBundles(path, unloadAll, IsUnloadUnused);
+            // A bundle that is not loaded holds no references on its dependencies to drop.
+            if (this.UnloadSingleBundle(path, unloadAll, IsUnloadUnused))
+            {
+                this.UnloadDependencyBundles(path, unloadAll, IsUnloadUnused);
+            }
         }
 
-        private void UnloadSingleBundle(string bundleName, bool unloadAll, bool IsUnloadUnused)
+        private bool UnloadSingleBundle(string bundleName, bool unloadAll, bool IsUnloadUnused)
         {
             if (string.IsNullOrEmpty(bundleName))
             {
-                return;
+                return false;
             }
 
-            LoadedBundle assetWrap = FindLoadedBundle(bundleName);
+            LoadedBundle assetWrap = null;
 
-            if (null == assetWrap)
+            // Looked up by name alone: a dependency unloaded earlier in the same release must not
+            // keep this bundle's reference from being dropped.
+            if (!this.loadedBundles.TryGetValue(bundleName, out assetWrap))
             {
-                return;
+                return false;
             }
 
             // Pinned and Scene bundles return int.MaxValue here and are never unloaded through
-            // this path. If a release comes while dependencies are missing, FindLoadedBundle
-            // returns null and the reference is not dropped.
+            // this path.
             if (assetWrap.GetRefCounter().Release() == 0)
             {
                 if (unloadAll || !IsUnloadUnused)
@@ -1480,6 +1484,8 @@ namespace Game.Core
                     bundleUnloadTimes[bundleName] = Time.time;
                 }
             }
+
+            return true;
         }
 
         private void UnloadDependencyBundles(string bundleName, bool unloadAll, bool IsUnloadUnused)
