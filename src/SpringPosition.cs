@@ -94,24 +94,24 @@ public class SpringPosition : MonoBehaviour
             tempPos = rectTransform.anchoredPosition3D;
             tempPos.y = target.y;
             rectTransform.anchoredPosition3D = tempPos;
-            NotifyListeners();
             enabled = false;
+            NotifyListeners();
         }
         else if (ignoreYoffset && Mathf.Abs(distance.x) <= 5)
         {
             tempPos = rectTransform.anchoredPosition3D;
             tempPos.x = target.x;
             rectTransform.anchoredPosition3D = tempPos;
-            NotifyListeners();
             enabled = false;
+            NotifyListeners();
         }
         else if ((Mathf.Abs(distance.x) + Mathf.Abs(distance.y)) <= 5)
         {
             rectTransform.anchoredPosition3D = target;
-            NotifyListeners();
             // Disabling the component stops Update, which ends the motion until Begin turns it on
-            // again.
+            // again, also from the listener.
             enabled = false;
+            NotifyListeners();
         }
     }
 

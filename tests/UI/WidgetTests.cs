@@ -78,6 +78,12 @@ public class WidgetTests
         Assert.Equal(new Vector3(100f, 60f, 0f), card.GetComponent<RectTransform>().anchoredPosition3D);
         Assert.Equal(1, arrived);
         Assert.False(spring.enabled);
+        // A listener may start the next move on the same object.
+        spring.onFinished = () => { if (++arrived == 2) SpringPosition.Begin(card, Vector3.zero, 1f, 20f); };
+        SpringPosition.Begin(card, new Vector3(100f, 0f, 0f), 1f, 20f);
+        PlayerLoop.Run(20);
+        Assert.Equal(Vector3.zero, card.GetComponent<RectTransform>().anchoredPosition3D);
+        Assert.Equal(3, arrived);
 
         // ImageSetToNullOnDestroy: destroying the panel clears the sprites below it.
         GameObject panel = new GameObject("Panel", typeof(RectTransform));
