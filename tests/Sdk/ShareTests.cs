@@ -81,6 +81,11 @@ public class ShareTests
             new[] { (string)shared["text"], (string)shared["title"], (string)shared["url"], (string)shared["imagePath"] });
         Assert.Equal("2 2 22", lua.doString("return table.concat(answers[2], ' ', 1, 3)"));
         Assert.StartsWith(S.GetString923(), (string)lua.doString("return answers[2][4]"));
+
+        // Started again, with the share prefab already loaded, sharing is ready again.
+        lua.doString("ScriptMain.SnsShareManager.Instance:Startup() ScriptMain.SnsShareManager.Instance:Initialize()");
+        PlayerLoop.Run(3);
+        Assert.Equal(true, lua.doString(Share));
     }
 
     [Fact]

@@ -236,11 +236,10 @@ namespace Game.Core
 				return;
 			}
 
-			EffectManager.GetGeneralEffects().LoadAsset<GameObject>(StringTable.GetString911(), new AssetLoadCallback(this.SetSharePlatform), null);
-			// Status is set after LoadAsset is started; SetSharePlatform rejects any callback that
-			// does not see Initializing, so a callback firing inside LoadAsset itself would be
-			// dropped.
+			// Status is set before LoadAsset is started; SetSharePlatform rejects any callback that
+			// does not see Initializing, and a cached prefab calls back inside LoadAsset itself.
 			this._shareStatus = ShareStatus.Initializing;
+			EffectManager.GetGeneralEffects().LoadAsset<GameObject>(StringTable.GetString911(), new AssetLoadCallback(this.SetSharePlatform), null);
 
 			// 打印日志
 			Debug.Log(StringTable.GetString912());
