@@ -222,6 +222,12 @@ namespace Game.Core
         /// 记录解压失败的资源文件名和解压错误码
         /// </summary>
         private List<KeyValuePair<string, int>> decodeErrors = new List<KeyValuePair<string, int>>();
+
+        /// <summary>
+        /// Set when a file of the current download failed; the downloader's batch result does not
+        /// say so.
+        /// </summary>
+        private bool fileDownloadFailed = false;
         #endregion
 
         /// <summary>
@@ -1475,8 +1481,9 @@ namespace Game.Core
             if (downloadList.Count > 0) //有更新文件
             {
                 progress = 0.0f;
-                // The per-file callback only logs failures; the overall result arrives through
-                // OnAllDownloaded.
+                fileDownloadFailed = false;
+                // The per-file callback logs and records failures; the overall result arrives
+                // through OnAllDownloaded.
                 RemoteAssetDownloader.GetInstance().DownloadFiles(downloadUrls, savePaths, OnDownloadProgress, OnFileDownloaded, OnAllDownloaded);
             }
             else //无更新文件
@@ -1511,6 +1518,7 @@ namespace Game.Core
                 return;
             }
 
+            fileDownloadFailed = true;
             Debug.LogError(StringTable.GetString865() + a + StringTable.GetString821() + c);
         }
 
@@ -1519,8 +1527,9 @@ namespace Game.Core
         /// </summary>
         private void OnAllDownloaded(bool a)
         {
-            // A failed batch stops here, before anything is copied into the sandbox.
-            if (!a) //回调失败，校验失败
+            // A failed batch, or a failed file in it, stops here, before anything is copied into
+            // the sandbox.
+            if (!a || fileDownloadFailed) //回调失败，校验失败
             {
                 state = UpdateState.Failed;
                 error = UpdateError.VerificationFailed;
@@ -1608,7 +1617,8 @@ namespace Game.Core
                     {
                         // savePaths is indexed with the same i as downloadList. Skipping an entry
                         // with continue therefore keeps the two lists aligned for the rest of the
-                        // loop.
+                        // loop. The decoder does not create the bundle's folder, as CopyFile does.
+                        FileUtility.EnsureDirectory(Path.GetDirectoryName(path));
                         mzt.AddPair(savePaths[i], path);
                         continue;
                     }
