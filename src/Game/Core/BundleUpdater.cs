@@ -1477,11 +1477,12 @@ namespace Game.Core
             }
 
             state = UpdateState.LoadingBundles; //更新状态
+            // Reset for every run, also the one that only uses cached files.
+            fileDownloadFailed = false;
 
             if (downloadList.Count > 0) //有更新文件
             {
                 progress = 0.0f;
-                fileDownloadFailed = false;
                 // The per-file callback logs and records failures; the overall result arrives
                 // through OnAllDownloaded.
                 RemoteAssetDownloader.GetInstance().DownloadFiles(downloadUrls, savePaths, OnDownloadProgress, OnFileDownloaded, OnAllDownloaded);
